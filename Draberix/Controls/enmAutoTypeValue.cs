@@ -1,0 +1,10 @@
+namespace Draberix.Controls
+{
+    public enum enmAutoTypeValue
+    {
+        Text,
+        Integer,
+        Decimal,
+        Date
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Draberix.Controls
+{
+    public class talsatorCombobox : kcmCombobox
+    {
+        public talsatorCombobox() { }
+
+        public talsatorCombobox(IContainer container) : base(container) { }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Draberix.Database
+{
+    public enum enmDatabaseStatus
+    {
+        Connected,
+        ConnectionError
+    }
+}
