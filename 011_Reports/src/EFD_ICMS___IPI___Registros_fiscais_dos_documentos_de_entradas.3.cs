@@ -111,7 +111,7 @@ namespace Reports
             // 
             // Totais
             // 
-            this.Totais.Page = this;
+            this.Totais.Page = this.Totais;
             this.Totais.Report = this;
             this.Totais.Watermark = this.Totais_Watermark;
             // 
@@ -384,7 +384,7 @@ namespace Reports
             // 
             // Documentos
             // 
-            this.Documentos.Page = this;
+            this.Documentos.Page = this.Documentos;
             this.Documentos.Report = this;
             this.Documentos.Watermark = this.Documentos_Watermark;
             // 

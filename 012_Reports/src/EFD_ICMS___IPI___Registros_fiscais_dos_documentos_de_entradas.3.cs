@@ -1,6 +1,7 @@
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
+using Stimulsoft.Report.Events;
 using System;
 using System.Drawing;
 

@@ -187,6 +187,7 @@ namespace Stimulsoft.Report
                 foreach (var form in Pages.OfType<StiForm>().Where(f => f.Enabled))
                     if (!form.Mostrar()) return false;
             Dictionary.Connect();
+            foreach (var page in Pages) Ligar(page);
             foreach (StiAggregateFunctionService f in (AggregateFunctions ?? new object[0]).OfType<StiAggregateFunctionService>()) f.Init();
             paginaAtual = 0;
             foreach (var page in Pages.Where(p => !(p is StiForm)))
@@ -199,6 +200,12 @@ namespace Stimulsoft.Report
             }
             EndRender?.Invoke(this, EventArgs.Empty);
             return true;
+        }
+
+        private void Ligar(StiComponent c)
+        {
+            c.Report = this;
+            if (c is StiContainer container) foreach (var filho in container.Components) Ligar(filho);
         }
 
         private void RenderizarPagina(StiPage page)

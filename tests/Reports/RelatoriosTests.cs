@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -50,6 +51,59 @@ namespace SAF.Tests
             linhas.AddRange(lista.Items.Cast<string>());
             f.Close();
             return true;
+        }
+
+        /// <summary>
+        /// A DataSet shaped as 016 builds it for a report (DataSet "DBBeldelin", table "Tabela"),
+        /// every column text, one row per array.
+        /// </summary>
+        private static DataSet Dados(string colunas, params string[][] linhas)
+        {
+            var ds = new DataSet("DBBeldelin");
+            var t = ds.Tables.Add("Tabela");
+            foreach (string c in colunas.Split(',')) t.Columns.Add(c);
+            foreach (var l in linhas) t.Rows.Add(l);
+            return ds;
+        }
+
+        private static List<string> Exportar(string dll, DataSet ds)
+        {
+            string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
+            Reports.Conectar(new DatabaseConnection());
+            Reports.StimulExportDocument(dll, pdf, ds);
+            return Pdf(pdf);
+        }
+
+        private const string Entradas = "ID,DTENTRADA,DTEMISSAO,NRDOC,MODELO,SERIE,SUBSERIE,SITUACAO,CNPJ_CPF,IE,UF,MUNICIPIO,RAZAO,CST,CFOP,ALIQUOTA,VL_OPR,BASEICMS,VLRICMS,BASEST,VLRST,VLRIPI,VLRREDBASEICMS,RAZAO_EMPRESA,FANTASIA_EMPRESA,CNPJ_EMPRESA,DTINICIAL,DTFINAL";
+
+        [Fact]
+        public void Documentos_de_entrada_totalizam_por_situacao_cst_cfop_e_aliquota()
+        {
+            string[] Linha(string nr, string cst, string cfop, string aliq, string vl, string base_, string icms) =>
+                new[] { nr, "05/03/2024", "04/03/2024", nr, "55", "1", "", "00", "11.111.111/0001-11", "", "SP", "SAO PAULO", "FORNECEDOR A", cst, cfop, aliq, vl, base_, icms, "0", "0", "0", "0", "LOJA MODELO LTDA", "MODELO", "12.345.678/0001-90", "01/03/2024", "31/03/2024" };
+            var linhas = Exportar("EFD_ICMS_documentos_entradas.dll", Dados(Entradas,
+                Linha("101", "000", "1102", "18", "100,00", "100,00", "18,00"),
+                Linha("102", "000", "1102", "18", "50,50", "50,50", "9,09"),
+                Linha("103", "060", "1403", "0", "30,00", "0", "0")));
+
+            Assert.Contains("000 | 1102 | 18 | 150,50 | 150,50 | 27,09 | 0,00 | 0,00 | 0,00 | 00", linhas);
+            Assert.Contains("060 | 1403 | 0 | 30,00 | 0,00 | 0,00 | 0,00 | 0,00 | 0,00 | 00", linhas);
+            Assert.Contains("TOTAL | 180,50 | 150,50 | 27,09 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("05/03/2024 | 04/03/2024 | 102 | 55 | 1 | 00 | 11.111.111/0001-11 | SP | SAO PAULO | FORNECEDOR A", linhas);
+            Assert.Contains(linhas, l => l.StartsWith("Página 2 de 2"));
+        }
+
+        [Fact]
+        public void Documentos_de_entrada_de_energia_totalizam_por_cst_e_cfop()
+        {
+            string[] Linha(string nr, string cst, string cfop, string base_, string icms) =>
+                new[] { nr, "05/03/2024", "04/03/2024", nr, "06", "1", "", "00", "22.222.222/0001-22", "", "SP", "SAO PAULO", "ENERGIA SA", cst, cfop, "18", base_, icms, "0", "0", "LOJA MODELO LTDA", "MODELO", "12.345.678/0001-90", "01/03/2024", "31/03/2024" };
+            var linhas = Exportar("EFD_ICMS_documentos_entradas_energia.dll", Dados(Entradas.Replace(",VL_OPR", "").Replace(",VLRIPI,VLRREDBASEICMS", ""),
+                Linha("7", "000", "1252", "200,00", "36,00"), Linha("8", "000", "1252", "100,00", "18,00")));
+
+            Assert.Contains("000 | 1252 | 18 | 300,00 | 54,00 | 0,00 | 0,00 | 00", linhas);
+            Assert.Contains("TOTAL | 300,00 | 54,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("000 | 1252 | 18 | 100,00 | 18,00 | 0 | 0", linhas);
         }
 
         [Fact]

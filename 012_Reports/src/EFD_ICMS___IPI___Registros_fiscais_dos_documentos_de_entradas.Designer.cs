@@ -1,0 +1,146 @@
+// The designer part this report lacks, written in its plainest form from what its other files
+// show: each declared component created and named, each data band bound to its data source, and
+// the handlers that exist wired to their events. Layout is left to the other parts.
+using System.Windows.Forms;
+using Stimulsoft.Report.Components;
+using Stimulsoft.Report.Components.TextFormats;
+using Stimulsoft.Report.Dialogs;
+using Stimulsoft.Report.Dictionary;
+using Stimulsoft.Report.Print;
+
+namespace Reports
+{
+    public partial class EFD_ICMS___IPI___Registros_fiscais_dos_documentos_de_entradas
+    {
+        private void InitializeComponent()
+        {
+            this.Totais = new StiPage { Name = "Totais" };
+            this.PageHeaderBand2 = new StiPageHeaderBand { Name = "PageHeaderBand2" };
+            this.Text34 = new StiText { Name = "Text34" };
+            this.Text36 = new StiText { Name = "Text36" };
+            this.Text37 = new StiText { Name = "Text37" };
+            this.Text39 = new StiText { Name = "Text39" };
+            this.Text42 = new StiText { Name = "Text42" };
+            this.Text43 = new StiText { Name = "Text43" };
+            this.Text44 = new StiText { Name = "Text44" };
+            this.Text46 = new StiText { Name = "Text46" };
+            this.Text48 = new StiText { Name = "Text48" };
+            this.lblResumo = new StiText { Name = "lblResumo" };
+            this.lblSituacao = new StiText { Name = "lblSituacao" };
+            this.lblCst = new StiText { Name = "lblCst" };
+            this.lblCfop = new StiText { Name = "lblCfop" };
+            this.lblVlrSt = new StiText { Name = "lblVlrSt" };
+            this.lblBaseSt = new StiText { Name = "lblBaseSt" };
+            this.lblVlrIcms = new StiText { Name = "lblVlrIcms" };
+            this.lblBaseIcms = new StiText { Name = "lblBaseIcms" };
+            this.lblAliquota = new StiText { Name = "lblAliquota" };
+            this.PageFooterBand2 = new StiPageFooterBand { Name = "PageFooterBand2" };
+            this.Text57 = new StiText { Name = "Text57" };
+            this.Text60 = new StiText { Name = "Text60" };
+            this.HeaderTotal = new StiHeaderBand { Name = "HeaderTotal" };
+            this.GroupHeaderSituacao = new StiGroupHeaderBand { Name = "GroupHeaderSituacao" };
+            this.GroupHeaderCst = new StiGroupHeaderBand { Name = "GroupHeaderCst" };
+            this.GroupHeaderCfop = new StiGroupHeaderBand { Name = "GroupHeaderCfop" };
+            this.GroupHeaderAliquota = new StiGroupHeaderBand { Name = "GroupHeaderAliquota" };
+            this.DataBandDBBeldelin = new StiDataBand { Name = "DataBandDBBeldelin" };
+            this.GroupFooterAliquota = new StiGroupFooterBand { Name = "GroupFooterAliquota" };
+            this.txtCst = new StiText { Name = "txtCst" };
+            this.txtCfop = new StiText { Name = "txtCfop" };
+            this.txtAliquota = new StiText { Name = "txtAliquota" };
+            this.txtBaseIcms = new StiText { Name = "txtBaseIcms" };
+            this.txtBaseIcms_Sum = new StiSumDecimalFunctionService();
+            this.txtVlrIcms = new StiText { Name = "txtVlrIcms" };
+            this.txtVlrIcms_Sum = new StiSumDecimalFunctionService();
+            this.txtBaseSt = new StiText { Name = "txtBaseSt" };
+            this.txtBaseSt_Sum = new StiSumDecimalFunctionService();
+            this.txtVlrSt = new StiText { Name = "txtVlrSt" };
+            this.txtVlrSt_Sum = new StiSumDecimalFunctionService();
+            this.txtSituacao = new StiText { Name = "txtSituacao" };
+            this.GroupFooterCfop = new StiGroupFooterBand { Name = "GroupFooterCfop" };
+            this.GroupFooterCst = new StiGroupFooterBand { Name = "GroupFooterCst" };
+            this.GroupFooterSituacao = new StiGroupFooterBand { Name = "GroupFooterSituacao" };
+            this.FooterTotal = new StiFooterBand { Name = "FooterTotal" };
+            this.txtTotal = new StiText { Name = "txtTotal" };
+            this.txtTotBaseIcms = new StiText { Name = "txtTotBaseIcms" };
+            this.txtTotBaseIcms_Sum = new StiSumDecimalFunctionService();
+            this.txtTotVlrIcms = new StiText { Name = "txtTotVlrIcms" };
+            this.txtTotVlrIcms_Sum = new StiSumDecimalFunctionService();
+            this.txtTotBaseSt = new StiText { Name = "txtTotBaseSt" };
+            this.txtTotBaseSt_Sum = new StiSumDecimalFunctionService();
+            this.txtTotVlrSt = new StiText { Name = "txtTotVlrSt" };
+            this.txtTotVlrSt_Sum = new StiSumDecimalFunctionService();
+            this.Totais_Watermark = new StiWatermark();
+            this.Documentos = new StiPage { Name = "Documentos" };
+            this.PageHeaderBand1 = new StiPageHeaderBand { Name = "PageHeaderBand1" };
+            this.Text13 = new StiText { Name = "Text13" };
+            this.Text5 = new StiText { Name = "Text5" };
+            this.Text20 = new StiText { Name = "Text20" };
+            this.Text18 = new StiText { Name = "Text18" };
+            this.Text19 = new StiText { Name = "Text19" };
+            this.Text21 = new StiText { Name = "Text21" };
+            this.Text22 = new StiText { Name = "Text22" };
+            this.Text24 = new StiText { Name = "Text24" };
+            this.Text25 = new StiText { Name = "Text25" };
+            this.Text2 = new StiText { Name = "Text2" };
+            this.DBBeldelin = new EFD_ICMS___IPI___Registros_fiscais_dos_documentos_de_entradas.DBBeldelinDataSource();
+            this.DataBandDBBeldelin.DataSourceName = "DBBeldelin";
+            this.txtBaseIcms.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtVlrIcms.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtBaseSt.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtVlrSt.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtTotBaseIcms.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtTotVlrIcms.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtTotBaseSt.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.txtTotVlrSt.TextFormat = new StiNumberFormatService(1, ",", 2, ".", 3, true, false, " ");
+            this.Text34.GetValue += this.Text34__GetValue;
+            this.Text36.GetValue += this.Text36__GetValue;
+            this.Text37.GetValue += this.Text37__GetValue;
+            this.Text39.GetValue += this.Text39__GetValue;
+            this.Text42.GetValue += this.Text42__GetValue;
+            this.Text43.GetValue += this.Text43__GetValue;
+            this.Text44.GetValue += this.Text44__GetValue;
+            this.Text46.GetValue += this.Text46__GetValue;
+            this.Text48.GetValue += this.Text48__GetValue;
+            this.lblResumo.GetValue += this.lblResumo__GetValue;
+            this.lblSituacao.GetValue += this.lblSituacao__GetValue;
+            this.lblCst.GetValue += this.lblCst__GetValue;
+            this.lblCfop.GetValue += this.lblCfop__GetValue;
+            this.lblVlrSt.GetValue += this.lblVlrSt__GetValue;
+            this.lblBaseSt.GetValue += this.lblBaseSt__GetValue;
+            this.lblVlrIcms.GetValue += this.lblVlrIcms__GetValue;
+            this.lblBaseIcms.GetValue += this.lblBaseIcms__GetValue;
+            this.lblAliquota.GetValue += this.lblAliquota__GetValue;
+            this.Text57.GetValue += this.Text57__GetValue;
+            this.Text60.GetHyperlink += this.Text60__GetHyperlink;
+            this.Text60.GetValue += this.Text60__GetValue;
+            this.GroupHeaderSituacao.GetValue += this.GroupHeaderSituacao__GetValue;
+            this.GroupHeaderCst.GetValue += this.GroupHeaderCst__GetValue;
+            this.GroupHeaderCfop.GetValue += this.GroupHeaderCfop__GetValue;
+            this.GroupHeaderAliquota.GetValue += this.GroupHeaderAliquota__GetValue;
+            this.txtCst.GetValue += this.txtCst__GetValue;
+            this.txtCfop.GetValue += this.txtCfop__GetValue;
+            this.txtAliquota.GetValue += this.txtAliquota__GetValue;
+            this.txtBaseIcms.GetValue += this.txtBaseIcms__GetValue;
+            this.txtVlrIcms.GetValue += this.txtVlrIcms__GetValue;
+            this.txtBaseSt.GetValue += this.txtBaseSt__GetValue;
+            this.txtVlrSt.GetValue += this.txtVlrSt__GetValue;
+            this.txtSituacao.GetValue += this.txtSituacao__GetValue;
+            this.txtTotal.GetValue += this.txtTotal__GetValue;
+            this.txtTotBaseIcms.GetValue += this.txtTotBaseIcms__GetValue;
+            this.txtTotVlrIcms.GetValue += this.txtTotVlrIcms__GetValue;
+            this.txtTotBaseSt.GetValue += this.txtTotBaseSt__GetValue;
+            this.txtTotVlrSt.GetValue += this.txtTotVlrSt__GetValue;
+            this.Text13.GetValue += this.Text13__GetValue;
+            this.Text5.GetValue += this.Text5__GetValue;
+            this.Text20.GetValue += this.Text20__GetValue;
+            this.Text18.GetValue += this.Text18__GetValue;
+            this.Text19.GetValue += this.Text19__GetValue;
+            this.Text21.GetValue += this.Text21__GetValue;
+            this.Text22.GetValue += this.Text22__GetValue;
+            this.Text24.GetValue += this.Text24__GetValue;
+            this.Text25.GetValue += this.Text25__GetValue;
+            this.Text2.GetValue += this.Text2__GetValue;
+            this.InitializeComponent2();
+        }
+    }
+}
