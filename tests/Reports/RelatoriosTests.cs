@@ -106,6 +106,71 @@ namespace SAF.Tests
             Assert.Contains("000 | 1252 | 18 | 100,00 | 18,00 | 0 | 0", linhas);
         }
 
+        /// <summary>
+        /// March 2024: one entry invoice (two items), one issued invoice and one coupon (SAT);
+        /// another coupon in April stays out of the period.
+        /// </summary>
+        private static void Movimento()
+        {
+            Db.Clear("EMPRESA", "CDFORNECEDOR", "CDCLIENTES", "CDCFOP", "FIS_CST_COFINS", "NFENTRADA", "NFENTRADAITEM", "NFFAT", "NFFATITEM", "VDAPDV", "VDAPDVITEM", "CDECFS", "CDMAPARESUMO");
+            Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, FANTASIA, CNPJ, ESTADO) VALUES (1, 'LOJA MODELO LTDA', 'MODELO', '12.345.678/0001-90', 'SP')",
+                "INSERT INTO CDFORNECEDOR (CODFORN, FANTASIA, ESTADO) VALUES (1, 'FORN A', 'MG')",
+                "INSERT INTO CDCLIENTES (CODCLI, FANTASIA, ESTADO) VALUES (1, 'CLIENTE A', 'SP')",
+                "INSERT INTO CDCFOP (CODCFOP, NATUREZA, TIPOES, TIPOOPERACAO) VALUES (1102, 'COMPRA', 'E', 'C'), (5102, 'VENDA', 'S', 'D'), (5405, 'VENDA ST', 'S', 'D')",
+                "INSERT INTO FIS_CST_COFINS (ID_FIS_CST_COFINS, COD_CST_COFINS, DESCRICAO) VALUES (1, '01', 'TRIBUTAVEL'), (50, '50', 'CREDITO'), (4, '04', 'MONOFASICA')",
+                "INSERT INTO NFENTRADA (IDENF, CODNOTA, CODFORN, DTENTRADA, DTEMISSAO, STATUS_NF) VALUES (1, 500, 1, '05/03/2024', '04/03/2024', 'OK')",
+                "INSERT INTO NFENTRADAITEM (IDENF, CODPROD, DESCRNF, CFOP_ENTRADA, SITTRIBSAIDA, PERCICMSCR, VLRTOTAL, VL_OPR, BASEICMS, CSTCOFINS, CSTPIS, BASEPISCRED, PERCPISCRED, VLRPISCRED, BASECOFINSCRED, PERCCOFINSCRED, VLRCOFINSCRED) VALUES " +
+                "(1, 10, 'CERVEJA', 1102, '0', 18, 100, 100, 100, 50, 50, 100, 1.65, 1.65, 100, 7.6, 7.6), (1, 11, 'REFRI', 1102, '60', 0, 50, 50, 50, 50, 50, 50, 1.65, 0.83, 50, 7.6, 3.8)",
+                "INSERT INTO NFFAT (IDNFFAT, CODNOTA, TIPOES, CODCLI, DTEMISSAO, STATUS, CODSTATUSNFE) VALUES (1, 900, 'S', 1, '10/03/2024', 'OK', 100)",
+                "INSERT INTO NFFATITEM (IDNFFAT, CODPROD, DESCRICAO, CODCFOP, SITTRIB, ALIQICMS, VLRTOTAL, VL_OPR, BASEICMS, CSTPIS, CSTCOFINS, BASEPIS, PERCPIS, VLRPIS, BASECOFINS, PERCCOFINS, VLRCOFINS) VALUES " +
+                "(1, 10, 'CERVEJA', 5102, '000', 18, 200, 200, 200, 1, 1, 200, 1.65, 3.3, 200, 7.6, 15.2)",
+                "INSERT INTO VDAPDV (IDVDAPDV, CODMOVIMENTO, TIPO, MODELO_DOC, DTMOVTO, CANCELADO) VALUES (1, 100, 1, '59', '15/03/2024', 'N'), (2, 100, 1, '59', '15/04/2024', 'N')",
+                "INSERT INTO VDAPDVITEM (IDVDAPDV, CODPROD, DESCRICAO, CODCFOP, CSTICMS, PERCICMS, TOTALITEMLIQ, CANCELADO, CSTPIS, CSTCOFINS, BASEPIS, PERCPIS, VLRPIS, BASECOFINS, PERCCOFINS, VLRCOFINS) VALUES " +
+                "(1, 10, 'CERVEJA', 5405, '060', 0, 30, 'N', 4, 4, 0, 0, 0, 0, 0, 0), (2, 10, 'CERVEJA', 5405, '060', 0, 999, 'N', 4, 4, 0, 0, 0, 0, 0, 0)");
+        }
+
+        private static readonly string[] Periodo = { "DtInicial", "DtFinal", "gerarEntrada", "gerarSaida", "gerarCupom", "gerarItem" };
+
+        /// <summary>
+        /// Exports the report with the parameters Relatorios passes for March 2024.
+        /// </summary>
+        private static List<string> Exportar(string dll, string gerarItem, bool comCupom = true)
+        {
+            Movimento();
+            string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
+            Reports.Conectar(new DatabaseConnection());
+            var valores = new List<object> { new DateTime(2024, 3, 1).ToShortDateString(), new DateTime(2024, 3, 31).ToShortDateString(), "S", "S", "S", gerarItem };
+            var nomes = Periodo.ToList();
+            if (!comCupom) { nomes.RemoveAt(4); valores.RemoveAt(4); }
+            Reports.StimulExportDocument(dll, pdf, nomes.ToArray(), valores.ToArray());
+            return Pdf(pdf);
+        }
+
+        [Fact]
+        public void Consolidacao_por_CFOP_CST_e_aliquota_soma_entradas_emissoes_e_cupons()
+        {
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP.dll", "S");
+
+            Assert.Contains("- CERVEJA", linhas);
+            Assert.Contains("1102 | 00 | 18,0000 | 100,00 | 100,00 | 18,00 | 100,00", linhas);
+            Assert.Contains("1102 | 60 | 0,0000 | 50,00 | 0,00 | 0,00 | 50,00", linhas);
+            Assert.Contains("18,00 | TOTAL ENTRADA DE NOTA: | 100,00 | 150,00 | 150,00", linhas);
+            Assert.Contains("5102 | 000 | 18,0000 | 200,00 | 200,00 | 36,00 | 200,00", linhas);
+            Assert.Contains("R$ 0,00 | TOTAL CUPOM FISCAL: | R$ 30,00 | R$ 30,00 | R$ 0,00", linhas);
+        }
+
+        [Fact]
+        public void Consolidacao_por_CFOP_UF_e_documentos_separa_operacoes_internas_e_interestaduais()
+        {
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_UF_Documentos.dll", "S", false);
+
+            Assert.Contains("- CERVEJA | 18,00 | 00 | 18,00 | %", linhas);
+            Assert.Contains("MG | 150,00 | 100,00 | 18,00 | 150,00 | 1102", linhas);
+            Assert.Contains("18,00 | TOTAL INTERESTADUAIS: | 100,00 | 150,00 | 150,00", linhas);
+            Assert.Contains("SP | 200,00 | 200,00 | 36,00 | 200,00 | 5102", linhas);
+            Assert.Contains("36,00 | TOTAL INTERNAS: | 200,00 | 200,00 | 200,00", linhas);
+        }
+
         [Fact]
         public void MontarMenu_lista_os_relatorios_e_o_clique_roda_o_0200_pelo_dialogo()
         {
