@@ -365,7 +365,11 @@ namespace Stimulsoft.Report
         private void Textos(StiContainer container, StringBuilder linha, List<Pendente> novos)
         {
             if (container == null) return;
-            foreach (var c in container.Components)
+            // In reading order where the layout places every text, else in the listed order.
+            var filhos = container.Components.ToList();
+            if (filhos.All(c => c.ClientRectangle.Width > 0))
+                filhos = filhos.OrderBy(c => Math.Round(c.ClientRectangle.Top, 1)).ThenBy(c => c.ClientRectangle.Left).ToList();
+            foreach (var c in filhos)
             {
                 c.OnBeforePrint();
                 if (!c.Enabled) continue;

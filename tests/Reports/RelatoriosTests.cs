@@ -112,19 +112,21 @@ namespace SAF.Tests
         /// </summary>
         private static void Movimento()
         {
-            Db.Clear("EMPRESA", "CDFORNECEDOR", "CDCLIENTES", "CDCFOP", "FIS_CST_COFINS", "NFENTRADA", "NFENTRADAITEM", "NFFAT", "NFFATITEM", "VDAPDV", "VDAPDVITEM", "CDECFS", "CDMAPARESUMO");
+            Db.Clear("EMPRESA", "CDPRODUTOS", "CDGENEROS", "CDGRUPOS", "CDSUBGRUPOS", "CDFORNECEDOR", "CDCLIENTES", "CDCFOP", "FIS_CST_COFINS", "NFENTRADA", "NFENTRADAITEM", "NFFAT", "NFFATITEM", "VDAPDV", "VDAPDVITEM", "CDECFS", "CDMAPARESUMO");
             Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, FANTASIA, CNPJ, ESTADO) VALUES (1, 'LOJA MODELO LTDA', 'MODELO', '12.345.678/0001-90', 'SP')",
+                "INSERT INTO CDGENEROS VALUES (0, 'GERAL')", "INSERT INTO CDGRUPOS VALUES (0, 0, 'GERAL')", "INSERT INTO CDSUBGRUPOS VALUES (0, 0, 0, 'GERAL')",
+                "INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, CODGENERO, CODGRUPO, CODSUBGRUPO) VALUES (10, '789', 'CERVEJA', 0, 0, 0), (11, '790', 'REFRI', 0, 0, 0)",
                 "INSERT INTO CDFORNECEDOR (CODFORN, FANTASIA, ESTADO) VALUES (1, 'FORN A', 'MG')",
                 "INSERT INTO CDCLIENTES (CODCLI, FANTASIA, ESTADO) VALUES (1, 'CLIENTE A', 'SP')",
                 "INSERT INTO CDCFOP (CODCFOP, NATUREZA, TIPOES, TIPOOPERACAO) VALUES (1102, 'COMPRA', 'E', 'C'), (5102, 'VENDA', 'S', 'D'), (5405, 'VENDA ST', 'S', 'D')",
-                "INSERT INTO FIS_CST_COFINS (ID_FIS_CST_COFINS, COD_CST_COFINS, DESCRICAO) VALUES (1, '01', 'TRIBUTAVEL'), (50, '50', 'CREDITO'), (4, '04', 'MONOFASICA')",
-                "INSERT INTO NFENTRADA (IDENF, CODNOTA, CODFORN, DTENTRADA, DTEMISSAO, STATUS_NF) VALUES (1, 500, 1, '05/03/2024', '04/03/2024', 'OK')",
+                "INSERT INTO FIS_CST_COFINS (ID_FIS_CST_COFINS, COD_CST_COFINS, DESCRICAO, TIPOOPERACAO) VALUES (1, '01', 'TRIBUTAVEL', 'D'), (50, '50', 'CREDITO', 'C'), (4, '04', 'MONOFASICA', 'D')",
+                "INSERT INTO NFENTRADA (IDENF, CODNOTA, CODFORN, DTENTRADA, DTEMISSAO, STATUS_NF, BLOCO_EFD_PIS_COFINS) VALUES (1, 500, 1, '05/03/2024', '04/03/2024', 'OK', 'C')",
                 "INSERT INTO NFENTRADAITEM (IDENF, CODPROD, DESCRNF, CFOP_ENTRADA, SITTRIBSAIDA, PERCICMSCR, VLRTOTAL, VL_OPR, BASEICMS, CSTCOFINS, CSTPIS, BASEPISCRED, PERCPISCRED, VLRPISCRED, BASECOFINSCRED, PERCCOFINSCRED, VLRCOFINSCRED) VALUES " +
                 "(1, 10, 'CERVEJA', 1102, '0', 18, 100, 100, 100, 50, 50, 100, 1.65, 1.65, 100, 7.6, 7.6), (1, 11, 'REFRI', 1102, '60', 0, 50, 50, 50, 50, 50, 50, 1.65, 0.83, 50, 7.6, 3.8)",
                 "INSERT INTO NFFAT (IDNFFAT, CODNOTA, TIPOES, CODCLI, DTEMISSAO, STATUS, CODSTATUSNFE) VALUES (1, 900, 'S', 1, '10/03/2024', 'OK', 100)",
                 "INSERT INTO NFFATITEM (IDNFFAT, CODPROD, DESCRICAO, CODCFOP, SITTRIB, ALIQICMS, VLRTOTAL, VL_OPR, BASEICMS, CSTPIS, CSTCOFINS, BASEPIS, PERCPIS, VLRPIS, BASECOFINS, PERCCOFINS, VLRCOFINS) VALUES " +
                 "(1, 10, 'CERVEJA', 5102, '000', 18, 200, 200, 200, 1, 1, 200, 1.65, 3.3, 200, 7.6, 15.2)",
-                "INSERT INTO VDAPDV (IDVDAPDV, CODMOVIMENTO, TIPO, MODELO_DOC, DTMOVTO, CANCELADO) VALUES (1, 100, 1, '59', '15/03/2024', 'N'), (2, 100, 1, '59', '15/04/2024', 'N')",
+                "INSERT INTO VDAPDV (IDVDAPDV, CODMOVIMENTO, TIPO, MODELO_DOC, DTMOVTO, DTEMISSAO, CANCELADO) VALUES (1, 100, 1, '59', '15/03/2024', '15/03/2024', 'N'), (2, 100, 1, '59', '15/04/2024', '15/04/2024', 'N')",
                 "INSERT INTO VDAPDVITEM (IDVDAPDV, CODPROD, DESCRICAO, CODCFOP, CSTICMS, PERCICMS, TOTALITEMLIQ, CANCELADO, CSTPIS, CSTCOFINS, BASEPIS, PERCPIS, VLRPIS, BASECOFINS, PERCCOFINS, VLRCOFINS) VALUES " +
                 "(1, 10, 'CERVEJA', 5405, '060', 0, 30, 'N', 4, 4, 0, 0, 0, 0, 0, 0), (2, 10, 'CERVEJA', 5405, '060', 0, 999, 'N', 4, 4, 0, 0, 0, 0, 0, 0)");
         }
@@ -156,7 +158,7 @@ namespace SAF.Tests
             Assert.Contains("1102 | 60 | 0,0000 | 50,00 | 0,00 | 0,00 | 50,00", linhas);
             Assert.Contains("18,00 | TOTAL ENTRADA DE NOTA: | 100,00 | 150,00 | 150,00", linhas);
             Assert.Contains("5102 | 000 | 18,0000 | 200,00 | 200,00 | 36,00 | 200,00", linhas);
-            Assert.Contains("R$ 0,00 | TOTAL CUPOM FISCAL: | R$ 30,00 | R$ 30,00 | R$ 0,00", linhas);
+            Assert.Contains("TOTAL CUPOM FISCAL: | R$ 30,00 | R$ 30,00 | R$ 0,00 | R$ 0,00", linhas);
         }
 
         [Fact]
@@ -169,6 +171,44 @@ namespace SAF.Tests
             Assert.Contains("18,00 | TOTAL INTERESTADUAIS: | 100,00 | 150,00 | 150,00", linhas);
             Assert.Contains("SP | 200,00 | 200,00 | 36,00 | 200,00 | 5102", linhas);
             Assert.Contains("36,00 | TOTAL INTERNAS: | 200,00 | 200,00 | 200,00", linhas);
+        }
+
+        [Fact]
+        public void Contribuicoes_por_CFOP_CST_e_aliquota()
+        {
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CFOP_CST.dll", "S");
+
+            Assert.Contains("5102 | 01 | 1,6500 | 7,6000 | 200,00 | 200,00 | 200,00 | 3,30 | 15,20", linhas);
+            Assert.Contains("5405 | 04 | 0,0000 | 0,0000 | 30,00 | 0,00 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("TOTAL RECEITAS: | 230,00 | 200,00 | 3,30 | 200,00 | 15,20", linhas);
+            Assert.Contains("1102 | 50 | 1,6500 | 7,6000 | 150,00 | 150,00 | 150,00 | 2,48 | 11,40", linhas);
+        }
+
+        /// <summary>
+        /// Waits for the T-SQL replacement: the report's SQL begins with DECLARE/SET.
+        /// </summary>
+        [Fact]
+        public void Contribuicoes_por_CST_totaliza_cst_tipo_e_geral()
+        {
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST.dll", "S");
+
+            Assert.Contains("3,30 | 15,20 | 200,00 | 200,00 | 200,00 | TRIBUTAVEL | 01", linhas);
+            Assert.Contains("2,48 | 11,40 | 150,00 | 150,00 | 150,00 | CREDITO | 50", linhas);
+            Assert.Contains("Totalizadores..: | 3,30 | 15,20 | 200,00 | 230,00 | 200,00", linhas);
+            Assert.Contains("Totalizadores..: | 380,00 | 5,78 | 26,60 | 350,00 | 350,00", linhas);
+        }
+
+        /// <summary>
+        /// Waits for the T-SQL replacement: the report's SQL begins with DECLARE … = ….
+        /// </summary>
+        [Fact]
+        public void Contribuicoes_por_produto_e_aliquota_soma_por_produto()
+        {
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_PRODUTO_ALIQUOTA.dll", "S");
+
+            Assert.Contains(linhas, l => l.Contains("CERVEJA") && l.Contains("3,30") && l.Contains("15,20"));
+            Assert.Contains(linhas, l => l.Contains("REFRI") && l.Contains("0,83") && l.Contains("3,80"));
+            Assert.Contains(linhas, l => l.Contains("380,00"));
         }
 
         [Fact]
