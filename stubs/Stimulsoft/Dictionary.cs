@@ -167,6 +167,7 @@ namespace Stimulsoft.Report.Dictionary
 
         public string SqlCommand { get; set; }
         public int CommandTimeout { get; set; }
+        public List<StiDataParameter> Parameters { get; } = new List<StiDataParameter>();
 
         /// <summary>
         /// Runs SqlCommand on the connection of the database this source names; the first result
@@ -181,6 +182,13 @@ namespace Stimulsoft.Report.Dictionary
             {
                 cmd.CommandText = SqlCommand;
                 cmd.CommandTimeout = CommandTimeout;
+                foreach (var p in Parameters)
+                {
+                    var dp = cmd.CreateParameter();
+                    dp.ParameterName = p.Name;
+                    dp.Value = p.Value ?? DBNull.Value;
+                    cmd.Parameters.Add(dp);
+                }
                 using (var reader = cmd.ExecuteReader())
                 {
                     while (!reader.IsClosed)
@@ -194,6 +202,18 @@ namespace Stimulsoft.Report.Dictionary
             }
             return null;
         }
+    }
+
+    public class StiDataParameter
+    {
+        public StiDataParameter(string name, object value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; }
+        public object Value { get; set; }
     }
 
     public class StiAggregateFunctionService

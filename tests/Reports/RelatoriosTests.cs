@@ -212,6 +212,71 @@ namespace SAF.Tests
         }
 
         [Fact]
+        public void Consolidacao_por_CST_CFOP_e_aliquota_soma_cada_grupo()
+        {
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_CST.dll", "S");
+
+            Assert.Equal(new[] { "CST: 0", "CST: 000", "CST: 060", "CST: 60" }, linhas.Where(l => l.StartsWith("CST: ")));
+            Assert.Contains("- Entrada de Nota: CERVEJA | 100,00 | 100,00 | 18,00", linhas);
+            Assert.Contains("CST 000 | CFOP 5102 | 18,00% | 200,00 | 200,00 | 36,00", linhas);
+            Assert.Contains("CST 060 | CFOP 5405 | 0,00% | 30,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("TOTAL | 380,00 | 350,00 | 54,00", linhas);
+        }
+
+        [Fact]
+        public void Operacoes_com_cartoes_somam_por_administradora()
+        {
+            Movimento();
+            Db.Clear("CDADMINISTRADORAS", "VDAFORMAPGTO");
+            Db.Run("INSERT INTO CDADMINISTRADORAS (CODADMINISTRADORA, NOME) VALUES (1, 'CARTAO A'), (2, 'CARTAO B')",
+                "INSERT INTO VDAFORMAPGTO (IDVDAPDV, VLRFORMAPGTO, CODADMINISTRADORA) VALUES (1, 20, 1), (1, 10, 2), (2, 999, 1)");
+            string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
+            Reports.Conectar(new DatabaseConnection());
+
+            Reports.StimulExportDocument("EFD_ICMS_operacoes_cartoes.dll", pdf, new[] { "DtInicial", "DtFinal" }, new object[] { "01/03/2024", "31/03/2024" });
+
+            Assert.Equal(new[] { "CARTAO A | 20,00", "CARTAO B | 10,00", "TOTAL: 30,00" }, Pdf(pdf).Skip(1));
+        }
+
+        [Fact]
+        public void Erros_de_preenchimento_mostram_os_registros_por_tipo()
+        {
+            var ds = new DataSet("DBBeldelin");
+            var t = ds.Tables.Add("Tabela");
+            t.Columns.Add("TIPO");
+            t.Columns.Add("ID", typeof(int));
+            t.Columns.AddRange(new[] { new DataColumn("NOME"), new DataColumn("CAMPOSINVALIDO"), new DataColumn("NOMECOLUNAS") });
+            t.Rows.Add("CLIENTE", 7, "JOSE", "CPF, CEP", "");
+            t.Rows.Add("PRODUTO", 3, "CERVEJA", "NCM", "");
+            t.Rows.Add("CLIENTE", 9, "MARIA", "IE", "");
+            var linhas = new List<string>();
+            Reports.Conectar(new DatabaseConnection());
+
+            using (new Ui(f => Preview(f, linhas)))
+                Reports.Exibir("Erros_Preenchimento_EFD_ICMS.dll", ds);
+
+            Assert.Equal(new[] { "CLIENTE", "7 - JOSE: CPF, CEP", "9 - MARIA: IE", "Registros com erro: 2", "PRODUTO", "3 - CERVEJA: NCM", "Registros com erro: 1" }, linhas.Skip(1));
+        }
+
+        [Fact]
+        public void Erros_dos_totalizadores_listam_as_diferencas()
+        {
+            var ds = new DataSet("DBBeldelin");
+            var t = ds.Tables.Add("DBBeldelin");
+            t.Columns.Add("PDV", typeof(int));
+            t.Columns.Add("DATA");
+            t.Columns.Add("TOTALIZADOR");
+            foreach (string c in new[] { "MAPARESUMO", "VENDAS", "DIFERENCA" }) t.Columns.Add(c, typeof(decimal));
+            t.Rows.Add(1, "10/03/2024", "T18,00", 100m, 90.5m, 9.5m);
+            string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
+            Reports.Conectar(new DatabaseConnection());
+
+            Reports.StimulExportDocument("Erros_Totalizadores_ICMS_IPI.dll", pdf, ds);
+
+            Assert.Equal("1 | 10/03/2024 | T18,00 | 100,00 | 90,50 | 9,50", Pdf(pdf).Last());
+        }
+
+        [Fact]
         public void MontarMenu_lista_os_relatorios_e_o_clique_roda_o_0200_pelo_dialogo()
         {
             Db.Clear("EMPRESA", "CDPRODUTOS", "CDALIQUOTA", "CDNCM", "VDAPDV", "VDAPDVITEM", "NFFAT", "NFFATITEM", "CDCFOP", "NFENTRADA", "NFENTRADAITEM");
