@@ -306,7 +306,7 @@ GROUP BY
 					}
 				}
 			}
-			public class OperacoesDataSource : Stimulsoft.Report.Dictionary.StiSqlSource
+			public partial class OperacoesDataSource : Stimulsoft.Report.Dictionary.StiSqlSource
 			{
 				public OperacoesDataSource() : 
 						base("DBBeldelinConnection", "Operacoes", "Operacoes", "", true, false, 30)
