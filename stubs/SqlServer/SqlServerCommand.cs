@@ -1,5 +1,5 @@
-// Stand-in for Microsoft SQL Server: a command of the replacement connection. The batch runs on
-// PostgreSQL; every result set it gives is read into memory.
+// Stand-in for Microsoft SQL Server: a command of the replacement connection. The batch runs as
+// SQL Server runs it (Lote); every result set it gives is read into memory.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -24,6 +24,8 @@ namespace SqlServer
             set { connection = (SqlServerConnection)value; }
         }
 
+        internal SqlServerConnection Conexao => connection;
+
         protected override DbParameterCollection DbParameterCollection => pg.Parameters;
         protected override DbTransaction DbTransaction { get; set; }
 
@@ -35,13 +37,12 @@ namespace SqlServer
             return new NpgsqlParameter();
         }
 
-        private NpgsqlCommand Pg(string text)
+        private Lote Executar()
         {
             if (connection.State != ConnectionState.Open) connection.Open();
-            pg.Connection = connection.Pg;
-            pg.CommandText = text;
-            pg.CommandTimeout = CommandTimeout;
-            return pg;
+            var lote = new Lote(this, true);
+            lote.Rodar(CommandText);
+            return lote;
         }
 
         /// <summary>
@@ -49,36 +50,12 @@ namespace SqlServer
         /// </summary>
         public DataSet Run()
         {
-            var ds = new DataSet();
-            using (var reader = Pg(CommandText).ExecuteReader())
-            {
-                do
-                {
-                    var table = new DataTable();
-                    if (reader.FieldCount > 0)
-                    {
-                        for (int i = 0; i < reader.FieldCount; i++)
-                        {
-                            string name = reader.GetName(i);
-                            while (table.Columns.Contains(name)) name += "1";
-                            table.Columns.Add(name, reader.GetFieldType(i));
-                        }
-                        var values = new object[reader.FieldCount];
-                        while (reader.Read())
-                        {
-                            reader.GetValues(values);
-                            table.Rows.Add(values);
-                        }
-                        ds.Tables.Add(table);
-                    }
-                } while (reader.NextResult());
-            }
-            return ds;
+            return Executar().Resultados;
         }
 
         public override int ExecuteNonQuery()
         {
-            return Pg(CommandText).ExecuteNonQuery();
+            return Executar().Linhas;
         }
 
         public override object ExecuteScalar()
@@ -90,7 +67,10 @@ namespace SqlServer
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return Run().CreateDataReader();
+            // A batch without result sets reads as one without columns.
+            var ds = Run();
+            if (ds.Tables.Count == 0) ds.Tables.Add(new DataTable());
+            return ds.CreateDataReader();
         }
     }
 }

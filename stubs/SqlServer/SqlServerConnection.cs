@@ -1,6 +1,6 @@
 // Stand-in for Microsoft SQL Server, which cannot run here. The program's connection classes open
-// this in place of a SQL Server connection; every batch is handed to PostgreSQL through Npgsql.
-// Each session reads text dates as dd/MM/yyyy, as a Brazilian SQL Server login does.
+// this in place of a SQL Server connection; its commands run each T-SQL batch (Lote) on PostgreSQL
+// through Npgsql. Each session reads text dates as dd/MM/yyyy, as a Brazilian SQL Server login does.
 using System;
 using System.Data;
 using System.Data.Common;
