@@ -59,8 +59,8 @@ namespace SqlServer
                 Consultar(sql, comando.Parameters.Cast<NpgsqlParameter>().Select(p => p.Clone()), true);
                 return;
             }
-            foreach (var lote in script.Batches)
-                foreach (var s in lote.Statements)
+            foreach (var bloco in script.Batches)
+                foreach (var s in bloco.Statements)
                     Executar(s);
         }
 
