@@ -114,8 +114,8 @@ namespace SAF.Tests
         {
             Db.Clear("EMPRESA", "CDPRODUTOS", "CDGENEROS", "CDGRUPOS", "CDSUBGRUPOS", "CDFORNECEDOR", "CDCLIENTES", "CDCFOP", "FIS_CST_COFINS", "NFENTRADA", "NFENTRADAITEM", "NFFAT", "NFFATITEM", "VDAPDV", "VDAPDVITEM", "CDECFS", "CDMAPARESUMO");
             Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, FANTASIA, CNPJ, ESTADO) VALUES (1, 'LOJA MODELO LTDA', 'MODELO', '12.345.678/0001-90', 'SP')",
-                "INSERT INTO CDGENEROS VALUES (0, 'GERAL')", "INSERT INTO CDGRUPOS VALUES (0, 0, 'GERAL')", "INSERT INTO CDSUBGRUPOS VALUES (0, 0, 0, 'GERAL')",
-                "INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, CODGENERO, CODGRUPO, CODSUBGRUPO) VALUES (10, '789', 'CERVEJA', 0, 0, 0), (11, '790', 'REFRI', 0, 0, 0)",
+                "INSERT INTO CDGENEROS VALUES (1, 'GERAL')", "INSERT INTO CDGRUPOS VALUES (1, 1, 'GERAL')", "INSERT INTO CDSUBGRUPOS VALUES (1, 1, 1, 'GERAL')",
+                "INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, CODGENERO, CODGRUPO, CODSUBGRUPO) VALUES (10, '789', 'CERVEJA', 1, 1, 1), (11, '790', 'REFRI', 1, 1, 1)",
                 "INSERT INTO CDFORNECEDOR (CODFORN, FANTASIA, ESTADO) VALUES (1, 'FORN A', 'MG')",
                 "INSERT INTO CDCLIENTES (CODCLI, FANTASIA, ESTADO) VALUES (1, 'CLIENTE A', 'SP')",
                 "INSERT INTO CDCFOP (CODCFOP, NATUREZA, TIPOES, TIPOOPERACAO) VALUES (1102, 'COMPRA', 'E', 'C'), (5102, 'VENDA', 'S', 'D'), (5405, 'VENDA ST', 'S', 'D')",
@@ -184,9 +184,6 @@ namespace SAF.Tests
             Assert.Contains("1102 | 50 | 1,6500 | 7,6000 | 150,00 | 150,00 | 150,00 | 2,48 | 11,40", linhas);
         }
 
-        /// <summary>
-        /// Waits for the T-SQL replacement: the report's SQL begins with DECLARE/SET.
-        /// </summary>
         [Fact]
         public void Contribuicoes_por_CST_totaliza_cst_tipo_e_geral()
         {
@@ -198,9 +195,6 @@ namespace SAF.Tests
             Assert.Contains("Totalizadores..: | 380,00 | 5,78 | 26,60 | 350,00 | 350,00", linhas);
         }
 
-        /// <summary>
-        /// Waits for the T-SQL replacement: the report's SQL begins with DECLARE … = ….
-        /// </summary>
         [Fact]
         public void Contribuicoes_por_produto_e_aliquota_soma_por_produto()
         {
@@ -208,7 +202,8 @@ namespace SAF.Tests
 
             Assert.Contains(linhas, l => l.Contains("CERVEJA") && l.Contains("3,30") && l.Contains("15,20"));
             Assert.Contains(linhas, l => l.Contains("REFRI") && l.Contains("0,83") && l.Contains("3,80"));
-            Assert.Contains(linhas, l => l.Contains("380,00"));
+            Assert.Contains(linhas, l => l.StartsWith("TOTAL CRÉDITOS: | 150,00"));
+            Assert.Contains(linhas, l => l.StartsWith("TOTAL RECEITAS: | 230,00"));
         }
 
         [Fact]
