@@ -133,7 +133,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             /// REG has only a getter, so every instance writes the same record code and nothing can
             /// overwrite it.
             /// </summary>
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG{get {return "C190"; }}
 
 
@@ -236,7 +236,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                 // The field order follows the numbering 02 to 12 given in the comments on the
                 // properties above.
-                Draberix.Functions.ArquivoDigital a = new Draberix.Functions.ArquivoDigital(this);
+                ArquivoDigital a = new ArquivoDigital(this);
                 a.Add("REG");
                 a.Add("CST_ICMS");
                 a.Add("CFOP");
@@ -267,7 +267,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             /// DT_DOC, VL_DOC, VL_PIS and VL_COFINS are non-nullable. A record left at default
             /// values therefore writes DateTime.MinValue and zero amounts instead of empty fields.
             /// </summary>
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG{get {return "C300"; }}
 
             /* Identificacao do nro do documento fiscal */
@@ -354,7 +354,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             {
                 get
                 {
-                    Draberix.Functions.ArquivoDigital a = new Draberix.Functions.ArquivoDigital(this);
+                    ArquivoDigital a = new ArquivoDigital(this);
                     a.Add("REG");
                     a.Add("COD_MOD");
                     a.Add("SER");
@@ -453,7 +453,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         /// </summary>
         public struct RC320
         {
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG {get { return "C320"; }}
 
             /* Identificacao do nro do documento fiscal */
@@ -569,7 +569,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         public struct RC321
         {
 
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG { get { return "C321"; } }
 
             /* Identificacao do nro do documento fiscal */
@@ -666,7 +666,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         /// </summary>
         public struct RC400
         {
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG { get { return "C400"; } }
 
             /* Identificacao do nro do documento fiscal */
@@ -739,7 +739,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         /// </summary>
         public struct RC405
         {
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG { get { return "C405"; } }
 
             /* Identificacao do nro do documento fiscal */
@@ -841,7 +841,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         /// </summary>
         public partial struct RC500
         {
-            [Draberix.Functions.RAttribute(Draberix.Functions.FieldType.Alphanumeric, 4, true)]
+            [RAttribute(FieldType.Alphanumeric, 4, true)]
             public string REG { get { return "C500"; } }
 
             /* Identificacao do nro do documento fiscal */

@@ -66,7 +66,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                             IND_EMIT = 0
                                         };
 
-                                        BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == _notaFatura.CODCLI && r.TIPO_PARTICIPANTE == Draberix.Beldelin.Param.TipoParticipante.Cliente);
+                                        BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == _notaFatura.CODCLI && r.TIPO_PARTICIPANTE == TipoParticipante.Cliente);
                                         // A missing client participant is logged, but the record
                                         // is still added with COD_PART unset.
                                         if (string.IsNullOrEmpty(r0150.COD_PART))
@@ -93,7 +93,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                                         // The access key is written only from layout version v009
                                         // onward.
-                                        if (Globals.Versao >= Versao.v009)
+                                        if (Globals.Versao >= VersaoLeiaute.Versao108)
                                             _reg.CHV_DOCe = _notaFatura.CHAVEACESSO;
 
                                         BLOCO_C._RC113.Add(_reg);
@@ -120,7 +120,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                                         // Entry notes are matched to supplier participants, not
                                         // client participants.
-                                        BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == _notaEntrada.CODFORN && r.TIPO_PARTICIPANTE == Draberix.Beldelin.Param.TipoParticipante.Fornecedor);
+                                        BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == _notaEntrada.CODFORN && r.TIPO_PARTICIPANTE == TipoParticipante.Fornecedor);
                                         if (string.IsNullOrEmpty(r0150.COD_PART))
                                             Globals.log.Save("Erro ao escriturar o registro C113 referência à entrada de nota:\nIDENF = " + _notaEntrada.IDENF + " => Não existe um participante FORNECEDOR no registro 0150 cujo CODFORN = " + _notaEntrada.CODFORN + ".");
                                         else
@@ -137,7 +137,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                         _reg2.NUM_DOC = _notaEntrada.CODNOTA;
                                         _reg2.DT_DOC = _notaEntrada.DTEMISSAO;
 
-                                        if (Globals.Versao >= Versao.v009)
+                                        if (Globals.Versao >= VersaoLeiaute.Versao108)
                                             _reg2.CHV_DOCe = _notaEntrada.CHAVEACESSO;
 
                                         BLOCO_C._RC113.Add(_reg2);
@@ -167,7 +167,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                                     // The participant is matched by CNPJ with formatting and "-"
                                     // removed, and only among clients.
-                                    BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => ConvertValue.ToString(r.CNPJ).RemoveSpecialChars().Replace("-", "") == chave.CNPJ && r.TIPO_PARTICIPANTE == Draberix.Beldelin.Param.TipoParticipante.Cliente);
+                                    BLOCO_0.R0150 r0150 = BLOCO_0._R0150.FirstOrDefault(r => ConvertValue.ToString(r.CNPJ).RemoveSpecialChars().Replace("-", "") == chave.CNPJ && r.TIPO_PARTICIPANTE == TipoParticipante.Cliente);
                                     if (string.IsNullOrEmpty(r0150.COD_PART))
                                         Globals.log.Save("Erro ao escriturar o registro C113 referência à chave de acesso:\nCHAVE = " + referencia.CHAVEACESSO + " => Não existe um participante CLIENTE no registro 0150 cujo CNPJ = " + chave.CNPJ + ".");
                                     else
@@ -181,7 +181,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                     _reg3.NUM_DOC = chave.NrNota;
                                     _reg3.DT_DOC = chave.DataEmissao;
 
-                                    if (Globals.Versao >= Versao.v009)
+                                    if (Globals.Versao >= VersaoLeiaute.Versao108)
                                         _reg3.CHV_DOCe = referencia.CHAVEACESSO;
 
                                     BLOCO_C._RC113.Add(_reg3);

@@ -684,7 +684,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     // The electronic document key is written only when the layout version is v011
                     // or later. For earlier versions the line ends at DT_DOC, so the field count
                     // depends on Globals.Versao at the moment LINHA is read.
-                    if (Globals.Versao >= Enumerators.EnumVersao.v011)
+                    if (Globals.Versao >= VersaoLeiaute.Versao110)
                         linha.Add("CHV_DOCe");
 
                     return linha.ToString();

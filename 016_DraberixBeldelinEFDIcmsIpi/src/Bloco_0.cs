@@ -1405,7 +1405,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         _0200.ALIQ_ICMS = item.PERCICMS;
                         // Must agree with the version check in LINHA, so that CEST is filled and
                         // written only from Versao04 on.
-                        if (Globals.Versao >= EnmTipoVersaoEFD.Versao04)
+                        if (Globals.Versao >= VersaoLeiaute.Versao103)
                             _0200.CEST = item.CODCEST;
                         _R0200.Add(_0200);
                     });
@@ -1549,7 +1549,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     _line.Add("ALIQ_ICMS");
                     // Uses the same version check as R0200DAO. Changing one without the other
                     // either drops a filled value or writes an empty column.
-                    if (Globals.Versao >= EnmTipoVersaoEFD.Versao04)
+                    if (Globals.Versao >= VersaoLeiaute.Versao103)
                         _line.Add("CEST");
                     return _line.ToString();
 

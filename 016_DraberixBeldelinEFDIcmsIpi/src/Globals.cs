@@ -561,16 +561,15 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
         public TamanhoFixoCampo IsTamanhoFixo { get; set; }
 
-        public RAttribute(FieldType tipo, int tamanho = -1, bool isTamanhoFixo = false, int qtdeCasaDecimal = -1)
+        public RAttribute(FieldType tipo, int tamanho = -1, bool Required = false, int decimals = -1)
         {
             Tipo = new TipoCampo(tipo);
             Tamanho = new TamanhoCampo(tamanho);
-            QtdeCasaDecimal = new QtdeCasaDecimalCampo(qtdeCasaDecimal);
+            QtdeCasaDecimal = new QtdeCasaDecimalCampo(decimals);
 
             // Fixed length only holds when a positive length is given, so the default of -1 never
             // yields a fixed-width field.
-            isTamanhoFixo = isTamanhoFixo && tamanho > 0;
-            IsTamanhoFixo = new TamanhoFixoCampo(isTamanhoFixo);
+            IsTamanhoFixo = new TamanhoFixoCampo(Required && tamanho > 0);
         }
 
         public class TamanhoCampo

@@ -122,8 +122,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     ad.Add("REG");
                     ad.Add("COD_DOC_IMP");
                     ad.Add("NUM_DOC_IMP");
-                    ad.Add("VL_PIS_IMP");
-                    ad.Add("VL_COFINS_IMP");
+                    ad.Add("PIS_IMP");
+                    ad.Add("COFINS_IMP");
                     ad.Add("NUM_ACDRAW");
                     
                     return ad.ToString();

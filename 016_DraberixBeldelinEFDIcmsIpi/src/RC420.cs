@@ -4,21 +4,6 @@ using System.Linq;
 namespace Draberix.Beldelin.EFD.IcmsIpi {
     public sealed partial class BLOCO_C {
 
-        #region Classe
-        /// <summary>
-        /// One partial total of a daily summary; FK is the PK of the parent RC405 row, and NR_TOT
-        /// is set only for tax-rate totals.
-        /// </summary>
-        private struct RC420 {
-            public int PK;
-            public int FK;
-            public enumTotECF TOTALIZADOR;
-            public String COD_TOT_PAR;
-            public decimal VLR_ACUM_TOT;
-            public int? NR_TOT;
-        }
-        #endregion
-
         #region DAO
         /// <summary>
         /// Turns each daily summary from _RC405 into up to 26 partial totals.

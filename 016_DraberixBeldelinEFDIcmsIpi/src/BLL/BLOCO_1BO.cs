@@ -132,7 +132,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
 
                 // Exactly one of these two records loads: 1600 for versions up to Ve015, 1601
                 // after.
-                if (Globals.Versao <= Globals.enumVersaoEFDIcms.Ve015)
+                if (Globals.Versao <= VersaoLeiaute.Versao114)
                 {
                     _R1600DAO.Retrieve();
                 }

@@ -77,7 +77,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
             {
                 // Below Ve010 nothing is loaded, so the listing holds whatever the lists already
                 // held.
-                if (Globals.Versao >= Globals.enumVersaoEFDIcms.Ve010)
+                if (Globals.Versao >= VersaoLeiaute.Versao109)
                 {
                     _RK001DAO.Retrieve();
 

@@ -488,7 +488,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL.Rules
         /// Dispatches one document header and its consolidation record to the matching row builder.
         /// Each builder adds a document row and a summary row to the report datasets in Globals.
         /// </summary>
-        public void addNotaOnDataSet(object capa, object consolidacao, enmTipoRegDataSet tipoReg, BLOCO_0.R0150 participante)
+        public void addNotaOnDataSet(object capa, object consolidacao, enmTipoRegDataSet tipoReg, BLOCO_0.R0150 participante = default)
         {
             try
             {

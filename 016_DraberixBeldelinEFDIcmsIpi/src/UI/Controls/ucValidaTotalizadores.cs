@@ -2,7 +2,6 @@ using Draberix.Controls;
 using Draberix.Dialog;
 using Draberix.Forms;
 using Draberix.Report;
-using Draberix.Beldelin.EFD.IcmsIpi.Entity;
 using Draberix.Beldelin.EFD.IcmsIpi.Services;
 using Draberix.Beldelin.Param;
 using System;

@@ -1,0 +1,31 @@
+// Namespaces that the parts name in using directives but take no type from: each holds one
+// internal marker so that the using compiles.
+namespace Draberix.Beldelin.DB { internal static class Marcador { } }
+namespace Draberix.Beldelin.Data { internal static class Marcador { } }
+namespace Draberix.Beldelin.Database { internal static class Marcador { } }
+namespace Draberix.Beldelin.Types.Sql { internal static class Marcador { } }
+namespace Draberix.Beldelin.Param.AccessData { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.BeldelinEntities { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.DEF { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.PAR { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Entities.DataWarehouse { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Entities.Database { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Entities.Sped.IcmsIpi.EFDIcmsIpi.C100 { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Enum { internal static class Marcador { } }
+namespace Draberix.Beldelin.Entity.Models.Repository { internal static class Marcador { } }
+namespace Draberix.Beldelin.EntityFactory.Dto { internal static class Marcador { } }
+namespace Draberix.Beldelin.EntityFactory.Models.Repository { internal static class Marcador { } }
+namespace Draberix.Beldelin.EFD.Util.DBQueryable.Models { internal static class Marcador { } }
+namespace Draberix.CalcEquations { internal static class Marcador { } }
+namespace Draberix.Database.DataBases.Param { internal static class Marcador { } }
+namespace Draberix.Database.SqlClient { internal static class Marcador { } }
+namespace Draberix.ExtensionMethods.Collections { internal static class Marcador { } }
+namespace Draberix.Functions.LINQ { internal static class Marcador { } }
+namespace Draberix.Functions.LogEvent { internal static class Marcador { } }
+namespace Draberix.LinqExtensions { internal static class Marcador { } }
+namespace Draberix.LogEvents { internal static class Marcador { } }
+namespace Draberix.Log_Events { internal static class Marcador { } }
+namespace Draberix.Models.Enumeradores { internal static class Marcador { } }
+namespace Stimulsoft.Report { internal static class Marcador { } }
+namespace Draberix.Beldelin.Param.Functions.RegistrosEstatisticos { internal static class Marcador { } }
+namespace Draberix.Beldelin.Param.Functions.RegistroLogErros { internal static class Marcador { } }
