@@ -57,8 +57,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
         /// <summary>
         /// Numbers with a decimal comma, no thousands separator and the attribute's places; dates
-        /// as ddMMyyyy; an empty value as an empty field; fixed-size numbers padded with zeros on
-        /// the left; text without the separator, cut to its size.
+        /// as ddMMyyyy; an empty value as an empty field; fixed-size numbers (and integers in a
+        /// fixed-size field) padded with zeros on the left; text without the separator, cut to its size.
         /// </summary>
         private static string Formatar(object valor, RAttribute r)
         {
@@ -67,6 +67,13 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             int casas = r != null ? r.QtdeCasaDecimal.Valor : -1;
             bool numerico = r != null && r.Tipo.Valor == FieldType.Numeric;
             string texto;
+            if (numerico && valor is string s && s.Trim().Length > 0)
+            {
+                // Numbers kept as text: with places they are read as numbers, otherwise only
+                // their digits are written (a CNPJ "12.345.678/0001-95" as 12345678000195).
+                if (casas >= 0) valor = Draberix.Class.ConvertValue.ToDecimal(s);
+                else valor = new string(s.Where(char.IsDigit).ToArray());
+            }
             if (valor is DateTime d)
                 texto = d.ToString("ddMMyyyy", CultureInfo.InvariantCulture);
             else if (valor is decimal || valor is double || valor is float)
@@ -78,10 +85,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                 texto = Convert.ToInt32(valor).ToString(CultureInfo.InvariantCulture);
             else
                 texto = Convert.ToString(valor, CultureInfo.InvariantCulture).Replace("|", "").Replace("\r", " ").Replace("\n", " ").Trim();
-            if (numerico && valor is string)
-                texto = new string(texto.Where(c => char.IsDigit(c) || c == ',' || c == '-').ToArray());
             if (texto.Length == 0) return "";
-            if (numerico && r.IsTamanhoFixo.Valor && !(valor is DateTime))
+            if (r != null && r.IsTamanhoFixo.Valor && (numerico && !(valor is DateTime) || valor is int || valor is long))
                 texto = texto.PadLeft(tamanho, '0');
             if (!numerico && tamanho > 0 && texto.Length > tamanho)
                 texto = texto.Substring(0, tamanho);
