@@ -22,7 +22,7 @@ namespace SAF.Tests
         /// <summary>
         /// The text lines of a PDF the report engine wrote.
         /// </summary>
-        private static List<string> Pdf(string arquivo)
+        internal static List<string> Pdf(string arquivo)
         {
             string s = Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(arquivo));
             return Regex.Matches(s, @"^\((.*)\) Tj T\*$", RegexOptions.Multiline).Cast<Match>()
@@ -66,7 +66,7 @@ namespace SAF.Tests
             return ds;
         }
 
-        private static List<string> Exportar(string dll, DataSet ds)
+        internal static List<string> Exportar(string dll, DataSet ds)
         {
             string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
             Reports.Conectar(new DatabaseConnection());
@@ -110,7 +110,7 @@ namespace SAF.Tests
         /// March 2024: one entry invoice (two items), one issued invoice and one coupon (SAT);
         /// another coupon in April stays out of the period.
         /// </summary>
-        private static void Movimento()
+        internal static void Movimento()
         {
             Db.Clear("EMPRESA", "CDPRODUTOS", "CDGENEROS", "CDGRUPOS", "CDSUBGRUPOS", "CDFORNECEDOR", "CDCLIENTES", "CDCFOP", "FIS_CST_COFINS", "NFENTRADA", "NFENTRADAITEM", "NFFAT", "NFFATITEM", "VDAPDV", "VDAPDVITEM", "CDECFS", "CDMAPARESUMO");
             Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, FANTASIA, CNPJ, ESTADO) VALUES (1, 'LOJA MODELO LTDA', 'MODELO', '12.345.678/0001-90', 'SP')",
@@ -136,7 +136,7 @@ namespace SAF.Tests
         /// <summary>
         /// Exports the report with the parameters Relatorios passes for March 2024.
         /// </summary>
-        private static List<string> Exportar(string dll, string gerarItem, bool comCupom = true)
+        internal static List<string> Exportar(string dll, string gerarItem, bool comCupom = true)
         {
             Movimento();
             string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
