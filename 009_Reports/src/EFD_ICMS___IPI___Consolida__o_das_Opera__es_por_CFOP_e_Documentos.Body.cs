@@ -128,86 +128,22 @@ GROUP BY I.CODPROD, I.DESCRICAO, I.CSTICMS, I.CODCFOP, I.PERCICMS";
             this.FooterCfop2.Enabled = (gerarItem == "S");
         }
 
-        public void Text14__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Emissão: " + ToString(sender, Time, true);
-        }
-
-        public void Text15__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "EFD ICMS/IPI - Consolidação das Operações por CFOP e Documento";
-        }
-
-        public void Text16__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Data De: " + ToString(sender, DtInicial, true) + " - Até: " + ToString(sender, DtFinal, true);
-        }
-
-        public void Text17__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Razão Social:";
-        }
-
-        public void Text23__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = ToString(sender, Empresa.RAZAOSOCIAL, true);
-        }
-
-        public void Text26__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Fantasia:";
-        }
-
-        public void Text27__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = ToString(sender, Empresa.FANTASIA, true);
-        }
-
-        public void Text28__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "CNPJ:";
-        }
-
-        public void Text29__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = ToString(sender, Empresa.CNPJ, true);
-        }
-
-        public void Text4__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Operações de Entrada de Nota\r\n";
-        }
-
-        public void Text30__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "#%#{PageNofM}";
-            e.StoreToPrinted = true;
-        }
-
-        public string Text30_GetValue_End(StiComponent sender)
-        {
-            return ToString(sender, PageNofM, true);
-        }
-
-        public void Text31__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "(c) DRABERIX Beldelin Report\r\nReport Version " + ToString(sender, vrsReport, true);
-        }
-
-        public void HeaderCfop__GetValue(object sender, StiValueEventArgs e)
-        {
-            e.Value = NFENTRADAITEM.CODCFOP;
-        }
-
-        public void Text1__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "CFOP: " + ToString(sender, NFENTRADAITEM.CODCFOP, true);
-        }
-
-        public void HeaderNota__GetValue(object sender, StiValueEventArgs e)
-        {
-            e.Value = NFENTRADAITEM.IDENF;
-        }
+        public void Text14__GetValue(object sender, StiGetValueEventArgs e) => Text6__GetValue(sender, e);
+        public void Text15__GetValue(object sender, StiGetValueEventArgs e) => Text13__GetValue(sender, e);
+        public void Text16__GetValue(object sender, StiGetValueEventArgs e) => Text18__GetValue(sender, e);
+        public void Text17__GetValue(object sender, StiGetValueEventArgs e) => Text25__GetValue(sender, e);
+        public void Text23__GetValue(object sender, StiGetValueEventArgs e) => Text32__GetValue(sender, e);
+        public void Text26__GetValue(object sender, StiGetValueEventArgs e) => Text33__GetValue(sender, e);
+        public void Text27__GetValue(object sender, StiGetValueEventArgs e) => Text34__GetValue(sender, e);
+        public void Text28__GetValue(object sender, StiGetValueEventArgs e) => Text35__GetValue(sender, e);
+        public void Text29__GetValue(object sender, StiGetValueEventArgs e) => Text37__GetValue(sender, e);
+        public void Text4__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "Operações de Entrada de Nota\r\n";
+        public void Text30__GetValue(object sender, StiGetValueEventArgs e) => Text39__GetValue(sender, e);
+        public string Text30_GetValue_End(StiComponent sender) => Text39_GetValue_End(sender);
+        public void Text31__GetValue(object sender, StiGetValueEventArgs e) => Text40__GetValue(sender, e);
+        public void HeaderCfop__GetValue(object sender, StiValueEventArgs e) => e.Value = NFENTRADAITEM.CODCFOP;
+        public void Text1__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "CFOP: " + ToString(sender, NFENTRADAITEM.CODCFOP, true);
+        public void HeaderNota__GetValue(object sender, StiValueEventArgs e) => e.Value = NFENTRADAITEM.IDENF;
 
         public void Text2__GetValue(object sender, StiGetValueEventArgs e)
         {
@@ -219,90 +155,23 @@ GROUP BY I.CODPROD, I.DESCRICAO, I.CSTICMS, I.CODCFOP, I.PERCICMS";
             e.Value = "Fornecedor: " + ToString(sender, NFENTRADAITEM.FANTASIA, true) + " Cidade: " + ToString(sender, NFENTRADAITEM.CIDADE, true) + " - " + ToString(sender, NFENTRADAITEM.ESTADO, true);
         }
 
-        public void Text9__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "- " + ToString(sender, NFENTRADAITEM.DESCRNF, true);
-        }
-
-        public void Text88__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = this.Text88.TextFormat.Format(CheckExcelValue(sender, NFENTRADAITEM.VALORICMS));
-        }
-
-        public void Text90__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = ToString(sender, NFENTRADAITEM.SITTRIB, true);
-        }
-
-        public void Text91__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = this.Text91.TextFormat.Format(CheckExcelValue(sender, NFENTRADAITEM.ALIQUOTA));
-        }
-
-        public void Text92__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = this.Text92.TextFormat.Format(CheckExcelValue(sender, "%"));
-        }
-
-        public void Text71__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "Total do CFOP " + ToString(sender, NFENTRADAITEM.CODCFOP, true) + ":";
-        }
-
-        public void Text10__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "RESUMO POR CFOP - ENTRADA DE NOTA";
-        }
-
-        public void Text19__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "CFOP";
-        }
-
-        public void Text20__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "VALOR TOTAL";
-        }
-
-        public void Text21__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "BASE ICMS";
-        }
-
-        public void Text22__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "VALOR ICMS";
-        }
-
-        public void Text101__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "VALOR OPERAÇÃO";
-        }
-
-        public void GroupHeaderBand5__GetValue(object sender, StiValueEventArgs e)
-        {
-            e.Value = NFENTRADAITEM.ORIGEM;
-        }
-
-        public void GroupHeaderBand6__GetValue(object sender, StiValueEventArgs e)
-        {
-            e.Value = NFENTRADAITEM.CODCFOP;
-        }
-
-        public void Text7__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = ToString(sender, NFENTRADAITEM.CODCFOP, true);
-        }
-
-        public void Text24__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "TOTAL ENTRADA DE NOTA:";
-        }
-
-        public void Text84__GetValue(object sender, StiGetValueEventArgs e)
-        {
-            e.Value = "TOTAL CUPOM FISCAL:";
-        }
+        public void Text9__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "- " + ToString(sender, NFENTRADAITEM.DESCRNF, true);
+        public void Text88__GetValue(object sender, StiGetValueEventArgs e) => e.Value = this.Text88.TextFormat.Format(CheckExcelValue(sender, NFENTRADAITEM.VALORICMS));
+        public void Text90__GetValue(object sender, StiGetValueEventArgs e) => e.Value = ToString(sender, NFENTRADAITEM.SITTRIB, true);
+        public void Text91__GetValue(object sender, StiGetValueEventArgs e) => e.Value = this.Text91.TextFormat.Format(CheckExcelValue(sender, NFENTRADAITEM.ALIQUOTA));
+        public void Text92__GetValue(object sender, StiGetValueEventArgs e) => e.Value = this.Text92.TextFormat.Format(CheckExcelValue(sender, "%"));
+        public void Text71__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "Total do CFOP " + ToString(sender, NFENTRADAITEM.CODCFOP, true) + ":";
+        public void Text10__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "RESUMO POR CFOP - ENTRADA DE NOTA";
+        public void Text19__GetValue(object sender, StiGetValueEventArgs e) => Text47__GetValue(sender, e);
+        public void Text20__GetValue(object sender, StiGetValueEventArgs e) => Text48__GetValue(sender, e);
+        public void Text21__GetValue(object sender, StiGetValueEventArgs e) => Text49__GetValue(sender, e);
+        public void Text22__GetValue(object sender, StiGetValueEventArgs e) => Text50__GetValue(sender, e);
+        public void Text101__GetValue(object sender, StiGetValueEventArgs e) => Text104__GetValue(sender, e);
+        public void GroupHeaderBand5__GetValue(object sender, StiValueEventArgs e) => e.Value = NFENTRADAITEM.ORIGEM;
+        public void GroupHeaderBand6__GetValue(object sender, StiValueEventArgs e) => e.Value = NFENTRADAITEM.CODCFOP;
+        public void Text7__GetValue(object sender, StiGetValueEventArgs e) => e.Value = ToString(sender, NFENTRADAITEM.CODCFOP, true);
+        public void Text24__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "TOTAL ENTRADA DE NOTA:";
+        public void Text84__GetValue(object sender, StiGetValueEventArgs e) => e.Value = "TOTAL CUPOM FISCAL:";
 
         /// <summary>
         /// The totals that no file held print, as the others do, a placeholder that their
@@ -337,20 +206,9 @@ GROUP BY I.CODPROD, I.DESCRICAO, I.CSTICMS, I.CODCFOP, I.PERCICMS";
         /// Each group header starts its sums at zero, adds every row it renders, and when it ends
         /// has its footer's texts filled in from them.
         /// </summary>
-        public void HeaderCfop__BeginRender(object sender, EventArgs e)
-        {
-            Text85_Sum.Init();
-        }
-
-        public void HeaderCfop__Rendering(object sender, EventArgs e)
-        {
-            Text85_Sum.CalcItem(NFENTRADAITEM.VALORICMS);
-        }
-
-        public void HeaderCfop__EndRender(object sender, EventArgs e)
-        {
-            Text85.SetText(Text85_GetValue_End);
-        }
+        public void HeaderCfop__BeginRender(object sender, EventArgs e) => Text85_Sum.Init();
+        public void HeaderCfop__Rendering(object sender, EventArgs e) => Text85_Sum.CalcItem(NFENTRADAITEM.VALORICMS);
+        public void HeaderCfop__EndRender(object sender, EventArgs e) => Text85.SetText(Text85_GetValue_End);
 
         public void GroupHeaderBand6__BeginRender(object sender, EventArgs e)
         {
@@ -400,20 +258,9 @@ GROUP BY I.CODPROD, I.DESCRICAO, I.CSTICMS, I.CODCFOP, I.PERCICMS";
             Text103.SetText(Text103_GetValue_End);
         }
 
-        public void HeaderCfop1__BeginRender(object sender, EventArgs e)
-        {
-            Text43_Sum.Init();
-        }
-
-        public void HeaderCfop1__Rendering(object sender, EventArgs e)
-        {
-            Text43_Sum.CalcItem(NFFATITEM.VALORICMS);
-        }
-
-        public void HeaderCfop1__EndRender(object sender, EventArgs e)
-        {
-            Text43.SetText(Text43_GetValue_End);
-        }
+        public void HeaderCfop1__BeginRender(object sender, EventArgs e) => Text43_Sum.Init();
+        public void HeaderCfop1__Rendering(object sender, EventArgs e) => Text43_Sum.CalcItem(NFFATITEM.VALORICMS);
+        public void HeaderCfop1__EndRender(object sender, EventArgs e) => Text43.SetText(Text43_GetValue_End);
 
         public void GroupHeaderBand4__BeginRender(object sender, EventArgs e)
         {
@@ -463,35 +310,12 @@ GROUP BY I.CODPROD, I.DESCRICAO, I.CSTICMS, I.CODCFOP, I.PERCICMS";
             Text109.SetText(Text109_GetValue_End);
         }
 
-        public void HeaderNota2__BeginRender(object sender, EventArgs e)
-        {
-            Text73_Sum.Init();
-        }
-
-        public void HeaderNota2__Rendering(object sender, EventArgs e)
-        {
-            Text73_Sum.CalcItem(VDAPDVITEM.VALORICMS);
-        }
-
-        public void HeaderNota2__EndRender(object sender, EventArgs e)
-        {
-            Text73.SetText(Text73_GetValue_End);
-        }
-
-        public void HeaderCfop2__BeginRender(object sender, EventArgs e)
-        {
-            Text87_Sum.Init();
-        }
-
-        public void HeaderCfop2__Rendering(object sender, EventArgs e)
-        {
-            Text87_Sum.CalcItem(VDAPDVITEM.VALORICMS);
-        }
-
-        public void HeaderCfop2__EndRender(object sender, EventArgs e)
-        {
-            Text87.SetText(Text87_GetValue_End);
-        }
+        public void HeaderNota2__BeginRender(object sender, EventArgs e) => Text73_Sum.Init();
+        public void HeaderNota2__Rendering(object sender, EventArgs e) => Text73_Sum.CalcItem(VDAPDVITEM.VALORICMS);
+        public void HeaderNota2__EndRender(object sender, EventArgs e) => Text73.SetText(Text73_GetValue_End);
+        public void HeaderCfop2__BeginRender(object sender, EventArgs e) => Text87_Sum.Init();
+        public void HeaderCfop2__Rendering(object sender, EventArgs e) => Text87_Sum.CalcItem(VDAPDVITEM.VALORICMS);
+        public void HeaderCfop2__EndRender(object sender, EventArgs e) => Text87.SetText(Text87_GetValue_End);
 
         public void GroupHeaderBand10__BeginRender(object sender, EventArgs e)
         {

@@ -30,5 +30,41 @@ namespace SAF.Tests
             Assert.Contains("Cód: 10 | Produto: CERVEJA | 0,00 | 060 | 0,00 | %", linhas);
             Assert.Contains("0,00 | TOTAL CUPOM FISCAL: | 0,00 | 30,00 | 30,00", linhas);
         }
+
+        /// <summary>
+        /// The outgoing documents' DataSet as 016 builds it (CriaDataSetSaidas): a table of text
+        /// columns but for the values, which take the formatted amounts of each row.
+        /// </summary>
+        private static DataSet Saidas(params string[][] linhas)
+        {
+            var ds = new DataSet("DBBeldelin");
+            var t = ds.Tables.Add("Tabela");
+            foreach (string c in "ID,DTSAIDA,DTEMISSAO,NRDOC,INICIAL,FINAL,MODELO,NRCAIXA,ECF,SERIE,SUBSERIE,SITUACAO,CNPJ_CPF,IE,UF,MUNICIPIO,RAZAO,CST,CFOP".Split(','))
+                t.Columns.Add(c);
+            foreach (string c in "ALIQUOTA,VL_OPR,BASEICMS,VLRICMS,BASEST,VLRST,VLRIPI".Split(','))
+                t.Columns.Add(c, typeof(decimal));
+            foreach (string c in "RAZAO_EMPRESA,FANTASIA_EMPRESA,CNPJ_EMPRESA,DTINICIAL,DTFINAL".Split(','))
+                t.Columns.Add(c);
+            foreach (object[] l in linhas) t.Rows.Add(l);
+            return ds;
+        }
+
+        [Fact]
+        public void Documentos_de_saida_totalizam_por_situacao_cst_cfop_e_aliquota()
+        {
+            string[] Linha(string id, string dtSaida, string nrDoc, string inicial, string modelo, string caixa, string cst, string cfop, string aliq, string vl, string base_, string icms) =>
+                new[] { id, dtSaida, "10/03/2024", nrDoc, inicial, inicial == null ? null : "150", modelo, caixa, caixa == null ? null : "ECF-1", "1", "-", "00", "111.222.333-44", null, "SP", "3550308", "CLIENTE A",
+                    cst, cfop, aliq, vl, base_, icms, "0,00", "0,00", "0,00", "LOJA MODELO LTDA", "MODELO", "12.345.678/0001-90", "01/03/2024", "31/03/2024" };
+            var linhas = RelatoriosTests.Exportar("EFD_ICMS_documentos_saidas.dll", Saidas(
+                Linha("C390_1", "10/03/2024", "901", null, "02", null, "000", "5102", "18,00", "100,00", "100,00", "18,00"),
+                Linha("C390_1", "10/03/2024", "901", null, "02", null, "060", "5405", "0,00", "50,00", "0,00", "0,00"),
+                Linha("C490_2", null, null, "100", "2D", "1", "000", "5102", "18,00", "200,00", "200,00", "36,00")));
+
+            Assert.Contains("00 | 000 | 5102 | 18,00 | 300,00 | 300,00 | 54,00 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("00 | 060 | 5405 | 0,00 | 50,00 | 0,00 | 0,00 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("TOTAL | 350,00 | 300,00 | 54,00 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("10/03/2024 | 100 | 150 | 2D | 1 | ECF-1 | 1 | - | 00 | 111.222.333-44 | SP | CLIENTE A", linhas);
+            Assert.Contains("000 | 5102 | 18,00 | 200,00 | 200,00 | 36,00 | 0,00 | 0,00 | 0,00", linhas);
+        }
     }
 }
