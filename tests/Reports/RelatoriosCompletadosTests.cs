@@ -66,5 +66,22 @@ namespace SAF.Tests
             Assert.Contains("10/03/2024 | 100 | 150 | 2D | 1 | ECF-1 | 1 | - | 00 | 111.222.333-44 | SP | CLIENTE A", linhas);
             Assert.Contains("000 | 5102 | 18,00 | 200,00 | 200,00 | 36,00 | 0,00 | 0,00 | 0,00", linhas);
         }
+
+        /// <summary>
+        /// The report's SQL is plain enough for PostgreSQL as it stands (ISNULL is a function in
+        /// db/schema.sql); it needs no T-SQL replacement.
+        /// </summary>
+        [Fact]
+        public void Contribuicoes_por_CST_CFOP_e_aliquota_totaliza_cst_e_tipo()
+        {
+            var linhas = RelatoriosTests.Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST_CFOP.dll", "S");
+
+            Assert.Equal(new[] { "TOTAL CST 01:", "TOTAL CST 04:", "TOTAL CST 50:" }, linhas.Where(l => l.StartsWith("TOTAL CST ")).Take(3).Select(l => l.Split('|')[0].Trim()));
+            Assert.Contains("01 | 5102 | 1,6500 | 7,6000 | 200,00 | 200,00 | 200,00 | 3,30 | 15,20", linhas);
+            Assert.Contains("TOTAL CST 04: | 30,00 | 0,00 | 0,00 | 0,00 | 0,00", linhas);
+            Assert.Contains("TOTAL RECEITAS: | 230,00 | 200,00 | 3,30 | 200,00 | 15,20", linhas);
+            Assert.Contains("50 | 1102 | 1,6500 | 7,6000 | 150,00 | 150,00 | 150,00 | 2,48 | 11,40", linhas);
+            Assert.Contains("Tipo Operação: CRÉDITOS         CST: 50   CFOP: 1102   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%", linhas);
+        }
     }
 }
