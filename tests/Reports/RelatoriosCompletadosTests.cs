@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
+using Draberix.Database;
+using Draberix.Report;
 using Xunit;
 
 namespace SAF.Tests
@@ -82,6 +85,31 @@ namespace SAF.Tests
             Assert.Contains("TOTAL RECEITAS: | 230,00 | 200,00 | 3,30 | 200,00 | 15,20", linhas);
             Assert.Contains("50 | 1102 | 1,6500 | 7,6000 | 150,00 | 150,00 | 150,00 | 2,48 | 11,40", linhas);
             Assert.Contains("Tipo Operação: CRÉDITOS         CST: 50   CFOP: 1102   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%", linhas);
+        }
+
+        /// <summary>
+        /// Run from the Relatórios menu, as no caller names it: its dialog takes the period.
+        /// </summary>
+        [Fact]
+        public void Contribuicoes_por_tipo_de_credito_pelo_menu()
+        {
+            RelatoriosTests.Movimento();
+            Db.Clear("FIS_TIPO_CREDITO_PIS_COFINS");
+            Db.Run("INSERT INTO FIS_TIPO_CREDITO_PIS_COFINS VALUES (1, '101', 'ALIQUOTA BASICA'), (2, '102', 'ALIQUOTAS DIFERENCIADAS')",
+                "UPDATE NFENTRADAITEM SET COD_TIPO_CREDITO_COFINS = CASE CODPROD WHEN 10 THEN 1 ELSE 2 END");
+            Reports.Conectar(new DatabaseConnection());
+            var menu = new ToolStripMenuItem("Relatórios");
+            Reports.MontarMenu(ref menu);
+            var linhas = new List<string>();
+
+            using (new Ui(f => RelatoriosTests.Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || RelatoriosTests.Preview(f, linhas)))
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "EFD CONTRIBUICOES Consolidacao Operacoes TIPO CREDITO").PerformClick();
+
+            Assert.Contains(linhas, l => l.Contains("Data De: 01/03/2024 - Até: 31/03/2024     Filtro: Não aplicado"));
+            Assert.Equal(new[] { "TOTAL TIPO DE CRÉDITO 101:", "TOTAL TIPO DE CRÉDITO 102:" }, linhas.Where(l => l.StartsWith("TOTAL TIPO")).Take(2).Select(l => l.Split('|')[0].Trim()));
+            Assert.Contains("50 | 1102 | 1,6500 | 7,6000 | 100,00 | 100,00 | 100,00 | 1,65 | 7,60", linhas);
+            Assert.Contains("TOTAL TIPO DE CRÉDITO 102: | 50,00 | 50,00 | 0,83 | 50,00 | 3,80", linhas);
+            Assert.Contains("Tipo de Crédito: 102 - ALIQUOTAS DIFERENCIADAS   CST: 50   CFOP: 1102   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%", linhas);
         }
     }
 }

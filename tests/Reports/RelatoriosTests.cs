@@ -32,7 +32,7 @@ namespace SAF.Tests
         /// <summary>
         /// Answers a report's dialog: the dates into its two date pickers, then OK.
         /// </summary>
-        private static bool Dialogo(Form f, DateTime inicio, DateTime fim)
+        internal static bool Dialogo(Form f, DateTime inicio, DateTime fim)
         {
             var datas = Ui.Todos(f).OfType<DateTimePicker>().ToList();
             if (datas.Count != 2) return false;
@@ -44,7 +44,7 @@ namespace SAF.Tests
         /// <summary>
         /// Reads the lines the preview lists, and closes it.
         /// </summary>
-        private static bool Preview(Form f, List<string> linhas)
+        internal static bool Preview(Form f, List<string> linhas)
         {
             var lista = Ui.Todos(f).OfType<ListBox>().FirstOrDefault();
             if (lista == null) return false;
