@@ -110,6 +110,22 @@ namespace SAF.Tests
             Assert.Contains("50 | 1102 | 1,6500 | 7,6000 | 100,00 | 100,00 | 100,00 | 1,65 | 7,60", linhas);
             Assert.Contains("TOTAL TIPO DE CRÉDITO 102: | 50,00 | 50,00 | 0,83 | 50,00 | 3,80", linhas);
             Assert.Contains("Tipo de Crédito: 102 - ALIQUOTAS DIFERENCIADAS   CST: 50   CFOP: 1102   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%", linhas);
+
+            // Filtered on credit type 101 in the dialog, the other type drops out.
+            bool Filtro(Form f)
+            {
+                var tipo = Ui.Todos(f).OfType<CheckBox>().FirstOrDefault(c => c.Text == "Tipo de crédito");
+                if (tipo == null) return false;
+                tipo.Checked = true;
+                Ui.Todos(f).OfType<TextBox>().Last().Text = "101";
+                return RelatoriosTests.Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+            }
+            linhas.Clear();
+            using (new Ui(f => Filtro(f) || RelatoriosTests.Preview(f, linhas)))
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "EFD CONTRIBUICOES Consolidacao Operacoes TIPO CREDITO").PerformClick();
+
+            Assert.Contains(linhas, l => l.Contains("Filtro:      Tipo de crédito  101"));
+            Assert.Equal(new[] { "TOTAL TIPO DE CRÉDITO 101:" }, linhas.Where(l => l.StartsWith("TOTAL TIPO")).Select(l => l.Split('|')[0].Trim()).Distinct());
         }
     }
 }
