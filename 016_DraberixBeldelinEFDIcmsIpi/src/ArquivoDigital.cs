@@ -7,6 +7,9 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
+// The PIS/COFINS module writes its registers with this RAttribute and ArquivoDigital.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Draberix.Beldelin.EFD.PisCofins")]
+
 namespace Draberix.Beldelin.EFD.IcmsIpi
 {
     /// <summary>
@@ -103,7 +106,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             return Salvar(CaminhoCompletoArquivoInventario, conteudo);
         }
 
-        private bool Salvar(string caminho, string conteudo)
+        internal bool Salvar(string caminho, string conteudo)
         {
             try
             {

@@ -44,7 +44,7 @@ namespace SAF.Tests
         /// <summary>
         /// Reads the lines the preview lists, and closes it.
         /// </summary>
-        private static bool Preview(Form f, List<string> linhas)
+        internal static bool Preview(Form f, List<string> linhas)
         {
             var lista = Ui.Todos(f).OfType<ListBox>().FirstOrDefault();
             if (lista == null) return false;
