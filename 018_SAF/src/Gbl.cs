@@ -3,7 +3,6 @@ using Draberix.Dialog;
 using Draberix.Beldelin;
 using Draberix.Beldelin.bsLoginBeldelin;
 using Draberix.Beldelin.Param;
-using Draberix.Log_Events;
 
 namespace SAF
 {

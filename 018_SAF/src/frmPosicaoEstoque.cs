@@ -10,11 +10,8 @@ using Draberix.Dialog;
 using Draberix.Class;
 using Draberix.Database;
 using Draberix.Help;
-using Draberix.Class.Reports;
 using Draberix.Controls;
 using Draberix.Models;
-using Draberix.Detail;
-using Draberix.Interface;
 using Draberix.Forms;
 
 using Draberix.Beldelin;

@@ -17,8 +17,6 @@ using Draberix.Beldelin.EFD.PisCofins.UI;
 using Draberix.Beldelin.EFD.PisCofins.UI.Forms;
 using Draberix.Beldelin.EFD.PisCofins.UI.Controls;
 using SAF.EFD_PIS_COFINS;
-using Draberix.Arquivos.Contabil.Contmatic;
-using Draberix.Beldelin.Helper;
 
 namespace SAF
 {
@@ -63,6 +61,9 @@ namespace SAF
 		private System.Windows.Forms.ToolStripMenuItem gerarArquivoToolStripMenuItem1;
 		private System.Windows.Forms.ToolStripButton btnGerarEFDIcmsIpi;
 		private System.Windows.Forms.ToolStripMenuItem gerarArquivoToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem configuracoesToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem gerarArquivoCAT130ToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem mnuiGerarCAT130;
 		private System.ComponentModel.IContainer components = null;
 
 		#region Construtores,Destrutores
@@ -109,6 +110,9 @@ namespace SAF
 			this.mnuiGerarArquivoSintegra = new System.Windows.Forms.ToolStripMenuItem();
 			this.gerarArquivoContmaticToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.gerarArquivoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.configuracoesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.gerarArquivoCAT130ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuiGerarCAT130 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuiArquivoEFD_PIS_COFINS = new System.Windows.Forms.ToolStripMenuItem();
 			this.gerarArquivoToolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
 			this.gerarRelatóriosParaContadorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -172,6 +176,7 @@ namespace SAF
 			this.gerarNFPModelo1ToolStripMenuItem,
 			this.gerarArquivoFIT,
 			this.gerarArquivoCAT44ToolStripMenuItem,
+			this.gerarArquivoCAT130ToolStripMenuItem,
 			this.gerarArquivoPlanoDeContasToolStripMenuItem,
 			this.gerarArquivoSintegraToolStripMenuItem,
 			this.gerarArquivoContmaticToolStripMenuItem,
@@ -228,6 +233,21 @@ namespace SAF
 			this.mnuiGerarCAT44.Text = "&Gerar Arquivo";
 			this.mnuiGerarCAT44.Click += new System.EventHandler(this.mnuiGerarCAT44_Click);
 			// 
+			// gerarArquivoCAT130ToolStripMenuItem
+			// 
+			this.gerarArquivoCAT130ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.mnuiGerarCAT130});
+			this.gerarArquivoCAT130ToolStripMenuItem.Name = "gerarArquivoCAT130ToolStripMenuItem";
+			this.gerarArquivoCAT130ToolStripMenuItem.Size = new System.Drawing.Size(422, 22);
+			this.gerarArquivoCAT130ToolStripMenuItem.Text = "&Arquivo CAT130";
+			// 
+			// mnuiGerarCAT130
+			// 
+			this.mnuiGerarCAT130.Name = "mnuiGerarCAT130";
+			this.mnuiGerarCAT130.Size = new System.Drawing.Size(147, 22);
+			this.mnuiGerarCAT130.Text = "&Gerar Arquivo";
+			this.mnuiGerarCAT130.Click += new System.EventHandler(this.mnuiGerarCAT130_Click);
+			// 
 			// gerarArquivoPlanoDeContasToolStripMenuItem
 			// 
 			this.gerarArquivoPlanoDeContasToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -269,7 +289,8 @@ namespace SAF
 			// gerarArquivoContmaticToolStripMenuItem
 			// 
 			this.gerarArquivoContmaticToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.gerarArquivoToolStripMenuItem});
+			this.gerarArquivoToolStripMenuItem,
+			this.configuracoesToolStripMenuItem});
 			this.gerarArquivoContmaticToolStripMenuItem.Name = "gerarArquivoContmaticToolStripMenuItem";
 			this.gerarArquivoContmaticToolStripMenuItem.Size = new System.Drawing.Size(422, 22);
 			this.gerarArquivoContmaticToolStripMenuItem.Text = "&Arquivo CONTMATIC";
@@ -279,7 +300,14 @@ namespace SAF
 			this.gerarArquivoToolStripMenuItem.Name = "gerarArquivoToolStripMenuItem";
 			this.gerarArquivoToolStripMenuItem.Size = new System.Drawing.Size(147, 22);
 			this.gerarArquivoToolStripMenuItem.Text = "Gerar Arquivo";
-			this.gerarArquivoToolStripMenuItem.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem_Click_1);
+			this.gerarArquivoToolStripMenuItem.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem_Click);
+			// 
+			// configuracoesToolStripMenuItem
+			// 
+			this.configuracoesToolStripMenuItem.Name = "configuracoesToolStripMenuItem";
+			this.configuracoesToolStripMenuItem.Size = new System.Drawing.Size(147, 22);
+			this.configuracoesToolStripMenuItem.Text = "&Configurações";
+			this.configuracoesToolStripMenuItem.Click += new System.EventHandler(this.configuracoesToolStripMenuItem_Click);
 			// 
 			// mnuiArquivoEFD_PIS_COFINS
 			// 
@@ -545,7 +573,7 @@ namespace SAF
 						string Arquivo = "";
 						string CRLF = "\r\n";
 
-						NfpMod1.Modelo1 m1 = new NfpMod1.Modelo1(NfpMod1.enmNfp.Mod1);
+						NfpMod1.Modelo1 m1 = new NfpMod1.Modelo1(NfpMod1.enmNfp.Inclusao);
 
 						NfpMod1.stR10 p_R10 = new NfpMod1.stR10();
 
@@ -602,7 +630,7 @@ namespace SAF
 							p_R20.NrNota = CodNota;
 							p_R20.DtEmissao = ConvertValue.ToDateTime("DTEMISSAO", x, dsNf);
 							p_R20.DtSaida = ConvertValue.ToDateTime("DTSAIDA", x, dsNf);
-							p_R20.TipoNota = NfpMod1.enmTipoNp.Encomenda;
+							p_R20.TipoNota = NfpMod1.enmTipoNp.Saida;
 							p_R20.CodCfop = ConvertValue.ToString("CODCFOP", dsNfItem);
 							p_R20.IEST = ConvertValue.ToString("IE", dsEmp);
 							p_R20.IM = "";
@@ -1018,6 +1046,12 @@ namespace SAF
 			frmPosicaoEstoque.ShowDialog();
 		}
 
+		private void mnuiGerarCAT130_Click(object sender, EventArgs e)
+		{
+			frmGeraCAT130 frmGeraCAT130 = new frmGeraCAT130();
+			frmGeraCAT130.ShowDialog();
+		}
+
 		private void mnuiGerarArquivoSintegra_Click(object sender, EventArgs e)
 		{
 			frmGeraArquivo frmGeraArquivo = new frmGeraArquivo();
@@ -1069,7 +1103,7 @@ namespace SAF
 		private void validarCadastroBaseToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 
-			frmValida frmValida = new frmValida(new ucValidaCadBase(Gbl.Dados.db, Gbl.Dados.Lgn.Loja.Codigo));
+			frmValida frmValida = new frmValida(new Draberix.Beldelin.EFD.IcmsIpi.UI.Controls.ucValidaCadBase(Gbl.Dados.db, Gbl.Dados.Lgn.Loja.Codigo));
 			frmValida.ShowDialog();
 		}
 
@@ -1115,9 +1149,6 @@ namespace SAF
 			gerarEFDIcmsIpi();
 		}
 
-		/// <summary>
-		/// The CONTMATIC menu's "Gerar Arquivo" item is wired here, to gerarEFDContmatic.
-		/// </summary>
 		private void gerarArquivoToolStripMenuItem_Click_1(object sender, EventArgs e)
 		{
 			gerarEFDContmatic();

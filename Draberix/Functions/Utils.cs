@@ -1,5 +1,7 @@
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 
 namespace Draberix.Functions
 {
@@ -12,9 +14,20 @@ namespace Draberix.Functions
         {
             Process atual = Process.GetCurrentProcess();
             string modulo = atual.MainModule.FileName;
-            return Process.GetProcessesByName(atual.ProcessName)
+            string programa = Assembly.GetEntryAssembly().Location;
+            return Process.GetProcesses()
                 .Where(p => p.Id != atual.Id)
-                .Any(p => { try { return p.MainModule.FileName == modulo; } catch { return false; } });
+                .Any(p => { try { return p.MainModule.FileName == modulo && Executa(p, programa); } catch { return false; } });
+        }
+
+        /// <summary>
+        /// Under Mono every program's process is the runtime itself, so there a process runs this
+        /// program when it has the program's file mapped (/proc/id/maps).
+        /// </summary>
+        private static bool Executa(Process p, string programa)
+        {
+            string mapa = "/proc/" + p.Id + "/maps";
+            return !File.Exists(mapa) || File.ReadAllText(mapa).Contains(programa);
         }
     }
 }
