@@ -91,6 +91,7 @@ namespace SAF
             // dtPicker
             // 
             this.dtPicker.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.dtPicker.CustomFormat = "dd/MM/yyyy";
             this.dtPicker.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtPicker.Location = new System.Drawing.Point(132, 88);
             this.dtPicker.Name = "dtPicker";

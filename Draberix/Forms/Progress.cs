@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace Draberix.Forms
 {
     /// <summary>
-    /// A small window with the progress of a job: each Show moves it on one step of the total.
+    /// A small window with the progress of a job: each Show moves it on one step of the total,
+    /// and the last step closes it.
     /// </summary>
     public class Progress : Form
     {
@@ -40,6 +41,8 @@ namespace Draberix.Forms
                 base.Show();
             prgProgresso.PerformStep();
             Refresh();
+            if (prgProgresso.Value >= prgProgresso.Maximum)
+                Close();
         }
     }
 }

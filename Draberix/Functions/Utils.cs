@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Draberix.Functions
 {
@@ -10,11 +11,12 @@ namespace Draberix.Functions
         /// <summary>
         /// True when another process of the same program is already running.
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool RunningInstance()
         {
             Process atual = Process.GetCurrentProcess();
             string modulo = atual.MainModule.FileName;
-            string programa = Assembly.GetEntryAssembly().Location;
+            string programa = Assembly.GetCallingAssembly().Location;
             return Process.GetProcesses()
                 .Where(p => p.Id != atual.Id)
                 .Any(p => { try { return p.MainModule.FileName == modulo && Executa(p, programa); } catch { return false; } });
