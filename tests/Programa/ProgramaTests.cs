@@ -58,7 +58,7 @@ namespace SAF.Tests
         private static List<string> Main(params string[] args)
         {
             var mensagens = new List<string>();
-            using (new Ui(f => f.GetType().Name == "MessageBoxForm" && mensagens.Count < 9 && Ui.Click(f, "OK") && Add(mensagens, Ui.Texto(f))))
+            using (new Ui(f => f.GetType().Name == "MessageBoxForm" && Add(mensagens, Ui.Texto(f)) && Ui.Click(f, "OK")))
                 Saf.GetType("SAF.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
             return mensagens;
         }
@@ -198,7 +198,7 @@ namespace SAF.Tests
             Db.Run("INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Compras', 'IdCdTipoEstoque', '2')",
                    "INSERT INTO CDALIQUOTA (CODALIQ, PERCENTUAL) VALUES (1, 18)",
                    "INSERT INTO CDPRODUTOS (CODBARRA, DESCRICAO, UNIDADE, CODGRUPOFISCAL, PRECOCUSTO, CODALIQNF, PERCALIQSUBTRIBNF) VALUES " +
-                   "('789', 'CANETA', 'UN', '5', 5, 1, 40), ('790', 'LAPIS', 'UN', '7', 2, 1, 40)",
+                   "('789', 'CANETA', 'UN', '5', 5, 1, 40), ('790', 'LAPIS', 'UN', '5', 2, 1, 40)",
                    "INSERT INTO POSICAO_ESTOQUE (IDPOSESTOQUE, DHEMISSAO) VALUES (1, '10/03/2024 08:00'), (2, '11/03/2024 08:00')",
                    "INSERT INTO POSICAO_ESTOQUE_ITEM (IDPOSESTOQUE, IDCDTIPOESTOQUE, CODBARRA, QTDE) VALUES (1, 2, '789', 10), (1, 1, '790', 3), (2, 2, '790', 4)");
             var f = Principal();
@@ -208,14 +208,14 @@ namespace SAF.Tests
             {
                 if (!(x is frmPosicaoEstoque) || confirmado) return false;
                 confirmado = true;
-                Campo<TextBox>(x, "txtCodGrupFiscalDe").Text = "5";
-                Campo<TextBox>(x, "txtCodGrupFiscalAte").Text = "7";
+                Campo<TextBox>(x, "txtCodGrupFiscalAte").Text = "5";
                 Campo<TextBox>(x, "txtNrParcelas").Text = "1";
                 Campo<DateTimePicker>(x, "dtPicker").Value = new DateTime(2024, 3, 10);
-                x.BeginInvoke((Action)(() => Ui.Click(x, "Confirmar")));
+                // The "de" group is picked in the search dialog.
+                x.BeginInvoke((Action)(() => { Campo<Button>(x, "btnPesquisaDe").PerformClick(); Ui.Click(x, "Confirmar"); }));
                 return true;
             };
-            using (new Ui(x => posicao(x) || Ui.SaveAs(x, arquivo) || Ui.Click(x, "Yes")))
+            using (new Ui(x => posicao(x) || Ui.SaveAs(x, arquivo) || Ui.Click(x, "Yes") || (x is Draberix.Dialog.AdvancedQuery && Ui.Click(x, "OK"))))
                 Item(f, "mnuiGerarCAT44").PerformClick();
 
             Assert.Equal(new[] {
