@@ -3,6 +3,7 @@ using Draberix.Dialog;
 using Draberix.Beldelin;
 using Draberix.Beldelin.bsLoginBeldelin;
 using Draberix.Beldelin.Param;
+using Draberix.Log_Events;
 
 namespace SAF
 {

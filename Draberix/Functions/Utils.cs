@@ -1,27 +1,10 @@
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Draberix.Functions
 {
     public static class Utils
     {
-        /// <summary>
-        /// True when another process of the same program is already running.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool RunningInstance()
-        {
-            Process atual = Process.GetCurrentProcess();
-            string modulo = atual.MainModule.FileName;
-            string programa = Assembly.GetCallingAssembly().Location;
-            return Process.GetProcesses()
-                .Where(p => p.Id != atual.Id)
-                .Any(p => { try { return p.MainModule.FileName == modulo && Executa(p, programa); } catch { return false; } });
-        }
-
         /// <summary>
         /// Under Mono every program's process is the runtime itself, so there a process runs this
         /// program when it has the program's file mapped (/proc/id/maps).
@@ -29,7 +12,21 @@ namespace Draberix.Functions
         private static bool Executa(Process p, string programa)
         {
             string mapa = "/proc/" + p.Id + "/maps";
-            return !File.Exists(mapa) || File.ReadAllText(mapa).Contains(programa);
+            return !System.IO.File.Exists(mapa) || System.IO.File.ReadAllText(mapa).Contains(programa);
+        }
+
+        /// <summary>
+        /// True when another process of the same program is already running.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static bool RunningInstance()
+        {
+            Process atual = Process.GetCurrentProcess();
+            string modulo = atual.MainModule.FileName;
+            string programa = System.Reflection.Assembly.GetCallingAssembly().Location;
+            return Process.GetProcesses()
+                .Where(p => p.Id != atual.Id)
+                .Any(p => { try { return p.MainModule.FileName == modulo && Executa(p, programa); } catch { return false; } });
         }
     }
 }

@@ -25,6 +25,9 @@ namespace Draberix.Beldelin.bsLoginBeldelin
         public string Descricao { get; set; } = "";
     }
 
+    /// <summary>
+    /// The signed-in session as the forms read it (frmGeraCAT130 casts Lgn to it).
+    /// </summary>
     public abstract class CustomLogin : bsLoginBeldelin.Login
     {
     }
