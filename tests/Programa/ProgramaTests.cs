@@ -120,11 +120,11 @@ namespace SAF.Tests
                 return true;
             };
             using (new Ui(x => fecha(x) || Ui.SaveAs(x, Path.Combine(pasta, "plano.txt")) || Ui.Click(x, "OK")))
-                foreach (string item in new[] { "mnuiGerarCAT130", "gerarArquivoToolStripMenuItem", "cadastroToolStripMenuItem",
+                foreach (string item in new[] { "mnuiGerarCAT130", "gerarArquivoToolStripMenuItem", "cadastroToolStripMenuItem", "gerarArquivoToolStripMenuItem1", "gerarRelatóriosParaContadorToolStripMenuItem",
                                                 "sobreToolStripMenuItem", "autorizaçãoDaColetaDeDadosToolStripMenuItem", "termoDeCondiçõesDeUsoToolStripMenuItem" })
                     Item(f, item).PerformClick();
 
-            Assert.Equal(new[] { "frmGeraCAT130", "frmContamatic", "frmAbout", "frmAutorizacao", "frmTermoCond" }, abertos);
+            Assert.Equal(new[] { "frmGeraCAT130", "frmContamatic", "GeradorSped", "GerarRelatorios", "frmAbout", "frmAutorizacao", "frmTermoCond" }, abertos);
             Assert.Single(Directory.GetFiles(pasta, "CAT130_*.txt"));
             Assert.True(File.Exists(Path.Combine(pasta, "plano.txt")));
         }
