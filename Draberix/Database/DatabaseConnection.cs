@@ -101,10 +101,20 @@ namespace Draberix.Database
             return new DbValue(Executar(sql, c => c.ExecuteScalar(), null));
         }
 
-        public DataSet AsDataset(string sql)
+        /// <summary>
+        /// The query's result sets; values given go in as the parameters @p0, @p1, … in order.
+        /// </summary>
+        public DataSet AsDataset(string sql, params object[] valores)
         {
             return Executar(sql, c =>
             {
+                for (int i = 0; i < valores.Length; i++)
+                {
+                    var p = c.CreateParameter();
+                    p.ParameterName = "p" + i;
+                    p.Value = valores[i] ?? DBNull.Value;
+                    c.Parameters.Add(p);
+                }
                 var ds = new DataSet();
                 using (var reader = c.ExecuteReader())
                 {
