@@ -81,7 +81,7 @@ namespace Draberix.FIT
             yield return "NOTAFISCAL|1|";
             yield return L("A", "4.00", "NFe" + chave);
             yield return L("B", chave.Substring(0, 2), chave.Substring(35, 8), Txt(nf, "NATUREZA") == "" ? "VENDA" : Txt(nf, "NATUREZA"), "55",
-                Digitos(Txt(nf, "SERIE")), Txt(nf, "CODNOTA"), DataHora(ConvertValue.ToDateTime(nf["DTEMISSAO"])),
+                ConvertValue.ToInt(Digitos(Txt(nf, "SERIE"))).ToString(), Txt(nf, "CODNOTA"), DataHora(ConvertValue.ToDateTime(nf["DTEMISSAO"])),
                 saida == DateTime.MinValue ? "" : DataHora(saida), Txt(nf, "TIPOES") == "E" ? "0" : "1",
                 ufCli == ufEmp ? "1" : ufCli == "EX" ? "3" : "2", Digitos(Txt(emp, "CODIBGE_MUNICIPIO")), "1", "1", chave.Substring(43),
                 ((int)ambiente).ToString(), finalidade == 0 ? "1" : finalidade.ToString(), cnpj == "" ? "1" : Txt(nf, "INDFINAL") == "" ? "0" : Txt(nf, "INDFINAL"),
