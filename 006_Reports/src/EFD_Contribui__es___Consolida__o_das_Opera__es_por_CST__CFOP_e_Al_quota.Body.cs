@@ -1,8 +1,11 @@
 // The parts of this report (the PIS/COFINS operations by CST, then CFOP and rates) that no file
-// held: its fields and variables, constructor and the handlers its layout calls for, as the CFOP,
-// CST and rate report (005) has them, with CST grouped before CFOP.
+// held: its fields and variables, constructor, the handlers its layout calls for and its dialog's,
+// as the CFOP, CST and rate report (005) has them, with CST grouped before CFOP.
 using System;
+using System.Globalization;
+using System.Linq;
 using Stimulsoft.Report.Components;
+using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Events;
 
@@ -41,6 +44,14 @@ namespace Reports
         public StiSumDecimalFunctionService Text136_Sum, Text137_Sum, Text138_Sum, Text139_Sum, Text140_Sum, Text130_Sum, Text131_Sum, Text132_Sum, Text133_Sum, Text134_Sum;
         public StiSumDecimalFunctionService Text123_Sum, Text124_Sum, Text125_Sum, Text128_Sum, Text127_Sum, Text151_Sum, Text152_Sum, Text153_Sum, Text156_Sum, Text155_Sum;
         public StiSumDecimalFunctionService Text158_Sum, Text159_Sum, Text160_Sum, Text161_Sum, Text162_Sum, Text164_Sum, Text165_Sum, Text166_Sum, Text167_Sum, Text168_Sum;
+        public StiForm Form1;
+        public StiDateTimePickerControl DataInicial, DataFinal;
+        public StiButtonControl ButtonControl1, ButtonControl2;
+        public StiLabelControl LabelControl3, LabelControl4, LabelControl5;
+        public StiGroupBoxControl GroupBoxControl1, GroupBoxControl2;
+        public StiCheckBoxControl chkEntrada, chkEmissao, chkCupons, chkItens, chkCst, chkCfop, chkAliqPis, chkAliqCofins;
+        public StiTextBoxControl txtCst, txtCfop, txtAliqPis, txtAliqCofins;
+        public StiComboBoxControl cmbCst, cmbCfop, cmbAliqPis, cmbAliqCofins;
         public EmpresaDataSource Empresa;
         public OperacoesDataSource Operacoes;
         #endregion
@@ -196,6 +207,49 @@ namespace Reports
         public void Entrada_de_Nota_BeforePrint(object sender, System.EventArgs e) => Entrada_de_Nota.Enabled = gerarEntrada == "S" && gerarItem == "S";
         public void Emissao_de_Nota_BeforePrint(object sender, System.EventArgs e) => Emissao_de_Nota.Enabled = gerarSaida == "S" && gerarItem == "S";
         public void Cupom_Fiscal_BeforePrint(object sender, System.EventArgs e) => Cupom_Fiscal.Enabled = gerarCupom == "S" && gerarItem == "S";
+
+        /// <summary>
+        /// Takes the dialog's period, pages and filters (each an operator and a number, checked
+        /// as the CFOP, CST and rate report checks them), then fills the data sources.
+        /// </summary>
+        public void ButtonControl1_Click(object sender, EventArgs e)
+        {
+            DtInicial = DataInicial.Value.ToString("dd/MM/yyyy");
+            DtFinal = DataFinal.Value.ToString("dd/MM/yyyy");
+            gerarEntrada = chkEntrada.Checked ? "S" : "N";
+            gerarSaida = chkEmissao.Checked ? "S" : "N";
+            gerarCupom = chkCupons.Checked ? "S" : "N";
+            gerarItem = chkItens.Checked ? "S" : "N";
+            filtroSQL = null;
+            filtro = null;
+            origem = null;
+            Filtrar(chkCst, cmbCst, txtCst, "TOTAL.CST_INT", "Cst");
+            Filtrar(chkCfop, cmbCfop, txtCfop, "TOTAL.CFOP", "Cfop");
+            Filtrar(chkAliqPis, cmbAliqPis, txtAliqPis, "TOTAL.PERCPIS", "% Pis");
+            Filtrar(chkAliqCofins, cmbAliqCofins, txtAliqCofins, "TOTAL.PERCCOFINS", "% Cofins");
+            if (filtro == null) filtro = "Não aplicado";
+            if (!chkEntrada.Checked) filtroSQL += " AND TOTAL.ORIGEM <> '" + VarOrigemNFEntrada + "'";
+            else origem += " " + VarOrigemNFEntrada + ",";
+            if (!chkEmissao.Checked) filtroSQL += " AND TOTAL.ORIGEM <> '" + VarOrigemNFFat + "'";
+            else origem += " " + VarOrigemNFFat + ",";
+            if (!chkCupons.Checked) filtroSQL += " AND TOTAL.ORIGEM <> '" + VarOrigemVdaPdv + "'";
+            else origem += " " + VarOrigemVdaPdv + ",";
+            Dictionary.Connect();
+        }
+
+        private void Filtrar(StiCheckBoxControl chk, StiComboBoxControl cmb, StiTextBoxControl txt, string coluna, string nome)
+        {
+            if (!chk.Checked) return;
+            string op = new[] { "=", "<>", ">", "<" }.Contains((cmb.Text ?? "").Trim()) ? cmb.Text.Trim() : "=";
+            decimal.TryParse((txt.Text ?? "").Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out decimal valor);
+            filtroSQL += " AND " + coluna + " " + op + " " + valor.ToString(CultureInfo.InvariantCulture);
+            filtro += "     " + nome + " " + cmb.Text + " " + txt.Text;
+        }
+
+        public void chkCst_CheckedChanged(object sender, EventArgs e) => cmbCst.Enabled = txtCst.Enabled = chkCst.Checked;
+        public void chkCfop_CheckedChanged(object sender, EventArgs e) => cmbCfop.Enabled = txtCfop.Enabled = chkCfop.Checked;
+        public void chkAliqPis_CheckedChanged(object sender, EventArgs e) => cmbAliqPis.Enabled = txtAliqPis.Enabled = chkAliqPis.Checked;
+        public void chkAliqCofins_CheckedChanged(object sender, EventArgs e) => cmbAliqCofins.Enabled = txtAliqCofins.Enabled = chkAliqCofins.Checked;
 
         /// <summary>
         /// The page numbers and totals print a placeholder that their _GetValue_End fills in once

@@ -1,8 +1,11 @@
 // The designer part this report lacks, written in its plainest form from what its other files
 // show and the CFOP, CST and rate report (005) beside it: each component created, named, put in its
-// band and page, each data band bound to Operacoes, and the handlers wired to their events.
+// band and page, each data band bound to Operacoes, the dialog's controls put in Form1, and the
+// handlers wired to their events.
+using System.Windows.Forms;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
+using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Dictionary;
 
 namespace Reports
@@ -478,7 +481,45 @@ namespace Reports
             this.Cupom_Fiscal.Components.AddRange(new StiComponent[] { this.PageHeaderBand5, this.PageFooterBand5, this.GroupHeaderBand13, this.GroupHeaderBand14, this.GroupHeaderBand15, this.GroupHeaderBand16, this.GroupHeaderBand23, this.GroupHeaderBand24, this.GroupHeaderBand25, this.DataBand3 });
             this.Cupom_Fiscal.BeforePrint += this.Cupom_Fiscal_BeforePrint;
             this.GroupHeaderBand1.SortDirection = StiGroupSortDirection.Descending;
-            this.Pages.AddRange(new StiPage[] { this.Resumo, this.Operações, this.Entrada_de_Nota, this.Emissao_de_Nota, this.Cupom_Fiscal });
+            this.Form1 = new StiForm { Name = "Form1", Text = "Informe os critérios" };
+            this.DataInicial = new StiDateTimePickerControl { Name = "DataInicial" };
+            this.DataFinal = new StiDateTimePickerControl { Name = "DataFinal" };
+            this.ButtonControl1 = new StiButtonControl { Name = "ButtonControl1", Text = "&OK", DialogResult = DialogResult.OK };
+            this.ButtonControl2 = new StiButtonControl { Name = "ButtonControl2", Text = "&Cancelar", DialogResult = DialogResult.Cancel, Cancel = true };
+            this.LabelControl3 = new StiLabelControl { Name = "LabelControl3", Text = "Data inicial :" };
+            this.LabelControl4 = new StiLabelControl { Name = "LabelControl4", Text = "Data final :" };
+            this.LabelControl5 = new StiLabelControl { Name = "LabelControl5", Text = "(c) DRABERIX Beldelin Report" };
+            this.GroupBoxControl1 = new StiGroupBoxControl { Name = "GroupBoxControl1", Text = "Exibir" };
+            this.chkEntrada = new StiCheckBoxControl { Name = "chkEntrada", Text = "Entradas de nota", Checked = true };
+            this.chkEmissao = new StiCheckBoxControl { Name = "chkEmissao", Text = "Emissões de nota", Checked = true };
+            this.chkCupons = new StiCheckBoxControl { Name = "chkCupons", Text = "Cupons Fiscais", Checked = true };
+            this.chkItens = new StiCheckBoxControl { Name = "chkItens", Text = "Exibir itens", Checked = true };
+            this.GroupBoxControl2 = new StiGroupBoxControl { Name = "GroupBoxControl2", Text = "Filtrar" };
+            this.chkCst = new StiCheckBoxControl { Name = "chkCst", Text = "Cst" };
+            this.txtCst = new StiTextBoxControl { Name = "txtCst", Enabled = false };
+            this.cmbCst = new StiComboBoxControl { Name = "cmbCst", Enabled = false };
+            this.chkCfop = new StiCheckBoxControl { Name = "chkCfop", Text = "Cfop" };
+            this.txtCfop = new StiTextBoxControl { Name = "txtCfop", Enabled = false };
+            this.cmbCfop = new StiComboBoxControl { Name = "cmbCfop", Enabled = false };
+            this.chkAliqPis = new StiCheckBoxControl { Name = "chkAliqPis", Text = "% Pis" };
+            this.txtAliqPis = new StiTextBoxControl { Name = "txtAliqPis", Enabled = false };
+            this.cmbAliqPis = new StiComboBoxControl { Name = "cmbAliqPis", Enabled = false };
+            this.chkAliqCofins = new StiCheckBoxControl { Name = "chkAliqCofins", Text = "% Cofins" };
+            this.txtAliqCofins = new StiTextBoxControl { Name = "txtAliqCofins", Enabled = false };
+            this.cmbAliqCofins = new StiComboBoxControl { Name = "cmbAliqCofins", Enabled = false };
+            foreach (var cmb in new[] { this.cmbCst, this.cmbCfop, this.cmbAliqPis, this.cmbAliqCofins })
+                cmb.Items.AddRange(new object[] { "=", "<>", ">", "<" });
+            this.ButtonControl1.Click += this.ButtonControl1_Click;
+            this.chkCst.CheckedChanged += this.chkCst_CheckedChanged;
+            this.chkCfop.CheckedChanged += this.chkCfop_CheckedChanged;
+            this.chkAliqPis.CheckedChanged += this.chkAliqPis_CheckedChanged;
+            this.chkAliqCofins.CheckedChanged += this.chkAliqCofins_CheckedChanged;
+            this.GroupBoxControl1.Components.AddRange(new StiComponent[] { this.chkEntrada, this.chkEmissao, this.chkCupons, this.chkItens });
+            this.GroupBoxControl2.Components.AddRange(new StiComponent[] { this.chkCst, this.txtCst, this.cmbCst, this.chkCfop, this.txtCfop, this.cmbCfop,
+                this.chkAliqPis, this.txtAliqPis, this.cmbAliqPis, this.chkAliqCofins, this.txtAliqCofins, this.cmbAliqCofins });
+            this.Form1.Components.AddRange(new StiComponent[] { this.LabelControl3, this.DataInicial, this.LabelControl4, this.DataFinal, this.GroupBoxControl1, this.GroupBoxControl2,
+                this.ButtonControl1, this.ButtonControl2, this.LabelControl5 });
+            this.Pages.AddRange(new StiPage[] { this.Resumo, this.Operações, this.Entrada_de_Nota, this.Emissao_de_Nota, this.Cupom_Fiscal, this.Form1 });
             this.AggregateFunctions = new object[] { this.Text136_Sum, this.Text137_Sum, this.Text138_Sum, this.Text139_Sum, this.Text140_Sum, this.Text130_Sum, this.Text131_Sum, this.Text132_Sum, this.Text133_Sum, this.Text134_Sum, this.Text123_Sum, this.Text124_Sum, this.Text125_Sum, this.Text128_Sum, this.Text127_Sum, this.Text151_Sum, this.Text152_Sum, this.Text153_Sum, this.Text156_Sum, this.Text155_Sum, this.Text158_Sum, this.Text159_Sum, this.Text160_Sum, this.Text161_Sum, this.Text162_Sum, this.Text164_Sum, this.Text165_Sum, this.Text166_Sum, this.Text167_Sum, this.Text168_Sum };
             this.EndRender += this.EFD_Contribuições___Consolidação_das_Operações_por_CST__CFOP_e_AlíquotaWordsToEnd__EndRender;
         }
