@@ -1,16 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Draberix.Class;
-using Draberix.FIT;
+using System.Xml.Linq;
 using Xunit;
 
 namespace SAF.Tests
 {
     /// <summary>
-    /// The Sintegra, Contmatic and NF-e files of the main window, run as the window runs them.
+    /// The Sintegra, Contmatic and NF-e files, run from the main window's menus as a user would.
     /// </summary>
     public class ArquivosTests
     {
@@ -18,12 +17,16 @@ namespace SAF.Tests
 
         public ArquivosTests()
         {
-            if (Gbl.Dados == null) Gbl.Dados = new _Dados(new string[0]);
+            Programa.NaPastaDosTestes();
         }
 
-        private static void Empresa()
+        // The company, two clients (one without CNPJ or CPF), a supplier and three products; a sale
+        // to another state (an item at 12% with IPI, one exempt), a purchase with ICMS withheld, a
+        // fiscal printer's day (Z reduction and coupon) and a consumer sale note.
+        private static void Movimento(int anoNotas)
         {
-            Db.Clear("EMPRESA", "CDCLIENTES", "CDFORNECEDOR", "CDPRODUTOS", "NFFAT", "NFFATITEM", "NFENTRADA", "NFENTRADAITEM", "LANC_FIN");
+            Db.Clear("EMPRESA", "CDCLIENTES", "CDFORNECEDOR", "CDPRODUTOS", "NFFAT", "NFFATITEM", "NFENTRADA", "NFENTRADAITEM", "LANC_FIN",
+                     "VDAPDV", "VDAPDVITEM", "CDMAPARESUMO", "CDECFS", "CDALIQUOTA", "PARAMETROS");
             Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, CNPJ, IE, ENDERECO, NRCASA, COMPLEMENTO, BAIRRO, CIDADE, ESTADO, CEP, FONE, FAX, CONTATO, CODIBGE_MUNICIPIO) " +
                    "VALUES (1, 'MERCADO MODELO LTDA', '12.345.678/0001-95', '110.042.490.114', 'RUA DAS FLORES', '120', 'SALA 2', 'CENTRO', 'SAO PAULO', 'SP', " +
                    "'01001-000', '(11) 3333-4444', '(11) 3333-4445', 'JOAO DA SILVA', '3550308')",
@@ -33,16 +36,8 @@ namespace SAF.Tests
                    "INSERT INTO CDFORNECEDOR (CODFORN, RAZAOSOCIAL, CNPJ, IE, ESTADO) VALUES (1, 'FORNECEDOR SP', '11.222.333/0001-81', '111.222.333.444', 'SP')",
                    "INSERT INTO CDPRODUTOS (CODBARRA, DESCRICAO, UNIDADE, CODNCM, CODCLASIPI, PERCREDUC) VALUES " +
                    "('7891000100103', 'ARROZ 5KG', 'UN', '1006.30.21', 1, 0), ('7891000200200', 'FEIJAO 1KG', 'UN', '0713.33.19', 0, 0), " +
-                   "('7891000300307', 'REFRIGERANTE 2L', 'UN', '2202.10.00', 0, 0)");
-        }
-
-        // A sale to another state (an item at 12% with IPI, one exempt), a purchase with ICMS
-        // withheld, a fiscal printer's day (Z reduction and coupon) and a consumer sale note.
-        private static void Movimento(int anoNotas)
-        {
-            Empresa();
-            Db.Clear("VDAPDV", "VDAPDVITEM", "CDMAPARESUMO", "CDECFS", "CDALIQUOTA", "PARAMETROS");
-            Db.Run("INSERT INTO NFFAT (IDNFFAT, CODNOTA, SERIE, STATUS, CODCLI, CODLOJASAIDA, DTEMISSAO, DTSAIDA, CODCFOP, TOTBASEICMS, TOTVLRICMS, TOTVLRIPI, TOTVLRMERCADORIAS, TOTVLRNOTA, TOTVLRDESC) " +
+                   "('7891000300307', 'REFRIGERANTE 2L', 'UN', '2202.10.00', 0, 0)",
+                   "INSERT INTO NFFAT (IDNFFAT, CODNOTA, SERIE, STATUS, CODCLI, CODLOJASAIDA, DTEMISSAO, DTSAIDA, CODCFOP, TOTBASEICMS, TOTVLRICMS, TOTVLRIPI, TOTVLRMERCADORIAS, TOTVLRNOTA, TOTVLRDESC) " +
                    $"VALUES (1, 501, '1', 'AB', 1, 1, '10/03/{anoNotas}', '11/03/{anoNotas}', 6102, 200, 24, 10, 240, 250, 0)",
                    "INSERT INTO NFFATITEM (IDNFFAT, CODBARRA, DESCRICAO, UNIDADE, CODNCM, CODCFOP, SITTRIB, QTDE, PRECOVEND, VLRTOTAL, ALIQICMS, BASEICMS, VLRICMS, ALIQIPI, BASEIPI, VLRIPI, BASESUBST, VLRSUBST) VALUES " +
                    "(1, '7891000100103', 'ARROZ 5KG', 'UN', '10063021', 6102, '000', 10, 20, 200, 12, 200, 24, 5, 200, 10, 0, 0), " +
@@ -66,31 +61,28 @@ namespace SAF.Tests
         #region Sintegra
 
         // The Sintegra window for March, with the nature chosen and every record box as the form
-        // leaves it; Confirmar is answered Yes and the message OK, as a user would.
+        // leaves it; Confirmar is answered Yes and the message OK.
         private static string[] Sintegra(string natureza)
         {
             string pasta = Ui.TempDir();
-            Db.Run($"INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Geral', 'PathSintegra', '{pasta}')");
-            Gbl.Dados.par.Geral.Open();
-            using (var f = new frmGeraArquivo())
+            Db.Run("DELETE FROM PARAMETROS WHERE NOME = 'PathSintegra'", $"INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Geral', 'PathSintegra', '{pasta}')");
+            var mensagens = ProgramaTests.Menu("mnuiGerarArquivoSintegra", ProgramaTests.Janela<frmGeraArquivo>(c =>
             {
-                f.Show();
-                Application.DoEvents();
-                ComboBox Combo(string nome) => Ui.Todos(f).OfType<ComboBox>().Single(c => c.Name == nome);
-                Combo("cmbMesInicial").SelectedIndex = 2;
-                Combo("cmbMesFinal").SelectedIndex = 2;
-                Ui.Todos(f).Single(c => c.Name == "txtAnoInicial").Text = ano.ToString();
-                Ui.Todos(f).Single(c => c.Name == "txtAnoFinal").Text = ano.ToString();
-                Combo("cmbNatureza").SelectedItem = natureza;
-                string mensagens = "";
-                using (new Ui(d => d != f && (mensagens += Ui.Texto(d)) != null && (Ui.Click(d, "Yes") || Ui.Click(d, "OK"))))
-                    f.ToConfirm();
-                Assert.EndsWith("Arquivo Sintegra gerado com sucesso.", mensagens);
-            }
+                ((ComboBox)c("cmbMesInicial")).SelectedIndex = 2;
+                ((ComboBox)c("cmbMesFinal")).SelectedIndex = 2;
+                c("txtAnoInicial").Text = ano.ToString();
+                c("txtAnoFinal").Text = ano.ToString();
+                ((ComboBox)c("cmbNatureza")).SelectedItem = natureza;
+            }));
+            Assert.Equal("Arquivo Sintegra gerado com sucesso.", mensagens.Last());
             string arquivo = Path.Combine(pasta, $"SINTEGRA_{ano}03_{ano}03.txt");
             return File.ReadAllLines(arquivo, System.Text.Encoding.GetEncoding("ISO-8859-1"));
         }
 
+        /// <summary>
+        /// All the operations; then the interstate ones alone, only the notes of another state
+        /// and no 60 or 61.
+        /// </summary>
         [Fact]
         public void Sintegra_do_mes_traz_10_e_11_da_empresa_os_registros_marcados_e_90_com_as_contagens()
         {
@@ -120,14 +112,8 @@ namespace SAF.Tests
                          "0000000000000", l[24]);
             Assert.Equal(("90" + "12345678000195" + "110042490114  " + "5000000004" + "5100000002" + "5300000001" + "5400000004" +
                           "6000000009" + "6100000002" + "7500000003" + "9900000028").PadRight(125) + "1", l[27]);
-        }
 
-        [Fact]
-        public void Sintegra_interestadual_leva_so_as_notas_de_outro_estado_e_nenhum_60_ou_61()
-        {
-            Movimento(ano);
-
-            string[] l = Sintegra("Interestaduais_Com_Ou_Sem_ST");
+            l = Sintegra("Interestaduais_Com_Ou_Sem_ST");
 
             Assert.Equal(new[] { "10", "11", "50", "50", "51", "54", "54", "75", "75", "90" }, l.Select(x => x.Substring(0, 2)));
             Assert.Equal('2', l[0][124]);
@@ -138,20 +124,23 @@ namespace SAF.Tests
 
         #region Contmatic
 
-        // Contamatic looks for its files beside the program (Application.StartupPath); under the
-        // test host that is the host's folder, so the instance is pointed at the test's own.
-        private static Contamatic NovaContamatic(string pasta)
+        // CONTMATIC > Configurações takes the folder, the nickname and the taxpayer flag into
+        // ConfigContamatic.xml beside the program; Gerar Arquivo then asks the month of this year
+        // and the notes. The messages of both.
+        private static List<string> Contmatic(string pasta, int mes, bool entradas)
         {
-            var c = new Contamatic();
-            string aqui = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (var (campo, arquivo) in new[] { ("arquivoConfig", Path.Combine(pasta, "ConfigContamatic.xml")),
-                         ("layoutMestre", Path.Combine(aqui, "MESTRE.BIN")), ("layoutDIPI", Path.Combine(aqui, "DIPI.BIN")) })
-                typeof(Contamatic).GetField(campo, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, arquivo);
-            c.config = new ConfigContamatic { DiretorioPadrao = pasta, Apelido = "001", Contribuinte = true };
-            Assert.True(c.gravaConfig(false));
-            c.config = new ConfigContamatic();
-            Assert.True(c.carregaConfig());
-            return c;
+            var mensagens = ProgramaTests.Menu("configuracoesToolStripMenuItem", ProgramaTests.Janela<frmConfigContamatic>(c =>
+            {
+                c("txtDiretorioPadrao").Text = pasta;
+                c("txtApelido").Text = "001";
+                ((CheckBox)c("chkContribuinte")).Checked = true;
+            }));
+            return mensagens.Concat(ProgramaTests.Menu("gerarArquivoToolStripMenuItem", ProgramaTests.Janela<frmContamatic>(c =>
+            {
+                ((ComboBox)c("cmbMes")).SelectedIndex = mes - 1;
+                ((CheckBox)c("chkEntradas")).Checked = entradas;
+                ((CheckBox)c("chkSaidas")).Checked = true;
+            }))).ToList();
         }
 
         // The field's text in a line, where MESTRE.BIN or DIPI.BIN places it.
@@ -167,6 +156,10 @@ namespace SAF.Tests
             throw new ArgumentException(nome);
         }
 
+        /// <summary>
+        /// March: a line per note and the items with IPI; February, without notes, writes nothing
+        /// and says what was missing.
+        /// </summary>
         [Fact]
         public void Contmatic_do_mes_grava_uma_linha_por_nota_com_seus_impostos_e_os_itens_com_IPI()
         {
@@ -176,8 +169,10 @@ namespace SAF.Tests
                    $"(1, 'BT', '10/03/{anoAtual}', '10/03/{anoAtual}', 100), (1, 'AB', '10/03/{anoAtual}', '10/04/{anoAtual}', 150)");
             string pasta = Ui.TempDir();
 
-            Assert.True(NovaContamatic(pasta).carregaNotas("03", Contamatic.enmTipoArquivo.TODOS, out string[] erros), string.Join("", erros));
+            Assert.Equal(new[] { "Deseja realmente gravar as configurações?", "Configurações gravadas com sucesso!", "Arquivo gerado com sucesso !" }, Contmatic(pasta, 3, true));
 
+            var config = XDocument.Load(Path.Combine(Application.StartupPath, "ConfigContamatic.xml")).Root;
+            Assert.Equal(new[] { pasta, "001", "true" }, new[] { "DiretorioPadrao", "Apelido", "Contribuinte" }.Select(n => config.Element(n).Value));
             string[] e = File.ReadAllLines(Path.Combine(pasta, "001.E03"));
             Assert.Equal(new[] { "R1", "R2" }, e.Select(x => x.Substring(0, 2)));
             Assert.Equal(new[] { $"0503{anoAtual}", "009001", "00000000049500", "00000000015000", "01800", "00000000002700", "00000000001500",
@@ -190,18 +185,10 @@ namespace SAF.Tests
             Assert.Equal(new[] { "R1", "R2" }, s.Select(x => x.Substring(0, 2)));
             Assert.Equal(new[] { "00000000025000", "00000000020000", "00000000002400", "00000000010000", "00000000015000", "12345678000195" },
                 new[] { "ValorContabil", "Base2ICMS", "Imposto2ICMS", "ValorVista", "ValorPrazo", "CGC" }.Select(c => Campo(s[0], "MESTRE.BIN", c)));
-        }
 
-        [Fact]
-        public void Contmatic_de_um_mes_sem_notas_nao_grava_e_diz_o_que_faltou()
-        {
-            Empresa();
-            string pasta = Ui.TempDir();
-
-            Assert.False(NovaContamatic(pasta).carregaNotas("02", Contamatic.enmTipoArquivo.SAIDA, out string[] erros));
-
-            Assert.Equal("\nNenhuma nota foi encontrada: Notas de Saída Data: 02/" + DateTime.Today.Year, Assert.Single(erros));
-            Assert.Empty(Directory.GetFiles(pasta, "001.*"));
+            pasta = Ui.TempDir();
+            Assert.Equal("O arquivo não foi gerado:\nNenhuma nota foi encontrada: Notas de Saída Data: 02/" + anoAtual, Contmatic(pasta, 2, false).Last());
+            Assert.Empty(Directory.GetFiles(pasta));
         }
 
         #endregion
@@ -216,23 +203,17 @@ namespace SAF.Tests
                    "INSERT INTO NFFATITEM (IDNFFAT, CODBARRA, DESCRICAO, UNIDADE, CODNCM, CODCFOP, SITTRIB, QTDE, PRECOVEND, VLRTOTAL) " +
                    "VALUES (2, '7891000200200', 'FEIJAO 1KG', 'UN', '07133319', 5102, '040', 1, 8, 8)");
             string pasta = Ui.TempDir();
-            var db = Gbl.Dados.db;
-
-            // As frmPrincipal.GerarArquivoNFeFit: the period's open invoices, one Nota each, then
-            // the error list when FIT_Erros has entries.
-            var fit = new FIT(db);
-            var dsNf = db.AsDataset(" SELECT IDNFFAT FROM  NFFAT  WHERE DTEMISSAO >= " + Gbl.Dados.dbu.QuotedStr(db.getDbDateValue(Draberix.Database.enmTypeDateField.DateTime, new DateTime(2024, 3, 1))) +
-                                    " AND   DTEMISSAO <= " + Gbl.Dados.dbu.QuotedStr(db.getDbDateValue(Draberix.Database.enmTypeDateField.DateTime, new DateTime(2024, 3, 31, 23, 59, 59))) + " AND   STATUS = 'AB' ");
-            fit.PathArquivo = pasta;
-            for (int x = 0; x < dsNf.Tables[0].Rows.Count; x++)
-                fit.Nota(ConvertValue.ToInt("IDNFFAT", x, dsNf), AmbienteFIT.Producao);
-            using (var lista = new frmErrorList())
+            var erros = new List<string>();
+            Func<Form, bool> lista = x =>
             {
-                lista.setErrorList(FIT_Erros.lstErros);
-                Assert.Equal(new object[] { "NF 502: o cliente 2 - CONSUMIDOR SEM DOCUMENTO não tem CNPJ nem CPF." },
-                    Ui.Todos(lista).OfType<ListBox>().Single().Items.Cast<object>());
-            }
+                if (!(x is frmErrorList)) return false;
+                erros.AddRange(Ui.Todos(x).OfType<ListBox>().Single().Items.Cast<string>());
+                return Ui.Click(x, "Sair");
+            };
 
+            ProgramaTests.Menu("mnuiGerarArquivoNFe", x => ProgramaTests.Marco2024(x) || Ui.Pasta(x, pasta) || lista(x));
+
+            Assert.Equal(new[] { "NF 502: o cliente 2 - CONSUMIDOR SEM DOCUMENTO não tem CNPJ nem CPF." }, erros);
             string arquivo = Assert.Single(Directory.GetFiles(pasta));
             string chave = "35240312345678000195550010000005011000000013";
             Assert.Equal("NFe" + chave + ".txt", Path.GetFileName(arquivo));

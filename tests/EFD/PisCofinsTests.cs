@@ -250,16 +250,11 @@ namespace SAF.Tests
 
             // A branch's file of another month is refused, and nothing is written.
             File.Delete(caminho);
-            string outro = Path.Combine(Ui.TempDir(), "abril.txt"), aviso = null;
+            string outro = Path.Combine(Ui.TempDir(), "abril.txt");
+            var avisos = new List<string>();
             File.WriteAllLines(outro, Ler(filial).Select((l, i) => i == 0 ? l.Replace("|01032022|31032022|", "|01042022|30042022|") : l));
-            Assert.Equal("", Consolidar(matriz, outro, x =>
-            {
-                string texto = Ui.Texto(x);
-                if (!Ui.Click(x, "OK")) return false;
-                aviso = texto;
-                return true;
-            }));
-            Assert.Equal("Os arquivos devem ser do mesmo período e da mesma empresa da matriz.", aviso);
+            Assert.Equal("", Consolidar(matriz, outro, x => Ui.Mensagem(x, avisos)));
+            Assert.Equal(new[] { "Os arquivos devem ser do mesmo período e da mesma empresa da matriz." }, avisos);
             Assert.False(File.Exists(caminho));
         }
 

@@ -46,23 +46,24 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// The file dialog (open or save) that owns the form, if it is one.
-        /// </summary>
-        public static FileDialog FileDialogOf(Form f)
-        {
-            return Campo(f, "owner") as FileDialog;
-        }
-
-        /// <summary>
         /// Types the path into a file dialog and presses its Save/Open button.
         /// </summary>
         public static bool SaveAs(Form f, string caminho)
         {
-            var dlg = FileDialogOf(f);
-            if (dlg == null) return false;
+            if (!(Campo(f, "owner") is FileDialog dlg)) return false;
             ((ComboBox)Campo(dlg, "fileNameComboBox")).Text = caminho;
             ((Button)Campo(dlg, "openSaveButton")).PerformClick();
             return true;
+        }
+
+        /// <summary>
+        /// Picks the folder in a folder dialog and presses its OK button.
+        /// </summary>
+        public static bool Pasta(Form f, string caminho)
+        {
+            if (!(Campo(f, "owner") is FolderBrowserDialog dlg)) return false;
+            dlg.SelectedPath = caminho;
+            return Click(f, "OK");
         }
 
         /// <summary>
@@ -74,6 +75,16 @@ namespace SAF.Tests
             if (b == null) return false;
             b.PerformClick();
             return true;
+        }
+
+        /// <summary>
+        /// Keeps a message box's text and answers it Yes, or OK.
+        /// </summary>
+        public static bool Mensagem(Form f, System.Collections.Generic.List<string> textos)
+        {
+            if (f.GetType().Name != "MessageBoxForm") return false;
+            textos.Add(Texto(f));
+            return Click(f, "Yes") || Click(f, "OK");
         }
 
         /// <summary>

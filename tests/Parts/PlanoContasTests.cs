@@ -1,25 +1,23 @@
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using ArquivoPlanoContas;
-using Draberix.Database;
 using Xunit;
 
 namespace SAF.Tests
 {
+    /// <summary>
+    /// Arquivo Plano de Contas > Cadastro and Lançamento, from the main window.
+    /// </summary>
     public class PlanoContasTests
     {
-        private static string[] Gerar(System.Action<GerarArquivo> job)
+        private static string[] Gerar(string item)
         {
-            var db = new DatabaseConnection();
             string arquivo = Path.Combine(Ui.TempDir(), "plano.txt");
-            using (new Ui(f => Ui.SaveAs(f, arquivo)))
-                job(new GerarArquivo(db, new dbUtils(db)));
+            ProgramaTests.Menu(item, f => Ui.SaveAs(f, arquivo));
             return File.ReadAllLines(arquivo);
         }
 
         [Fact]
-        public void GeraCadastro_escreve_HP_CC_PC_e_PR_na_ordem()
+        public void Cadastro_escreve_HP_CC_PC_e_PR_na_ordem()
         {
             Db.Clear("CDHISTORICOCONTAS", "CDCENTROCUSTO", "PLANO_CTA_CONTABIL");
             Db.Run("INSERT INTO CDHISTORICOCONTAS (IDHISTORICOCONTAS, HISTORICO) VALUES (7, 'PAGTO FORNECEDOR')",
@@ -27,7 +25,7 @@ namespace SAF.Tests
                    "INSERT INTO PLANO_CTA_CONTABIL (IDPLANO_CTA_CONTABIL, DESCRICAO, CODNATUREZA, IDSUP, CODINSTITUICAO, CODCENTROCUSTO, CODPLANOCONTAS, CODEMPRESA) " +
                    "VALUES (11, 'CAIXA', '01', 1, '9', 3, '1.1.1', 1)");
 
-            string[] linhas = Gerar(g => g.GeraCadastro());
+            string[] linhas = Gerar("cadastroToolStripMenuItem");
 
             Assert.Equal(new[] { "HP", "CC", "PC", "PR" }, linhas.Select(l => l.Substring(0, 2)));
             Assert.Equal("HP007" + "PAGTO FORNECEDOR".PadRight(255), linhas[0]);
@@ -37,13 +35,13 @@ namespace SAF.Tests
         }
 
         [Fact]
-        public void GeraLancamento_alterna_debito_e_credito_por_linha()
+        public void Lancamento_alterna_debito_e_credito_por_linha()
         {
             Db.Clear("LANC_CTA_CONTABIL");
             Db.Run("INSERT INTO LANC_CTA_CONTABIL (IDLANC_CTA_CONTABIL, DHEMISSAO, CODORIGEM, CODPLANOCTA_CONTABILDEB, CODPLANOCTA_CONTABILCRED, CODHISTORICO, CODCENTROCUSTO, HISTORICO, VALOR, CODPARTICIPANTE) " +
                    "VALUES (1, '05/03/2024', 'F', 11, 12, 7, 3, 'NF 10', 150.5, 42), (2, '06/03/2024', 'F', 21, 22, 7, 3, 'NF 11', 20, 43)");
 
-            string[] linhas = Gerar(g => g.GeraLancamento());
+            string[] linhas = Gerar("lançamentoToolStripMenuItem");
 
             Assert.Equal(2, linhas.Length);
             Assert.StartsWith("LC000000000000001" + "05032024" + "F" + "11".PadLeft(255, '0'), linhas[0]);

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using IcmsIpi = Draberix.Beldelin.EFD.IcmsIpi.UI.Forms;
+using PisCofins = Draberix.Beldelin.EFD.PisCofins.UI.Forms;
 
 namespace SAF.Tests
 {
@@ -33,7 +35,7 @@ namespace SAF.Tests
         /// <summary>
         /// Signs in and opens the main window, as Main does behind the licence check.
         /// </summary>
-        private static frmPrincipal Principal()
+        internal static frmPrincipal Principal()
         {
             Gbl.Dados = new _Dados(new string[0]);
             Assert.True(Gbl.Dados.Lgn.Logar(null));
@@ -42,14 +44,43 @@ namespace SAF.Tests
             return f;
         }
 
-        private static ToolStripMenuItem Item(frmPrincipal f, string nome)
+        internal static ToolStripMenuItem Item(frmPrincipal f, string nome)
         {
             return (ToolStripMenuItem)typeof(frmPrincipal).GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
         }
 
-        private static T Campo<T>(Form f, string nome)
+        /// <summary>
+        /// Clicks the main window's menu item with the answers on; the texts of the message boxes
+        /// shown.
+        /// </summary>
+        internal static List<string> Menu(string item, Func<Form, bool> resposta)
         {
-            return (T)f.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f);
+            var mensagens = new List<string>();
+            using (var f = Principal())
+            using (new Ui(x => resposta(x) || Ui.Mensagem(x, mensagens)))
+                Item(f, item).PerformClick();
+            return mensagens;
+        }
+
+        /// <summary>
+        /// The first time the job's window shows: fills it (its controls by name), presses
+        /// Confirmar and, once the job's dialogs are answered, closes it.
+        /// </summary>
+        internal static Func<Form, bool> Janela<T>(Action<Func<string, Control>> preencher)
+        {
+            var feitas = new List<Form>();
+            return x =>
+            {
+                if (!(x is T) || feitas.Contains(x)) return false;
+                feitas.Add(x);
+                x.BeginInvoke((Action)(() =>
+                {
+                    preencher(nome => Ui.Todos(x).Single(c => c.Name == nome));
+                    Ui.Click(x, "Confirmar");
+                    x.Close();
+                }));
+                return true;
+            };
         }
 
         /// <summary>
@@ -58,15 +89,9 @@ namespace SAF.Tests
         private static List<string> Main(params string[] args)
         {
             var mensagens = new List<string>();
-            using (new Ui(f => f.GetType().Name == "MessageBoxForm" && Add(mensagens, Ui.Texto(f)) && Ui.Click(f, "OK")))
+            using (new Ui(f => Ui.Mensagem(f, mensagens)))
                 Saf.GetType("SAF.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
             return mensagens;
-        }
-
-        private static bool Add(List<string> lista, string texto)
-        {
-            lista.Add(texto);
-            return true;
         }
 
         [Fact]
@@ -99,37 +124,44 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// Each item opens its form (CAT130 also writes its file, as the signed-in store).
+        /// Each item, then F4 and F5 (pressed as the window's message loop hands a key on), opens
+        /// its form.
         /// </summary>
         [Fact]
         public void Itens_de_menu_abrem_seus_formularios()
         {
             var f = Principal();
-            string pasta = Ui.TempDir();
-            var abertos = new List<string>();
+            var abertos = new List<Type>();
             Func<Form, bool> fecha = x =>
             {
-                if (x is frmPrincipal || x.GetType().Name == "MessageBoxForm" || Ui.FileDialogOf(x) != null) return false;
-                abertos.Add(x.GetType().Name);
-                if (x is frmGeraCAT130)
-                {
-                    Campo<TextBox>(x, "txtPathArquivo").Text = pasta;
-                    return Ui.Click(x, "Confirmar");
-                }
+                if (x is frmPrincipal) return false;
+                abertos.Add(x.GetType());
                 x.Close();
                 return true;
             };
-            using (new Ui(x => fecha(x) || Ui.SaveAs(x, Path.Combine(pasta, "plano.txt")) || Ui.Click(x, "OK")))
-                foreach (string item in new[] { "mnuiGerarCAT130", "gerarArquivoToolStripMenuItem", "cadastroToolStripMenuItem", "gerarArquivoToolStripMenuItem1", "gerarRelatóriosParaContadorToolStripMenuItem",
+            using (new Ui(fecha))
+            {
+                foreach (string item in new[] { "gerarArquivoToolStripMenuItem1", "gerarArquivoToolStripMenuItem4", "gerarRelatóriosParaContadorToolStripMenuItem",
+                                                "validarCadastroBaseToolStripMenuItem", "versõesDeTabelasDoSpedFiscalToolStripMenuItem", "consolidarMatrizEFiliaisToolStripMenuItem",
                                                 "sobreToolStripMenuItem", "autorizaçãoDaColetaDeDadosToolStripMenuItem", "termoDeCondiçõesDeUsoToolStripMenuItem" })
                     Item(f, item).PerformClick();
+                foreach (Keys tecla in new[] { Keys.F4, Keys.F5 })
+                {
+                    var m = Message.Create(f.Handle, 0x100, (IntPtr)tecla, IntPtr.Zero);
+                    f.PreProcessMessage(ref m);
+                }
+            }
 
-            Assert.Equal(new[] { "frmGeraCAT130", "frmContamatic", "GeradorSped", "GerarRelatorios", "frmAbout", "frmAutorizacao", "frmTermoCond" }, abertos);
-            Assert.Single(Directory.GetFiles(pasta, "CAT130_*.txt"));
-            Assert.True(File.Exists(Path.Combine(pasta, "plano.txt")));
+            Assert.Equal(new[] { typeof(IcmsIpi.GeradorSped), typeof(PisCofins.GeradorSped), typeof(IcmsIpi.GerarRelatorios), typeof(PisCofins.frmValida),
+                                 typeof(PisCofins.VersoesTabelas), typeof(PisCofins.ConsolidacaoEFDPisCofins), typeof(Draberix.Forms.frmAbout), typeof(Draberix.Help.frmAutorizacao),
+                                 typeof(Draberix.Beldelin.frmTermoCond), typeof(PisCofins.GeradorSped), typeof(IcmsIpi.GeradorSped) }, abertos);
         }
 
-        private static void Notas(string enderecoSegunda)
+        /// <summary>
+        /// March 2024: a sale of two items, one of one item without a delivery address, and a
+        /// cancelled one.
+        /// </summary>
+        private static void Notas()
         {
             Db.Clear("CDCLIENTES", "NFFAT", "NFFATITEM", "CDCFOP");
             Db.Run("INSERT INTO CDCFOP (CODCFOP, NATUREZA) VALUES (5102, 'VENDA DE MERCADORIA')",
@@ -137,7 +169,7 @@ namespace SAF.Tests
                    "INSERT INTO NFFAT (IDNFFAT, CODNOTA, CODCLI, CODLOJASAIDA, STATUS, NOMECLI, DTEMISSAO, DTSAIDA, ENDENTRG, BAIRROENTRG, CIDADEENTRG, UFENTRG, " +
                    "CEPENTRG, TELENTRG, COMPLENTRG, TOTVLRMERCADORIAS, TOTVLRNOTA, OBSNOTA) VALUES " +
                    "(1, 55, 1, 1, 'AB', 'ANA', '05/03/2024 10:00', '05/03/2024 10:00', 'RUA B', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 200, 200, 'OBS')," +
-                   "(2, 56, 1, 1, 'AB', 'ANA', '06/03/2024 10:00', '06/03/2024 10:00', '" + enderecoSegunda + "', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 10, 10, '')," +
+                   "(2, 56, 1, 1, 'AB', 'ANA', '06/03/2024 10:00', '06/03/2024 10:00', '', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 10, 10, '')," +
                    "(3, 57, 1, 1, 'CA', 'ANA', '07/03/2024 10:00', '07/03/2024 10:00', '', '', '', '', '', '', '', 0, 0, '')",
                    "INSERT INTO NFFATITEM (IDNFFAT, CODCFOP, CODBARRA, DESCRICAO, UNIDADE, QTDE, PRECOVEND, VLRTOTAL, SITTRIB, ALIQICMS, ALIQIPI) VALUES " +
                    "(1, 5102, '789', 'CANETA', 'UN', 2, 50, 100, '0', 18, 10), (1, 5102, '790', 'LAPIS', 'UN', 4, 25, 100, '0', 18, 0)," +
@@ -145,31 +177,32 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// Answers the period (March 2024), the save dialog and the message boxes of the NFP job.
+        /// Answers the period dialog with March 2024.
         /// </summary>
-        private static List<string> GerarNFP(string arquivo)
+        internal static bool Marco2024(Form x)
         {
-            var f = Principal();
-            var mensagens = new List<string>();
-            Func<Form, bool> periodo = x =>
-            {
-                if (!(x is frmPeriodo p)) return false;
-                p.dtDe.Value = new DateTime(2024, 3, 1);
-                p.dtAte.Value = new DateTime(2024, 3, 31, 23, 59, 0);
-                return Ui.Click(x, "Confirmar");
-            };
-            using (new Ui(x => periodo(x) || Ui.SaveAs(x, arquivo) || (x.GetType().Name == "MessageBoxForm" && Add(mensagens, Ui.Texto(x)) && Ui.Click(x, "OK"))))
-                Item(f, "mnuiGerarNFPModelo1").PerformClick();
-            return mensagens;
+            if (!(x is frmPeriodo p)) return false;
+            p.dtDe.Value = new DateTime(2024, 3, 1);
+            p.dtAte.Value = new DateTime(2024, 3, 31, 23, 59, 0);
+            return Ui.Click(x, "Confirmar");
         }
 
+        /// <summary>
+        /// The invoice without a delivery address stops the run with its warning; with it filled
+        /// in, the period's file goes through Gbl.Write.
+        /// </summary>
         [Fact]
-        public void NFP_Modelo1_grava_o_arquivo_do_periodo_por_Gbl_Write()
+        public void NFP_Modelo1_para_na_nota_sem_endereco_de_entrega_e_grava_o_arquivo_do_periodo_por_Gbl_Write()
         {
-            Notas("RUA C");
+            Notas();
             string arquivo = Path.Combine(Ui.TempDir(), "nfp.txt");
+            List<string> Gerar() => Menu("mnuiGerarNFPModelo1", x => Marco2024(x) || Ui.SaveAs(x, arquivo));
 
-            Assert.Equal(new[] { "Arquivo gerado com sucesso !" }, GerarNFP(arquivo));
+            Assert.StartsWith("As informações (Endereço, Bairro, Cidade e UF) não estão corretamente preenchidas na nota : \nCod Nota : 56\n", Assert.Single(Gerar()));
+            Assert.False(File.Exists(arquivo));
+
+            Db.Run("UPDATE NFFAT SET ENDENTRG = 'RUA C' WHERE IDNFFAT = 2");
+            Assert.Equal(new[] { "Arquivo gerado com sucesso !" }, Gerar());
 
             string[] linhas = File.ReadAllLines(arquivo);
             Assert.Equal(new[] { "10", "20", "30", "30", "40", "50", "60", "20", "30", "40", "50", "60", "90" }, linhas.Select(l => l.Split('|')[0]));
@@ -177,18 +210,6 @@ namespace SAF.Tests
             Assert.StartsWith("20|I||VENDA DE MERCADORIA|0|55|05/03/2024 10:00:00|05/03/2024 10:00:00|1|5102|111222333444||123.456.789-01|ANA|RUA B|1||CENTRO|SAO PAULO|SP|01001000|Brasil|", linhas[1]);
             Assert.Equal("30|789|CANETA||UN|2,0000|50,0000|100,00|000|18,00|10,00|10,00", linhas[2]);
             Assert.Equal("90|00002|00003|00002|00002|00002", linhas[12]);
-        }
-
-        [Fact]
-        public void NFP_Modelo1_para_na_nota_sem_endereco_de_entrega()
-        {
-            Notas("");
-            string arquivo = Path.Combine(Ui.TempDir(), "nfp.txt");
-
-            string aviso = Assert.Single(GerarNFP(arquivo));
-
-            Assert.StartsWith("As informações (Endereço, Bairro, Cidade e UF) não estão corretamente preenchidas na nota : \nCod Nota : 56\n", aviso);
-            Assert.False(File.Exists(arquivo));
         }
 
         [Fact]
@@ -201,27 +222,43 @@ namespace SAF.Tests
                    "('789', 'CANETA', 'UN', '5', 5, 1, 40), ('790', 'LAPIS', 'UN', '5', 2, 1, 40)",
                    "INSERT INTO POSICAO_ESTOQUE (IDPOSESTOQUE, DHEMISSAO) VALUES (1, '10/03/2024 08:00'), (2, '11/03/2024 08:00')",
                    "INSERT INTO POSICAO_ESTOQUE_ITEM (IDPOSESTOQUE, IDCDTIPOESTOQUE, CODBARRA, QTDE) VALUES (1, 2, '789', 10), (1, 1, '790', 3), (2, 2, '790', 4)");
-            var f = Principal();
             string arquivo = Path.Combine(Ui.TempDir(), "CAT44.txt");
-            bool confirmado = false;
-            Func<Form, bool> posicao = x =>
+            var posicao = Janela<frmPosicaoEstoque>(c =>
             {
-                if (!(x is frmPosicaoEstoque) || confirmado) return false;
-                confirmado = true;
-                Campo<TextBox>(x, "txtCodGrupFiscalAte").Text = "5";
-                Campo<TextBox>(x, "txtNrParcelas").Text = "1";
-                Campo<DateTimePicker>(x, "dtPicker").Value = new DateTime(2024, 3, 10);
+                c("txtCodGrupFiscalAte").Text = "5";
+                c("txtNrParcelas").Text = "1";
+                ((DateTimePicker)c("dtPicker")).Value = new DateTime(2024, 3, 10);
                 // The "de" group is picked in the search dialog.
-                x.BeginInvoke((Action)(() => { Campo<Button>(x, "btnPesquisaDe").PerformClick(); Ui.Click(x, "Confirmar"); }));
-                return true;
-            };
-            using (new Ui(x => posicao(x) || Ui.SaveAs(x, arquivo) || Ui.Click(x, "Yes") || (x is Draberix.Dialog.AdvancedQuery && Ui.Click(x, "OK"))))
-                Item(f, "mnuiGerarCAT44").PerformClick();
+                ((Button)c("btnPesquisaDe")).PerformClick();
+            });
+            Menu("mnuiGerarCAT44", x => posicao(x) || Ui.SaveAs(x, arquivo) || (x is Draberix.Dialog.AdvancedQuery && Ui.Click(x, "OK")));
 
             Assert.Equal(new[] {
                 "1|12345678000190|111222333444|LOJA MODELO LTDA|1|1|10/03/2024",
                 "2|789|10,000|5,00|50,00|18,00|40,00|0,00|12,60|5|CANETA|UN",
                 "3|9,00|12,60|3,60|1" }, File.ReadAllLines(arquivo));
+        }
+
+        /// <summary>
+        /// CAT130 as the signed-in store, the folder picked in the form's folder dialog.
+        /// </summary>
+        [Fact]
+        public void CAT130_grava_F1_do_estabelecimento_credenciado()
+        {
+            string pasta = Ui.TempDir();
+            var cat130 = Janela<frmGeraCAT130>(c =>
+            {
+                c("txtNomeResponsavel").Text = "JOSE";
+                ((DateTimePicker)c("txtDataReferencia")).Value = new DateTime(2024, 3, 1);
+                ((ComboBox)c("cmbTipoEstabelecimento")).SelectedIndex = 1;
+                ((Button)c("button1")).PerformClick();
+            });
+
+            Menu("mnuiGerarCAT130", x => cat130(x) || Ui.Pasta(x, pasta));
+
+            string arquivo = Assert.Single(Directory.GetFiles(pasta, "CAT130_*.txt"));
+            Assert.Matches(@"CAT130_\d{14}\.txt$", arquivo);
+            Assert.Equal("F12" + "12345678000190" + "LOJA MODELO LTDA".PadRight(50) + "RUA A, 10".PadRight(50) + "SP" + "03" + "2024" + "JOSE".PadRight(50) + "2", Assert.Single(File.ReadAllLines(arquivo)));
         }
     }
 }

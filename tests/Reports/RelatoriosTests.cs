@@ -272,7 +272,7 @@ namespace SAF.Tests
         }
 
         [Fact]
-        public void MontarMenu_lista_os_relatorios_e_o_clique_roda_o_0200_pelo_dialogo()
+        public void Menu_Relatorios_da_janela_principal_lista_os_relatorios_e_o_clique_roda_o_0200_pelo_dialogo()
         {
             Db.Clear("EMPRESA", "CDPRODUTOS", "CDALIQUOTA", "CDNCM", "VDAPDV", "VDAPDVITEM", "NFFAT", "NFFATITEM", "CDCFOP", "NFENTRADA", "NFENTRADAITEM");
             Db.Run("INSERT INTO EMPRESA (CODLOJA, RAZAOSOCIAL, FANTASIA, CNPJ) VALUES (1, 'LOJA MODELO LTDA', 'MODELO', '12.345.678/0001-90')",
@@ -283,16 +283,17 @@ namespace SAF.Tests
                 "INSERT INTO VDAPDV (IDVDAPDV, TIPO, MODELO_DOC, DTMOVTO, CODMOVIMENTO) VALUES (1, 1, '59', '10/03/2024', 100), (2, 1, '59', '10/04/2024', 100)",
                 "INSERT INTO VDAPDVITEM (IDVDAPDV, CODPROD, CANCELADO) VALUES (1, 10, 'N'), (1, 11, 'N'), (2, 12, 'N')");
             Reports.Conectar(new DatabaseConnection());
-            var menu = new ToolStripMenuItem("Relatórios");
-
-            Reports.MontarMenu(ref menu);
-
-            string pasta = Path.Combine(Application.StartupPath, "Reports", "SQLSERVER");
-            Assert.Equal(Directory.GetFiles(pasta, "*.dll").Select(Path.GetFileNameWithoutExtension).Select(n => n.Replace('_', ' ')).OrderBy(n => n),
-                menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
             var linhas = new List<string>();
-            using (new Ui(f => Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || Preview(f, linhas)))
-                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "EFD PIS COFINS REGISTRO 0200").PerformClick();
+
+            using (var principal = ProgramaTests.Principal())
+            {
+                var menu = ProgramaTests.Item(principal, "mnRelatorios");
+                string pasta = Path.Combine(Application.StartupPath, "Reports", "SQLSERVER");
+                Assert.Equal(Directory.GetFiles(pasta, "*.dll").Select(Path.GetFileNameWithoutExtension).Select(n => n.Replace('_', ' ')).OrderBy(n => n),
+                    menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                using (new Ui(f => Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || Preview(f, linhas)))
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "EFD PIS COFINS REGISTRO 0200").PerformClick();
+            }
 
             Assert.Contains(linhas, l => l.Contains("01/03/2024") && l.Contains("31/03/2024"));
             Assert.Equal(new[] { "0200|10|789|CERVEJA||UN|99|22030000||22||18,0000", "0200|11|790|REFRIGERANTE||UN|4|||||0" },
