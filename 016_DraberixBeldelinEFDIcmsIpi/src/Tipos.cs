@@ -74,13 +74,16 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         Outros = 1
     }
 
+    /// <summary>
+    /// The actions of the progress callbacks, numbered as ucValidaInfo and Validacao use them.
+    /// </summary>
     public enum FuncoesProgressBar
     {
-        MaxSet,
-        Reset,
-        StatusSet,
-        ValueSet,
-        VisibleShow
+        MaxSet = 1,
+        Reset = 3,
+        StatusSet = 0,
+        ValueSet = 2,
+        VisibleShow = 4
     }
 
     public static class Funcoes

@@ -1,16 +1,19 @@
-using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Draberix.Security
 {
     /// <summary>
-    /// The cipher the NF-e key service expects for the company's CNPJ. Its algorithm is not
-    /// known here, so it refuses rather than send text the service could not read.
+    /// The one-way form in which the program sends a secret to its services: the SHA-256 of the
+    /// text (UTF-8) in lower-case hex.
     /// </summary>
     public static class Criptografy
     {
         public static string Crypto(string texto)
         {
-            throw new NotSupportedException("A cifra do serviço de chaves de acesso da NF-e não está disponível.");
+            using (var sha = SHA256.Create())
+                return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(texto ?? "")).Select(b => b.ToString("x2")));
         }
     }
 }

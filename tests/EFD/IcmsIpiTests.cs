@@ -28,7 +28,7 @@ namespace SAF.Tests
         /// A month of one store: a sales invoice with two items, a purchase invoice, a PDV sale with
         /// its reduction Z and card payment, and the inventory of the end of February.
         /// </summary>
-        private static void Movimento()
+        internal static void Movimento()
         {
             Db.Clear(Tabelas);
             Db.Run(

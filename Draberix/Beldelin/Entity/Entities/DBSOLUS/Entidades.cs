@@ -49,7 +49,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDCFOP
     {
-        public int CODCFOP { get; set; } public string TIPOES { get; set; }
+        public string CODCFOP { get; set; } public string TIPOES { get; set; }
     }
 
     public class CDCLIENTES
@@ -63,7 +63,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDCONTABILISTAS
     {
-        public string DESCRICAO { get; set; } public string CPF { get; set; } public string CNPJ { get; set; } public string CRC { get; set; }
+        public int CODCONTABILISTA { get; set; } public string DESCRICAO { get; set; } public string CPF { get; set; } public string CNPJ { get; set; } public string CRC { get; set; }
         public string CEP { get; set; } public string ENDERECO { get; set; } public string NUMERO { get; set; } public string COMPLEMENTO { get; set; }
         public string BAIRRO { get; set; } public string FONE { get; set; } public string FAX { get; set; } public string EMAIL { get; set; }
         public string CODIBGE_MUNICIPIO { get; set; } public string INATIVO { get; set; }
