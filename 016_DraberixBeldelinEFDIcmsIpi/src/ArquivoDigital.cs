@@ -27,18 +27,20 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
         public string DiretorioArquivo => Path.Combine(Application.StartupPath, "Arquivos", "EFD");
 
-        public string CaminhoCompletoArquivo => Path.Combine(DiretorioArquivo, NomeArquivo("EFD_ICMS_IPI_"));
-
-        public string CaminhoCompletoArquivoInventario => Path.Combine(DiretorioArquivo, NomeArquivo("EFD_ICMS_IPI_INVENTARIO_"));
+        public string CaminhoCompletoArquivo => Path.Combine(DiretorioArquivo, NomeArquivo("EFD_ICMS_IPI_" + Globals.DtInicial.ToString("yyMMdd") + "_" + Globals.DtFinal.ToString("yyMMdd")));
 
         /// <summary>
-        /// The period and the company's CNPJ (digits only), e.g. EFD_ICMS_IPI_220301_220331_12345678000190.txt.
+        /// Named by the inventory's date: the Inventário tab sets no period.
         /// </summary>
-        private static string NomeArquivo(string prefixo)
+        public string CaminhoCompletoArquivoInventario => Path.Combine(DiretorioArquivo, NomeArquivo("EFD_ICMS_IPI_INVENTARIO_" + Globals.DtInventario?.ToString("yyMMdd")));
+
+        /// <summary>
+        /// The name and the company's CNPJ (digits only), e.g. EFD_ICMS_IPI_220301_220331_12345678000190.txt.
+        /// </summary>
+        private static string NomeArquivo(string nome)
         {
             string cnpj = BLOCO_0._R0000.Count > 0 ? BLOCO_0._R0000[0].CNPJ : BLOCO_0.EMPRESA.FirstOrDefault()?.CNPJ;
-            return prefixo + Globals.DtInicial.ToString("yyMMdd") + "_" + Globals.DtFinal.ToString("yyMMdd") + "_" +
-                new string((cnpj ?? "").Where(char.IsDigit).ToArray()) + ".txt";
+            return nome + "_" + new string((cnpj ?? "").Where(char.IsDigit).ToArray()) + ".txt";
         }
 
         public ArquivoDigital Add(string propriedade)

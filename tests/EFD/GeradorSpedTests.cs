@@ -21,9 +21,10 @@ namespace SAF.Tests
     {
         /// <summary>
         /// IcmsIpiTests' month, with the registry the checks ask for: places, CFOPs, tax codes,
-        /// the company's settings and the card administrator's payment form.
+        /// the company's settings and the card administrator's payment form. The path of its EFD
+        /// file, which is not there yet.
         /// </summary>
-        private static void MesValido()
+        private static string MesValido()
         {
             Programa.NaPastaDosTestes();
             IcmsIpiTests.Movimento();
@@ -37,6 +38,9 @@ namespace SAF.Tests
                 "UPDATE CDADMINISTRADORAS SET CODFORMAPGTO = 1",
                 "UPDATE NFENTRADA SET DESTFRETE = 'N'",
                 "UPDATE NFENTRADAITEM SET VLRDESPFIN = 0, VLRTOTFCPST = 0");
+            string arquivo = Path.Combine(Application.StartupPath, "Arquivos", "EFD", "EFD_ICMS_IPI_220301_220331_12345678000195.txt");
+            File.Delete(arquivo);
+            return arquivo;
         }
 
         private static T Controle<T>(Control c, string nome) where T : Control
@@ -61,9 +65,11 @@ namespace SAF.Tests
         /// <summary>
         /// Opens the generator as frmPrincipal does, sets March 2022 and clicks "Escriturar", then
         /// answers the first step (original file, "outros", no reports unless asked) with
-        /// "Continuar"; every dialog goes to the answer. The messages shown, in order.
+        /// "Continuar"; every window, the generator's own included, goes to the answer. The messages
+        /// shown, in order.
         /// </summary>
-        private static List<string> Escriturar(Func<Form, bool> resposta, bool relatorios = false, Action<GeradorSped> antes = null)
+        private static List<string> Escriturar(Func<Form, bool> resposta, bool relatorios = false, Action<GeradorSped> antes = null,
+            Action<GeradorSped> depois = null)
         {
             var db = new DatabaseConnection();
             var mensagens = new List<string>();
@@ -85,14 +91,14 @@ namespace SAF.Tests
                 var escriturar = Controle<Button>(f, "btnGerarEscrituracao");
                 using (new Ui(d =>
                 {
-                    if (d == f) return false;
-                    mensagens.Add(Ui.Texto(d));
+                    if (d != f) mensagens.Add(Ui.Texto(d));
                     return resposta(d);
                 }))
                 {
                     Controle<Button>(f, "btnProsseguir").PerformClick();
                     Esperar(() => escriturar.Enabled);
                 }
+                depois?.Invoke(f);
                 f.Hide();
             }
             return mensagens;
@@ -101,9 +107,7 @@ namespace SAF.Tests
         [Fact]
         public void Escriturar_um_mes_valido_grava_o_arquivo()
         {
-            MesValido();
-            string arquivo = Path.Combine(Application.StartupPath, "Arquivos", "EFD", "EFD_ICMS_IPI_220301_220331_12345678000195.txt");
-            if (File.Exists(arquivo)) File.Delete(arquivo);
+            string arquivo = MesValido();
             // "Escriturar arquivo conforme cadastro atual": the administrator's Cancelar refuses it,
             // OK lets the derived columns be cleared and filled again from the registry.
             var mensagens = Escriturar(d => Ui.Click(d, "OK"), antes: f =>
@@ -123,6 +127,13 @@ namespace SAF.Tests
             Assert.Equal(new[] { "|C190|000|1102|12,00|500,00|500,00|60,00|0,00|0,00|0,00|0,00||", "|C190|000|5102|18,00|300,00|300,00|54,00|0,00|0,00|0,00|0,00||" },
                 linhas.Where(l => l.StartsWith("|C190|")));
             Assert.StartsWith("|E110|64,80|0,00|0,00|0,00|60,00|", linhas.Single(l => l.StartsWith("|E110|")));
+            // The first step offers the choices made.
+            using (var f = new Form())
+            {
+                f.Controls.Add(new Draberix.Beldelin.EFD.IcmsIpi.UI.Controls.ucBloco0());
+                f.Show();
+                Assert.Equal("1 - Outros", Controle<ComboBox>(f, "cmbIndTipoAtiv").Text);
+            }
         }
     
         /// <summary>
@@ -143,15 +154,225 @@ namespace SAF.Tests
         [Fact]
         public void Escriturar_para_no_cliente_sem_CNPJ_e_mostra_o_relatorio()
         {
-            MesValido();
+            string arquivo = MesValido();
             Db.Run("UPDATE CDCLIENTES SET CNPJ = NULL");
-            string arquivo = Path.Combine(Application.StartupPath, "Arquivos", "EFD", "EFD_ICMS_IPI_220301_220331_12345678000195.txt");
-            if (File.Exists(arquivo)) File.Delete(arquivo);
             var relatorio = new List<string>();
             var mensagens = Escriturar(LendoRelatorios(relatorio));
             Assert.Contains("Existem erros no cadastro base, deseja exibir o relatório?", mensagens);
             Assert.Contains("1 - CLIENTE COMPRADOR SA:  CNPJ Inválido", relatorio);
             Assert.False(File.Exists(arquivo));
+        }
+    
+        /// <summary>
+        /// Presses the visible button of that name, as the user would.
+        /// </summary>
+        private static bool Clicar(Control c, string nome)
+        {
+            var b = Ui.Todos(c).OfType<Button>().FirstOrDefault(x => x.Name == nome && x.Visible);
+            b?.PerformClick();
+            return b != null;
+        }
+
+        /// <summary>
+        /// Opens the tabs that hold the control.
+        /// </summary>
+        private static void Abrir(Control controle)
+        {
+            for (Control c = controle; c != null; c = c.Parent)
+                if (c is TabPage aba) ((TabControl)aba.Parent).SelectedTab = aba;
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A tab's editor: its tab opened, the period searched, the value typed in the first row's
+        /// edited cell, and "Gravar".
+        /// </summary>
+        private static void Editar(Control editor, string coluna, object valor)
+        {
+            Abrir(editor);
+            Controle<DateTimePicker>(editor, "dtpInicial").Value = new DateTime(2022, 3, 1);
+            Controle<DateTimePicker>(editor, "dtpFinal").Value = new DateTime(2022, 3, 31);
+            Clicar(editor, "btnPesquisar");
+            var grade = Controle<DataGridView>(editor, "grdRegistros");
+            grade.Rows[0].Cells[grade.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == coluna).Index].Value = valor;
+            using (new Ui(d => Ui.Click(d, "OK")))
+                Clicar(editor, "btnGravar");
+        }
+
+        /// <summary>
+        /// An entry NF-e without its key and a coupon of an unregistered ECF stop the run at
+        /// "Validando Registros", whose report lists both; the two tabs then put them right.
+        /// </summary>
+        [Fact]
+        public void Escriturar_para_nos_registros_invalidos_que_as_abas_corrigem()
+        {
+            MesValido();
+            Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'");
+            const string chave = "35220333000167000101550010000050051000050059";
+            var relatorio = new List<string>();
+            var mensagens = Escriturar(LendoRelatorios(relatorio), depois: f =>
+            {
+                Editar(Controle<Control>(f, "ucChaveAcesso1"), "CHAVEACESSO", chave);
+                Editar(Controle<Control>(f, "ucDeterminaEcf1"), "NUMSERIEECF", "BE091010100011254011");
+            });
+            Assert.Contains(" Existem erros de validação, deseja exibir o relatório? \n", mensagens);
+            Assert.Equal(new[] { "ENTRADA DE NOTA", "1 - Nota 5005 série 1:  Chave de Acesso Inválida", "Registros com erro: 1",
+                "VENDA", "1 - PDV 1 COO 501:  ECF não cadastrado", "Registros com erro: 1" }, relatorio.Skip(1));
+            Assert.Equal(chave, Db.Scalar("SELECT CHAVEACESSO FROM NFENTRADA"));
+            Assert.Equal("BE091010100011254011|MP-4000 TH FI", Db.Scalar("SELECT NUMSERIEECF || '|' || MODELOECF FROM VDAPDV"));
+        }
+
+        /// <summary>
+        /// The reduction Z's TA differs from the day's items by more than the tolerance: the
+        /// totalizers' report shows it, and "Cancelar" ends the run without a file.
+        /// </summary>
+        [Fact]
+        public void Escriturar_mostra_a_diferenca_dos_totalizadores_e_cancela()
+        {
+            string arquivo = MesValido();
+            Db.Run("UPDATE CDMAPARESUMO SET TOTTA = 70.5");
+            var relatorio = new List<string>();
+            var ler = LendoRelatorios(relatorio);
+            var mensagens = Escriturar(d => d is GeradorSped ? relatorio.Count > 0 && Clicar(d, "btnCancelarEscrituracao") : ler(d));
+            Assert.Contains(" Existem erros de totalizadores, deseja exibir o relatório? \n", mensagens);
+            Assert.Equal("1 | 15/03/2022 | TOTTA | 70,50 | 60,00 | -10,50", relatorio.Last());
+            Assert.False(File.Exists(arquivo));
+        }
+    
+        /// <summary>
+        /// "Preparando Dados" fills what PopulaDadosBO derives: the operation value of an invoice
+        /// item, the coupon item's product, CST, CFOP and its share of the coupon's discount (the
+        /// C425/C490 values), and the first COO of a reduction Z from the one before it.
+        /// </summary>
+        [Fact]
+        public void Escriturar_prepara_os_dados_de_origem()
+        {
+            MesValido();
+            Db.Run("UPDATE NFFATITEM SET VL_OPR = NULL, VLRFRETE = 5 WHERE IDNFFATITEM = 1",
+                "UPDATE VDAPDVITEM SET CODPROD = NULL, CSTICMS = NULL, CODCFOP = NULL, BASEICMS = NULL, VLRICMS = NULL, TOTALITEMLIQ = NULL, VLRDESC = NULL",
+                "UPDATE VDAPDV SET VLRDESC = 6, VLRTOTAL = 54",
+                "UPDATE CDMAPARESUMO SET TOTLIQ = 54, TOTTA = 54, TOTDESC = 6",
+                "INSERT INTO CDMAPARESUMO (ID, PDV, NRECF, DTMAPA, COOINICIAL, COOFINAL, COREINICIO, NRREDUC, GTTOTAL, TOTBRUTO, TOTLIQ) " +
+                "VALUES (2, 1, 1, '16/03/2022', 0, 510, 1, 36, 15060, 0, 0)");
+            var mensagens = Escriturar(d => Ui.Click(d, "OK"));
+            Assert.Contains(mensagens, m => m.StartsWith("Arquivo de escrituração gerado em"));
+            Assert.Equal(205m, Db.Scalar("SELECT VL_OPR FROM NFFATITEM WHERE IDNFFATITEM = 1"));
+            Assert.Equal("2|0|5102|54.0000|6.0000|54.0000|9.7200",
+                Db.Scalar("SELECT CODPROD || '|' || CSTICMS || '|' || CODCFOP || '|' || TOTALITEMLIQ || '|' || VLRDESC || '|' || BASEICMS || '|' || VLRICMS FROM VDAPDVITEM"));
+            Assert.Equal(502, Db.Scalar("SELECT COOINICIAL FROM CDMAPARESUMO WHERE ID = 2"));
+        }
+
+        /// <summary>
+        /// With GeraNFE set, the keys of the company's NF-e come from the service the parameter
+        /// UrlNFEWebService names and land in NFFAT, and so in the file's C100.
+        /// </summary>
+        [Fact]
+        public void Escriturar_com_GeraNFE_traz_as_chaves_do_servico()
+        {
+            string arquivo = MesValido();
+            var livre = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            livre.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)livre.LocalEndpoint).Port + "/wsNFe/Service1.asmx";
+            livre.Stop();
+            const string chave = "35220312345678000195550010000010011000010015";
+            Db.Run("UPDATE NFFAT SET CHAVEACESSO = NULL",
+                "INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Vendas', 'GeraNFE', 'S'), ('Vendas', 'CodFormNfe', '1'), ('Vendas', 'UrlNFEWebService', '" + url + "')");
+            List<string> mensagens;
+            using (var servico = new NFeWebService.ServicoChaves(url))
+            {
+                servico.Adicionar("12345678000195", "1001", chave);
+                mensagens = Escriturar(d => Ui.Click(d, "OK"));
+            }
+            Assert.Contains(mensagens, m => m.StartsWith("Arquivo de escrituração gerado em"));
+            Assert.Equal(chave, Db.Scalar("SELECT CHAVEACESSO FROM NFFAT"));
+            Assert.Contains(File.ReadLines(arquivo), l => l.StartsWith("|C100|1|") && l.Contains("|" + chave + "|"));
+        }
+    
+        /// <summary>
+        /// The Inventário tab's "Escriturar": an inventory item of an unregistered product stops
+        /// at its check, with the report; without it the inventory file is written.
+        /// </summary>
+        [Fact]
+        public void Inventario_valida_os_itens_e_grava_o_arquivo()
+        {
+            MesValido();
+            Db.Run("INSERT INTO INVENTARIO (DATA, CODPROD, UNIDADE, ESTOQUE, VLRCUSTOUNIT, CSTICMS, ALIQICMS) VALUES ('28/02/2022', 9, 'UN', 1, 1, '000', 18)");
+            var relatorio = new List<string>();
+            var mensagens = new List<string>();
+            var db = new DatabaseConnection();
+            using (var f = new GeradorSped(db, new Parametros(db), 1))
+            {
+                f.Show();
+                Application.DoEvents();
+                var escriturar = Controle<Button>(f, "btnGerarInventario");
+                Abrir(escriturar);
+                var ler = LendoRelatorios(relatorio);
+                foreach (bool invalido in new[] { true, false })
+                {
+                    if (!invalido) Db.Run("DELETE FROM INVENTARIO WHERE CODPROD = 9");
+                    escriturar.PerformClick();
+                    Controle<CheckBox>(f, "chkInventario").Checked = true;
+                    Controle<ComboBox>(f, "cmbMotivoInventario").SelectedIndex = 0;
+                    using (new Ui(d => { if (d != f) mensagens.Add(Ui.Texto(d)); return ler(d); }))
+                    {
+                        Clicar(f, "btnContinuar");
+                        Esperar(() => escriturar.Enabled);
+                    }
+                }
+                f.Hide();
+            }
+            Assert.Contains("3 - Produto 9:  Produto não cadastrado", relatorio);
+            string arquivo = mensagens.Last().Replace("O arquivo do inventário foi gerado em:\r\n", "");
+            Assert.EndsWith("EFD_ICMS_IPI_INVENTARIO_220228_12345678000195.txt", arquivo);
+            Assert.Equal("|H005|28022022|650,00|01|", File.ReadAllLines(arquivo)[1]);
+        }
+
+        /// <summary>
+        /// "Validação de cadastros" (ucValidaCadBase): "Iniciar" lists the invalid clients,
+        /// suppliers, products and card administrators in its report.
+        /// </summary>
+        [Fact]
+        public void ValidaCadBase_lista_os_cadastros_invalidos()
+        {
+            MesValido();
+            Db.Run("UPDATE CDCLIENTES SET CNPJ = NULL", "UPDATE CDFORNECEDOR SET ENDERECO = '' WHERE CODFORN = 2",
+                "UPDATE CDPRODUTOS SET UNIDADE = 'CX' WHERE CODPROD = 2", "UPDATE CDADMINISTRADORAS SET CODFORN = NULL");
+            var relatorio = new List<string>();
+            var mensagens = new List<string>();
+            var ler = LendoRelatorios(relatorio);
+            using (var f = new Form())
+            {
+                f.Controls.Add(new Draberix.Beldelin.EFD.IcmsIpi.UI.Controls.ucValidaCadBase(new DatabaseConnection(), 1));
+                f.Show();
+                foreach (string chk in new[] { "chkCliente", "chkFornecedor", "chkProduto", "chkTransportadora", "chkAdm" })
+                    Controle<CheckBox>(f, chk).Checked = true;
+                using (new Ui(d => { if (d != f) mensagens.Add(Ui.Texto(d)); return ler(d); }))
+                    Clicar(f, "btnIniciar");
+                f.Hide();
+            }
+            Assert.StartsWith("Validação Concluída: ", mensagens.First());
+            Assert.Equal(new[]
+            {
+                "ADMINISTRADORA", "1 - CARTAO CREDITO:  Fornecedor não determinado", "Registros com erro: 1",
+                "CLIENTE", "1 - CLIENTE COMPRADOR SA:  CNPJ Inválido", "Registros com erro: 1",
+                "FORNECEDOR", "2 - ADMINISTRADORA DE CARTOES SA:  Endereço vazio", "Registros com erro: 1",
+                "PRODUTO", "2 - CAMISETA AZUL:  Unidade", "Registros com erro: 1"
+            }, relatorio.Skip(1));
+        }
+
+        /// <summary>
+        /// "Gerar relatórios" on the first step: the accountant's reports, zipped beside the file.
+        /// </summary>
+        [Fact(Skip = "waits for the 009 and 013 report DLLs (EFD_ICMS_Consolidacao_Operacoes_CFOP_Documentos, EFD_ICMS_documentos_saidas)")]
+        public void Escriturar_com_relatorios_grava_o_zip()
+        {
+            MesValido();
+            string zip = Path.Combine(Application.StartupPath, "Arquivos", "EFD", "RELATORIOS_EFD_ICMS_IPI_220301_220331_12345678000195.zip");
+            if (File.Exists(zip)) File.Delete(zip);
+            var mensagens = Escriturar(d => Ui.Click(d, "OK"), relatorios: true);
+            Assert.Contains(mensagens, m => m.StartsWith("Arquivos de escrituração e relatórios gerados em"));
+            using (var z = System.IO.Compression.ZipFile.OpenRead(zip))
+                Assert.Equal(12, z.Entries.Count);
         }
     }
 }

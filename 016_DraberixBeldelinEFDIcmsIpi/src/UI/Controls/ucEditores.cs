@@ -116,6 +116,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
             try
             {
                 grdRegistros.EndEdit();
+                grdRegistros.BindingContext[tabela].EndCurrentEdit();
                 foreach (DataRow linha in tabela.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Modified))
                     Gravar(linha);
                 tabela.AcceptChanges();

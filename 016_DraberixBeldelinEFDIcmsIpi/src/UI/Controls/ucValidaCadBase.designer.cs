@@ -271,7 +271,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
             //Verifica Empresa cadastro
             dsEmpresa = Valida.ValidaCadastro(Validacao.enmCadastro.Empresa, prgItem, lblItem, lblQntItem, true,true);
 
-            if (dsEmpresa.Tables.Count > 0)
+            if (dsEmpresa.Tables.Count > 0 && dsEmpresa.Tables[0].Rows.Count > 0)
             {
                 if (dsEmpresa.Tables[0].Rows.Count > 0)
                     foreach (DataRow row in dsEmpresa.Tables[0].Rows)

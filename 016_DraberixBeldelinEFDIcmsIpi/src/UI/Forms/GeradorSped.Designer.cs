@@ -637,7 +637,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
 
                 if (!AllRegistersExists)
                 {
-                    EnabledBotaoGerar(true);
+                    EnabledBotaoGerarInventario(true);
                     return false;
                 }
 
@@ -645,7 +645,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
             }
             catch (Exception er)
             {
-                EnabledBotaoGerar(true);
+                EnabledBotaoGerarInventario(true);
                 Globals.log.Save(er);
                 MostrarMensagemErro(er.Message);
             }
