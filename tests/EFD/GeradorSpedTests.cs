@@ -223,19 +223,23 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// The reduction Z's TA differs from the day's items by more than the tolerance: the
-        /// totalizers' report shows it, and "Cancelar" ends the run without a file.
+        /// The reduction Z's TA differs from the day's items by more than the tolerance, and a day
+        /// of sales has no reduction Z: the totalizers' report shows both, and "Cancelar" ends the
+        /// run without a file.
         /// </summary>
         [Fact]
         public void Escriturar_mostra_a_diferenca_dos_totalizadores_e_cancela()
         {
             string arquivo = MesValido();
-            Db.Run("UPDATE CDMAPARESUMO SET TOTTA = 70.5");
+            Db.Run("UPDATE CDMAPARESUMO SET TOTTA = 70.5",
+                "INSERT INTO VDAPDV (IDVDAPDV, CODLOJA, CODPDV, CODMOVIMENTO, TIPO, COO, DTEMISSAO, DTMOVTO, CANCELADO, VLRTOTAL, MODELOECF, NUMSERIEECF) " +
+                "SELECT 2, CODLOJA, CODPDV, CODMOVIMENTO, TIPO, 502, '16/03/2022', '16/03/2022', 'N', 20, MODELOECF, NUMSERIEECF FROM VDAPDV");
             var relatorio = new List<string>();
             var ler = LendoRelatorios(relatorio);
             var mensagens = Escriturar(d => d is GeradorSped ? relatorio.Count > 0 && Clicar(d, "btnCancelarEscrituracao") : ler(d));
             Assert.Contains(" Existem erros de totalizadores, deseja exibir o relatório? \n", mensagens);
-            Assert.Equal("1 | 15/03/2022 | TOTTA | 70,50 | 60,00 | -10,50", relatorio.Last());
+            Assert.Equal(new[] { "1 | 15/03/2022 | TOTTA | 70,50 | 60,00 | -10,50", "1 | 16/03/2022 | MAPA RESUMO FALTANTE | 0,00 | 20,00 | 20,00" },
+                relatorio.Skip(2));
             Assert.False(File.Exists(arquivo));
         }
     

@@ -50,7 +50,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
             bo.PopularMapaResumo();
             bo.PopularFinanceiroSemRateioPDV();
             bo.PopularVendas(ref avisos);
-            bo.PopularVendasFormaPgto();
             bo.PopularVendasItem(ref avisos);
             bo.PopularEntradaNotas(ref avisos);
             bo.PopularEntradaNotasItem(ref avisos);
