@@ -201,24 +201,26 @@ namespace SAF.Tests
 
         /// <summary>
         /// An entry NF-e without its key and a coupon of an unregistered ECF stop the run at
-        /// "Validando Registros", whose report lists both; the two tabs then put them right.
+        /// "Validando Registros", whose report lists both; the tabs then put them right, and the
+        /// entry's document type is changed.
         /// </summary>
         [Fact]
         public void Escriturar_para_nos_registros_invalidos_que_as_abas_corrigem()
         {
             MesValido();
-            Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'");
+            Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'", "INSERT INTO FIS_DOC_ICMS (ID_FIS_DOC_ICMS, COD_DOC_ICMS) VALUES (2, '01')");
             const string chave = "35220333000167000101550010000050051000050059";
             var relatorio = new List<string>();
             var mensagens = Escriturar(LendoRelatorios(relatorio), depois: f =>
             {
                 Editar(Controle<Control>(f, "ucChaveAcesso1"), "CHAVEACESSO", chave);
                 Editar(Controle<Control>(f, "ucDeterminaEcf1"), "NUMSERIEECF", "BE091010100011254011");
+                Editar(Controle<Control>(f, "ucTipoDocumento1"), "ID_FIS_DOC_ICMS", 2);
             });
             Assert.Contains(" Existem erros de validação, deseja exibir o relatório? \n", mensagens);
             Assert.Equal(new[] { "ENTRADA DE NOTA", "1 - Nota 5005 série 1:  Chave de Acesso Inválida", "Registros com erro: 1",
                 "VENDA", "1 - PDV 1 COO 501:  ECF não cadastrado", "Registros com erro: 1" }, relatorio.Skip(1));
-            Assert.Equal(chave, Db.Scalar("SELECT CHAVEACESSO FROM NFENTRADA"));
+            Assert.Equal(chave + "|2", Db.Scalar("SELECT CHAVEACESSO || '|' || ID_FIS_DOC_ICMS FROM NFENTRADA"));
             Assert.Equal("BE091010100011254011|MP-4000 TH FI", Db.Scalar("SELECT NUMSERIEECF || '|' || MODELOECF FROM VDAPDV"));
         }
 

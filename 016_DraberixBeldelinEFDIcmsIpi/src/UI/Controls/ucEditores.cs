@@ -119,8 +119,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 grdRegistros.BindingContext[tabela].EndCurrentEdit();
                 foreach (DataRow linha in tabela.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Modified))
                     Gravar(linha);
-                tabela.AcceptChanges();
                 Draberix.Dialog.Msg.Information("Alterações gravadas.");
+                btnPesquisar_Click(sender, e);
             }
             catch (Exception ex)
             {
