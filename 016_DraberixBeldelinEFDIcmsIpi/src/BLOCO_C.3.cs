@@ -324,10 +324,11 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             }
             private static void FinalizaThread()
             {
-                // Interrupt wakes the thread from its 15-minute sleep before Abort. Failures while
-                // stopping it are ignored, so that the original exception is the one that gets
-                // rethrown.
-                try { if (Globals.ThreadMemoria != null) { Globals.ThreadMemoria.Interrupt(); Globals.ThreadMemoria.Abort(); Globals.ThreadMemoria = null; } }
+                // With ThreadMemoria cleared first, Interrupt wakes the thread from its 15-minute
+                // sleep and its loop ends (no Abort: Mono's runtime fails when it later frees an
+                // aborted thread). Failures while stopping it are ignored, so that the original
+                // exception is the one that gets rethrown.
+                try { if (Globals.ThreadMemoria != null) { Thread memoria = Globals.ThreadMemoria; Globals.ThreadMemoria = null; memoria.Interrupt(); } }
                 catch { }
             }
         }

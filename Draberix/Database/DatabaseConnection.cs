@@ -58,9 +58,14 @@ namespace Draberix.Database
             }
         }
 
+        // Read once: under Mono the NF-e web service client (System.Web.Services) swaps the
+        // configuration system for the web one, after which AppSettings is empty.
+        private static readonly System.Collections.Specialized.NameValueCollection Configuracao =
+            new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
+
         private static string Config(string chave, string padrao)
         {
-            string valor = ConfigurationManager.AppSettings[chave];
+            string valor = Configuracao[chave];
             return string.IsNullOrEmpty(valor) ? padrao : valor;
         }
 

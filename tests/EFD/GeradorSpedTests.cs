@@ -209,7 +209,7 @@ namespace SAF.Tests
         {
             MesValido();
             Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'", "INSERT INTO FIS_DOC_ICMS (ID_FIS_DOC_ICMS, COD_DOC_ICMS) VALUES (2, '01')");
-            const string chave = "35220333000167000101550010000050051000050059";
+            const string chave = "35220333000167000101550010000050051987654321";
             var relatorio = new List<string>();
             var mensagens = Escriturar(LendoRelatorios(relatorio), depois: f =>
             {
@@ -280,7 +280,7 @@ namespace SAF.Tests
             livre.Start();
             string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)livre.LocalEndpoint).Port + "/wsNFe/Service1.asmx";
             livre.Stop();
-            const string chave = "35220312345678000195550010000010011000010015";
+            const string chave = "35220312345678000195550010000010011123456785";
             Db.Run("UPDATE NFFAT SET CHAVEACESSO = NULL",
                 "INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Vendas', 'GeraNFE', 'S'), ('Vendas', 'CodFormNfe', '1'), ('Vendas', 'UrlNFEWebService', '" + url + "')");
             List<string> mensagens;

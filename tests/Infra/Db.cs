@@ -10,9 +10,13 @@ namespace SAF.Tests
     /// </summary>
     public static class Db
     {
+        // Read once, as DatabaseConnection does: the web service client empties AppSettings under Mono.
+        private static readonly System.Collections.Specialized.NameValueCollection Configuracao =
+            new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
+
         private static string Config(string chave, string padrao)
         {
-            string v = ConfigurationManager.AppSettings[chave];
+            string v = Configuracao[chave];
             return string.IsNullOrEmpty(v) ? padrao : v;
         }
 
