@@ -39,7 +39,7 @@ namespace SAF.Tests
                 "UPDATE NFENTRADA SET DESTFRETE = 'N'",
                 "UPDATE NFENTRADAITEM SET VLRDESPFIN = 0, VLRTOTFCPST = 0");
             string arquivo = Path.Combine(Application.StartupPath, "Arquivos", "EFD", "EFD_ICMS_IPI_220301_220331_12345678000195.txt");
-            File.Delete(arquivo);
+            if (File.Exists(arquivo)) File.Delete(arquivo);
             return arquivo;
         }
 
