@@ -66,12 +66,11 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
     }
 
     /// <summary>
-    /// IND_ATIV of 0000.
+    /// IND_ATIV of 0000, compared with the int Globals.IndicadorTipoAtividade.
     /// </summary>
-    public enum enmIndicadorTipoAtividade
+    public static class enmIndicadorTipoAtividade
     {
-        Industrial = 0,
-        Outros = 1
+        public const int Industrial = 0;
     }
 
     /// <summary>

@@ -108,6 +108,8 @@ namespace SAF.Tests
         public void Escriturar_um_mes_valido_grava_o_arquivo()
         {
             string arquivo = MesValido();
+            // The coupon item's ICMS is derived again from its rate.
+            Db.Run("UPDATE VDAPDVITEM SET VLRICMS = NULL");
             // "Escriturar arquivo conforme cadastro atual": the administrator's Cancelar refuses it,
             // OK lets the derived columns be cleared and filled again from the registry.
             var mensagens = Escriturar(d => Ui.Click(d, "OK"), antes: f =>
@@ -124,6 +126,7 @@ namespace SAF.Tests
             string[] linhas = File.ReadAllLines(arquivo, Encoding.GetEncoding("ISO-8859-1"));
             Assert.Equal("|0000|016|0|01032022|31032022|LOJA MODELO LTDA|12345678000195||SP|110042490114|3550308|||A|1|", linhas[0]);
             Assert.Contains("|C490|000|5102|18,00|60,00|60,00|10,80||", linhas);
+            Assert.Equal(10.8m, Db.Scalar("SELECT VLRICMS FROM VDAPDVITEM"));
             Assert.Equal(new[] { "|C190|000|1102|12,00|500,00|500,00|60,00|0,00|0,00|0,00|0,00||", "|C190|000|5102|18,00|300,00|300,00|54,00|0,00|0,00|0,00|0,00||" },
                 linhas.Where(l => l.StartsWith("|C190|")));
             Assert.StartsWith("|E110|64,80|0,00|0,00|0,00|60,00|", linhas.Single(l => l.StartsWith("|E110|")));

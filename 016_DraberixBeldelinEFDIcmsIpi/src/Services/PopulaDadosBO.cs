@@ -674,9 +674,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
 
                             if (item.VLRICMS == null)
                             {
-                                // Here PERCICMS is multiplied without dividing by 100.
-                                // RaterDescAcrescVendasItem divides by 100 for the same value.
-                                item.VLRICMS = (item.TOTALITEMLIQ == null ? item.TOTALITEM : item.TOTALITEMLIQ) * item.PERCICMS;
+                                item.VLRICMS = (item.TOTALITEMLIQ == null ? item.TOTALITEM : item.TOTALITEMLIQ) * item.PERCICMS / 100;
                                 atualiza = true;
                             }
 
