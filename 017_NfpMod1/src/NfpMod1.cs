@@ -131,7 +131,7 @@ namespace NfpMod1
                    Tmh(r.IEST.Replace(".", "").Trim(), 2,14) + "|" +
                    //1 n (15)
                    Tmh(r.IM, 1, 15) + "|" + //Inscrição Municipal do Destinatário
-                   Tmh(r.Destinatario.CPF_CNPJ,11,14) + "|" + //CPFt(14) Destinatário
+                   Tmh(getCPF_CNPJ(r.Destinatario.CPF_CNPJ),11,14) + "|" + //CPFt(14) Destinatário
                    Tmh(r.Destinatario.Nome, 1, 60) + "|" +//Nome Destinatário
                    Tmh(r.Destinatario.Logradouro.Trim() == "" ? "." : r.Destinatario.Logradouro.Trim(), 1, 60) + "|" + //Logradouro Destinatário
                    Tmh(r.Destinatario.Numero, 1, 60) + "|" + //Número do Logradouro Destinatário

@@ -207,7 +207,7 @@ namespace SAF.Tests
             string[] linhas = File.ReadAllLines(arquivo);
             Assert.Equal(new[] { "10", "20", "30", "30", "40", "50", "60", "20", "30", "40", "50", "60", "90" }, linhas.Select(l => l.Split('|')[0]));
             Assert.Equal("10|1,00|12345678000190|01/03/2024|31/03/2024", linhas[0]);
-            Assert.StartsWith("20|I||VENDA DE MERCADORIA|0|55|05/03/2024 10:00:00|05/03/2024 10:00:00|1|5102|111222333444||123.456.789-01|ANA|RUA B|1||CENTRO|SAO PAULO|SP|01001000|Brasil|", linhas[1]);
+            Assert.StartsWith("20|I||VENDA DE MERCADORIA|0|55|05/03/2024 10:00:00|05/03/2024 10:00:00|1|5102|111222333444||12345678901|ANA|RUA B|1||CENTRO|SAO PAULO|SP|01001000|Brasil|", linhas[1]);
             Assert.Equal("30|789|CANETA||UN|2,0000|50,0000|100,00|000|18,00|10,00|10,00", linhas[2]);
             Assert.Equal("90|00002|00003|00002|00002|00002", linhas[12]);
         }
