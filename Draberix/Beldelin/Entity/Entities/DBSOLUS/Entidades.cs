@@ -28,7 +28,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDALIQUOTA
     {
-        public int CODALIQ { get; set; } public string DESCRECF { get; set; } public decimal PERCENTUAL { get; set; }
+        public string DESCRECF { get; set; } public decimal PERCENTUAL { get; set; }
     }
 
     public class CDALTERPARTICIPANTE
@@ -44,7 +44,6 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDCENTROCUSTO
     {
-        public int IDCENTROCUSTO { get; set; } public string DESCRICAO { get; set; }
     }
 
     public class CDCFOP
@@ -54,7 +53,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDCLIENTES
     {
-        public int CODCLI { get; set; } public string TIPOJURFIS { get; set; } public string RAZAOSOCIAL { get; set; } public string FANTASIA { get; set; }
+        public int CODCLI { get; set; } public string TIPOJURFIS { get; set; } public string RAZAOSOCIAL { get; set; }
         public string CNPJ { get; set; } public string IE { get; set; } public string CPF { get; set; } public string RG { get; set; }
         public string ENDERECO { get; set; } public string COMPLEMENTO { get; set; } public string BAIRRO { get; set; } public string CIDADE { get; set; }
         public string ESTADO { get; set; } public string INATIVO { get; set; } public string NRCASA { get; set; } public string CODIBGE_MUNICIPIO { get; set; }
@@ -71,8 +70,8 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDDOCFISCALTRANSPORTE
     {
-        public int ID_CDDOCFISCALTRANSPORTE { get; set; } public int IDREF { get; set; } public string IDLANCTELAS { get; set; } public string STATUS { get; set; }
-        public int CODTRANS { get; set; } public int? id_fis_doc_icms { get; set; } public string COD_DOC_ICMS { get; set; } public long NRDOC { get; set; }
+        public int ID_CDDOCFISCALTRANSPORTE { get; set; } public int IDREF { get; set; }
+        public int CODTRANS { get; set; } public string COD_DOC_ICMS { get; set; } public long NRDOC { get; set; }
         public string SERIE { get; set; } public string SUBSERIE { get; set; } public string CHAVECTE { get; set; } public string CHAVECTEREFERENCIADO { get; set; }
         public int? TIPOCTE { get; set; } public int? TIPO_FRETE { get; set; } public DateTime? DTEMISSAO { get; set; } public DateTime? DTPRESTSERVICO { get; set; }
         public int? CFOP_DESTINO { get; set; } public string CSTICMS { get; set; } public decimal? ALIQICMS { get; set; } public decimal? VLRBASEICMS { get; set; }
@@ -83,7 +82,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDECFS
     {
-        public int IDECF { get; set; } public int? NUMECF { get; set; } public string NUMSERIE { get; set; } public string MARCA { get; set; } public string MODELO { get; set; }
+        public int IDECF { get; set; } public string NUMSERIE { get; set; } public string MODELO { get; set; }
     }
 
     public class CDFORMAPGTO
@@ -108,9 +107,9 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDMAPARESUMO
     {
-        public int ID { get; set; } public int? PDV { get; set; } public int? NRECF { get; set; } public DateTime? DTMAPA { get; set; }
+        public int ID { get; set; } public int? PDV { get; set; } public DateTime? DTMAPA { get; set; }
         public int COOINICIAL { get; set; } public int COOFINAL { get; set; } public int? COREINICIO { get; set; } public int? NRREDUC { get; set; }
-        public decimal GTTOTAL { get; set; } public decimal? TOTBRUTO { get; set; } public decimal? TOTLIQ { get; set; }
+        public decimal GTTOTAL { get; set; } public decimal? TOTBRUTO { get; set; }
         public decimal? TOTTA { get; set; } public decimal? TOTTB { get; set; } public decimal? TOTTC { get; set; } public decimal? TOTTD { get; set; }
         public decimal? TOTTE { get; set; } public decimal? TOTTF { get; set; } public decimal? TOTTG { get; set; } public decimal? TOTTH { get; set; }
         public decimal? TOTTI { get; set; } public decimal? TOTTJ { get; set; } public decimal? TOTTK { get; set; } public decimal? TOTTL { get; set; }
@@ -122,14 +121,12 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class MAPARESUMO : CDMAPARESUMO
     {
-        public string NUMSERIE { get; set; } public string MARCA { get; set; } public string MODELO { get; set; }
+        public string NUMSERIE { get; set; }
     }
 
     public class MAPARESUMO_FALTANTE
     {
-        public int? PDV { get; set; } public DateTime? DTMAPA { get; set; } public int? NRECF { get; set; } public int? IDMAPA { get; set; }
-        public int? COOFINAL { get; set; } public int? COREINICIO { get; set; } public decimal? GTTOTAL { get; set; } public int? NRREDUC { get; set; }
-        public decimal? TOTBRUTO { get; set; }
+        public int? PDV { get; set; } public DateTime? DTMAPA { get; set; } public int? IDMAPA { get; set; }
     }
 
     public class DIF_TOTALIZADORES
@@ -146,7 +143,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDMUNICIPIOS
     {
-        public string CODIBGE { get; set; } public string MUNICIPIO { get; set; }
+        public string CODIBGE { get; set; }
     }
 
     public class CDNCM
@@ -173,7 +170,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDTIPOPRODUTO
     {
-        public int CODTIPOPRODUTO { get; set; } public string DESCRICAO { get; set; } public string TIPO_ITEM { get; set; } public int? ID_PLANO_CTA_CONTABIL { get; set; }
+        public int CODTIPOPRODUTO { get; set; } public string TIPO_ITEM { get; set; } public int? ID_PLANO_CTA_CONTABIL { get; set; }
     }
 
     public class CDTRANSPORTADORA
@@ -186,7 +183,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class CDTRIBUTACAO
     {
-        public int CODTRIB { get; set; } public string DESCRICAO { get; set; } public int? SITTRIB { get; set; }
+        public int CODTRIB { get; set; }
     }
 
     public class CDTRIBUTACAO_BASE_CADASTRO
@@ -207,7 +204,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class INVENTARIO
     {
-        public long ID_INVENTARIO { get; set; } public DateTime? DATA { get; set; } public int? CODPROD { get; set; } public string UNIDADE { get; set; }
+        public long ID_INVENTARIO { get; set; } public int? CODPROD { get; set; } public string UNIDADE { get; set; }
         public decimal ESTOQUE { get; set; } public decimal VLRCUSTOUNIT { get; set; } public string CSTICMS { get; set; } public decimal ALIQICMS { get; set; }
     }
 
@@ -228,37 +225,35 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
 
     public class PLANO_CONTAS
     {
-        public int IDPLANOCONTAS { get; set; } public string DESCRICAO { get; set; }
     }
 
     public class PLANO_CTA_CONTABIL
     {
-        public int IDPLANO_CTA_CONTABIL { get; set; } public string DESCRICAO { get; set; } public string CODPLANOCONTAS { get; set; }
+        public int IDPLANO_CTA_CONTABIL { get; set; } public string CODPLANOCONTAS { get; set; }
     }
 
     public class VDAFORMAPGTO
     {
-        public int IDVDAFORMAPGTO { get; set; } public int IDVDAPDV { get; set; } public decimal VLRFORMAPGTO { get; set; } public int? CODADMINISTRADORA { get; set; }
+        public int IDVDAFORMAPGTO { get; set; } public decimal VLRFORMAPGTO { get; set; } public int? CODADMINISTRADORA { get; set; }
         public string ESCRITURA_EFD_ICMS { get; set; } public int CODFORN { get; set; }
     }
 
     public class VDAPDV
     {
-        public int IDVDAPDV { get; set; } public int? CODLOJA { get; set; } public int? CODPDV { get; set; } public int? CODOPER { get; set; }
-        public int? CODVENDEDOR { get; set; } public int? CODMOVIMENTO { get; set; } public int? COO { get; set; } public DateTime? DTEMISSAO { get; set; }
-        public string CANCELADO { get; set; } public int? TIPO { get; set; } public decimal? VLRCOMPRA { get; set; } public decimal? VLRDESC { get; set; }
+        public int IDVDAPDV { get; set; } public int? CODLOJA { get; set; } public int? CODPDV { get; set; }
+        public int? COO { get; set; } public DateTime? DTEMISSAO { get; set; }
+        public string CANCELADO { get; set; } public int? TIPO { get; set; } public decimal? VLRDESC { get; set; }
         public decimal? VLRACRES { get; set; } public decimal? VLRTOTAL { get; set; } public DateTime? DTMOVTO { get; set; } public string CLI_DOC { get; set; }
-        public string CLI_NOME { get; set; } public string MODELOECF { get; set; } public string NUMSERIEECF { get; set; } public int? IDPDV_FEC_COMANDA { get; set; }
-        public string MODELO_DOC { get; set; } public string CHAVE_ACESSO { get; set; } public string CHAVE_ACESSO_CANC { get; set; } public DateTime? DATAHORA_CANC { get; set; }
-        public int? SERIE { get; set; }
+        public string CLI_NOME { get; set; } public string MODELOECF { get; set; } public string NUMSERIEECF { get; set; }
+        public string MODELO_DOC { get; set; } public string CHAVE_ACESSO { get; set; }
     }
 
     public class VDAPDVITEMICMS
     {
         public int IDVDAPDVITEM { get; set; } public int IDVDAPDV { get; set; } public decimal? QTDE { get; set; } public decimal? PRECOVENDA { get; set; }
-        public decimal? TOTALITEM { get; set; } public decimal? PERCICMS { get; set; } public string DESCRICAO { get; set; } public string UNIDADE { get; set; }
-        public int? CODPROD { get; set; } public int? CODTIPOPRODUTO { get; set; } public int? IDREF { get; set; } public string CSTICMS { get; set; }
-        public string CODCFOP { get; set; } public decimal? TOTALITEMLIQ { get; set; } public string DESCRALIQ { get; set; } public string MODELO_DOC { get; set; }
+        public decimal? TOTALITEM { get; set; } public decimal? PERCICMS { get; set; } public string UNIDADE { get; set; }
+        public int? CODPROD { get; set; } public string CSTICMS { get; set; }
+        public string CODCFOP { get; set; } public decimal? TOTALITEMLIQ { get; set; } public string DESCRALIQ { get; set; }
         public string CANCELADO { get; set; }
     }
 

@@ -6,20 +6,20 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.SAF
 {
     public class CDFORNECEDOR
     {
-        public int CODFORN { get; set; } public string TIPOJURFIS { get; set; } public string RAZAOSOCIAL { get; set; } public string FANTASIA { get; set; }
+        public int CODFORN { get; set; } public string TIPOJURFIS { get; set; } public string RAZAOSOCIAL { get; set; }
         public string CNPJ { get; set; } public string IE { get; set; } public string CPF { get; set; } public string RG { get; set; }
         public string ENDERECO { get; set; } public string BAIRRO { get; set; } public string ESTADO { get; set; } public string INATIVO { get; set; }
         public string NRCASA { get; set; } public string CODIBGE_MUNICIPIO { get; set; } public int? CODPAIS { get; set; } public int? id_fis_doc_icms { get; set; }
-        public string INSCRICAO_SUFRAMA { get; set; } public string CODBACEN { get; set; } public int? id_nf_agrupamento { get; set; }
+        public string INSCRICAO_SUFRAMA { get; set; } public string CODBACEN { get; set; }
     }
 
     public class CDPRODUTOS
     {
-        public int CODPROD { get; set; } public string CODBARRA { get; set; } public DateTime? DTCADAST { get; set; } public DateTime? DTALTER { get; set; }
-        public string DESCRICAO { get; set; } public string DESCRNF { get; set; } public string UNIDADE { get; set; } public int? CODGRUPO { get; set; }
-        public int? CODTRIB { get; set; } public decimal? PERCREDUC { get; set; } public string OBS { get; set; } public string INATIVO { get; set; }
-        public int? CODTIPOPRODUTO { get; set; } public int? CODCFOP { get; set; } public string CODNCM { get; set; } public int? IDNCM { get; set; }
-        public string EX_IPI { get; set; } public int? CODCFOP_ENTRADA { get; set; } public decimal? PERCPIS { get; set; } public decimal? PERCCOFINS { get; set; }
+        public int CODPROD { get; set; } public string CODBARRA { get; set; }
+        public string DESCRICAO { get; set; } public string UNIDADE { get; set; }
+        public int? CODTRIB { get; set; } public string INATIVO { get; set; }
+        public int? CODTIPOPRODUTO { get; set; } public int? CODCFOP { get; set; } public int? IDNCM { get; set; }
+        public string EX_IPI { get; set; } public int? CODCFOP_ENTRADA { get; set; }
         public decimal? PERCICMS { get; set; } public string NCM { get; set; } public string CODCEST { get; set; }
     }
 
@@ -33,12 +33,12 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.SAF
     public class NFENTRADA
     {
         public int IDENF { get; set; } public int CODNOTA { get; set; } public int CODFORN { get; set; } public string CNPJFORN { get; set; }
-        public int CODLOJA { get; set; } public int? CODCFOP { get; set; } public int? CODFORM { get; set; } public int? id_fis_doc_icms { get; set; }
+        public int CODLOJA { get; set; } public int? id_fis_doc_icms { get; set; }
         public string COD_DOC_ICMS { get; set; } public string SERIE { get; set; } public string SUBSERIE { get; set; } public string STATUS_NF { get; set; }
-        public DateTime? DTEMISSAO { get; set; } public DateTime? DTENTRADA { get; set; } public string DESTFRETE { get; set; }
-        public decimal? TOTBASEICMS { get; set; } public decimal? TOTICMS { get; set; } public decimal? TOTBASESUBST { get; set; } public decimal? TOTSUBSTRIB { get; set; }
-        public decimal? TOTIPI { get; set; } public decimal? TOTSERVICO { get; set; } public decimal? TOTNOTA { get; set; } public decimal? VLRDESC { get; set; }
-        public decimal? VLRDESPACES { get; set; } public decimal? VLRDESPFIN { get; set; } public decimal? VLRFRETE { get; set; } public decimal? VLRSEGURO { get; set; }
+        public DateTime? DTEMISSAO { get; set; } public DateTime? DTENTRADA { get; set; }
+        public decimal? TOTBASESUBST { get; set; }
+        public decimal? TOTSERVICO { get; set; } public decimal? TOTNOTA { get; set; } public decimal? VLRDESC { get; set; }
+        public decimal? VLRDESPACES { get; set; } public decimal? VLRFRETE { get; set; } public decimal? VLRSEGURO { get; set; }
         public decimal? TOTPISCRED { get; set; } public decimal? TOTCOFINSCRED { get; set; } public string OBS { get; set; } public string CHAVEACESSO { get; set; }
         public int? IDINFOCOMPLEMENTAR { get; set; } public int? CONTAFRETE { get; set; } public int? CODCLASSE_CONSUMO_AGUA { get; set; }
     }
@@ -46,14 +46,14 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.SAF
     public class NFENTRADAITEM
     {
         public int IDENFITENS { get; set; } public int IDENF { get; set; } public int CODPROD { get; set; } public string CODBARRA { get; set; }
-        public string DESCRNF { get; set; } public string UNIDADE { get; set; } public int CODTIPOPRODUTO { get; set; } public string CODNCM { get; set; }
-        public string EX_IPI { get; set; } public int? CFOP { get; set; } public int? CFOP_ENTRADA { get; set; } public int? CODTRIB { get; set; }
-        public int? SITTRIB { get; set; } public int? CODTRIBSAIDA { get; set; } public string SITTRIBSAIDA { get; set; } public decimal? QTDE { get; set; }
-        public decimal? QTDETOTAL { get; set; } public decimal? PRECOVENDA { get; set; } public decimal? VLRTOTAL { get; set; } public decimal? VLRDESC { get; set; }
+        public string DESCRNF { get; set; } public string UNIDADE { get; set; } public int CODTIPOPRODUTO { get; set; }
+        public string EX_IPI { get; set; } public int? CFOP_ENTRADA { get; set; }
+        public int? SITTRIB { get; set; } public string SITTRIBSAIDA { get; set; }
+        public decimal? QTDETOTAL { get; set; } public decimal? VLRTOTAL { get; set; } public decimal? VLRDESC { get; set; }
         public decimal? VLRDESPACES { get; set; } public decimal? VLRDESPFIN { get; set; } public decimal? VLRFRETE { get; set; } public decimal? VLRSEGUR { get; set; }
         public decimal? VLRTOTDESPACES { get; set; } public decimal? VLRTOTDESPFIN { get; set; } public decimal? VLRTOTFRETE { get; set; } public decimal? VLRTOTSEGUR { get; set; }
-        public decimal? VL_OPR { get; set; } public decimal? ALIQICMS { get; set; } public decimal? BASEICMS { get; set; } public decimal? VLRICMS { get; set; }
-        public decimal? PERCICMSCR { get; set; } public decimal? PERCICMSREDUC { get; set; } public decimal? ALIQIPI { get; set; } public decimal? BASEIPI { get; set; }
+        public decimal? VL_OPR { get; set; } public decimal? ALIQICMS { get; set; } public decimal? BASEICMS { get; set; }
+        public decimal? PERCICMSCR { get; set; } public decimal? PERCICMSREDUC { get; set; }
         public decimal? VLRIPI { get; set; } public decimal? VLRTOTIPI { get; set; } public decimal? BASESUBS { get; set; } public decimal? VLRTOTSUBS { get; set; }
         public decimal? VLRTOTFCPST { get; set; }
     }
@@ -79,15 +79,15 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS.SAF
 
     public class NFFATITEM
     {
-        public int IDNFFATITEM { get; set; } public int IDNFFAT { get; set; } public int? CODCLI { get; set; } public int? CODPROD { get; set; }
+        public int IDNFFATITEM { get; set; } public int IDNFFAT { get; set; } public int? CODPROD { get; set; }
         public string CODBARRA { get; set; } public string DESCRICAO { get; set; } public string UNIDADE { get; set; } public int? CODTIPOPRODUTO { get; set; }
-        public string CODNCM { get; set; } public string EX_IPI { get; set; } public string CODCFOP { get; set; } public string SITTRIB { get; set; }
-        public string STATUS { get; set; } public decimal? QTDE { get; set; } public decimal? PRECOVEND { get; set; } public decimal? VLRTOTAL { get; set; }
-        public decimal? VLRACRESUNIT { get; set; } public decimal? VLRDESCUNIT { get; set; } public decimal? VLRLIQUNIT { get; set; } public decimal? VLRFRETE { get; set; }
+        public string EX_IPI { get; set; } public string CODCFOP { get; set; } public string SITTRIB { get; set; }
+        public decimal? QTDE { get; set; } public decimal? PRECOVEND { get; set; } public decimal? VLRTOTAL { get; set; }
+        public decimal? VLRACRESUNIT { get; set; } public decimal? VLRDESCUNIT { get; set; } public decimal? VLRFRETE { get; set; }
         public decimal? VLRSEGURO { get; set; } public decimal? VL_OPR { get; set; } public string IND_MOV { get; set; } public decimal? ALIQICMS { get; set; }
-        public decimal? BASEICMS { get; set; } public decimal? VLRICMS { get; set; } public decimal? PERCREDUC { get; set; } public decimal? ALIQIPI { get; set; }
-        public decimal? BASEIPI { get; set; } public decimal? VLRIPI { get; set; } public decimal? ALIQSUBST { get; set; } public decimal? BASESUBST { get; set; }
-        public decimal? VLRSUBST { get; set; } public string TIPOES { get; set; }
+        public decimal? BASEICMS { get; set; } public decimal? VLRICMS { get; set; } public decimal? PERCREDUC { get; set; }
+        public decimal? VLRIPI { get; set; } public decimal? ALIQSUBST { get; set; } public decimal? BASESUBST { get; set; }
+        public decimal? VLRSUBST { get; set; }
 
         public object Clone()
         {
