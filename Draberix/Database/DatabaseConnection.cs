@@ -69,20 +69,32 @@ namespace Draberix.Database
             return string.IsNullOrEmpty(valor) ? padrao : valor;
         }
 
-        private DbCommand Comando(string sql)
+        /// <summary>
+        /// A command of the connection; values given go in as the parameters @p0, @p1, … in order.
+        /// </summary>
+        internal DbCommand Comando(string sql, params object[] valores)
         {
+            if (Connection == null)
+                throw new InvalidOperationException("Não foi possível se conectar com a base de dados.");
             var cmd = Connection.CreateCommand();
             cmd.CommandText = sql;
+            for (int i = 0; i < valores.Length; i++)
+            {
+                var p = cmd.CreateParameter();
+                p.ParameterName = "p" + i;
+                p.Value = valores[i] ?? DBNull.Value;
+                cmd.Parameters.Add(p);
+            }
             return cmd;
         }
 
-        private T Executar<T>(string sql, Func<DbCommand, T> acao, T seErro)
+        private T Executar<T>(string sql, Func<DbCommand, T> acao, T seErro, params object[] valores)
         {
             lock (trava)
             {
                 try
                 {
-                    using (var cmd = Comando(sql))
+                    using (var cmd = Comando(sql, valores))
                     {
                         T ret = acao(cmd);
                         ErrorInSql = false;
@@ -113,13 +125,6 @@ namespace Draberix.Database
         {
             return Executar(sql, c =>
             {
-                for (int i = 0; i < valores.Length; i++)
-                {
-                    var p = c.CreateParameter();
-                    p.ParameterName = "p" + i;
-                    p.Value = valores[i] ?? DBNull.Value;
-                    c.Parameters.Add(p);
-                }
                 var ds = new DataSet();
                 using (var reader = c.ExecuteReader())
                 {
@@ -133,7 +138,7 @@ namespace Draberix.Database
                 }
                 if (ds.Tables.Count == 0) ds.Tables.Add(new DataTable());
                 return ds;
-            }, Vazio());
+            }, Vazio(), valores);
         }
 
         private static DataSet Vazio()
@@ -144,23 +149,17 @@ namespace Draberix.Database
         }
 
         /// <summary>
-        /// Runs an INSERT, UPDATE or DELETE; false when the server refused it.
+        /// Runs an INSERT, UPDATE or DELETE, values as in AsDataset; false when the server refused it.
         /// </summary>
-        public bool ToModify(string sql)
+        public bool ToModify(string sql, params object[] valores)
         {
-            return Executar(sql, c => { c.ExecuteNonQuery(); return true; }, false);
+            return Executar(sql, c => { c.ExecuteNonQuery(); return true; }, false, valores);
         }
 
         public bool TableExists(string tabela)
         {
-            return Executar("SELECT COUNT(*) FROM information_schema.tables WHERE table_name = @tabela", c =>
-            {
-                var p = c.CreateParameter();
-                p.ParameterName = "tabela";
-                p.Value = (tabela ?? "").ToLowerInvariant();
-                c.Parameters.Add(p);
-                return Convert.ToInt32(c.ExecuteScalar()) > 0;
-            }, false);
+            return Executar("SELECT COUNT(*) FROM information_schema.tables WHERE table_name = @p0",
+                c => Convert.ToInt32(c.ExecuteScalar()) > 0, false, (tabela ?? "").ToLowerInvariant());
         }
 
         public DateTime DateTimeServer()

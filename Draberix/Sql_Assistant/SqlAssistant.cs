@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Linq;
 using Draberix.Database;
 
@@ -65,27 +64,7 @@ namespace Draberix.Sql_Assistant
 
         private bool Executar(string sql)
         {
-            try
-            {
-                using (DbCommand cmd = db.Connection.CreateCommand())
-                {
-                    cmd.CommandText = sql;
-                    for (int i = 0; i < campos.Count; i++)
-                    {
-                        DbParameter p = cmd.CreateParameter();
-                        p.ParameterName = "p" + i;
-                        p.Value = campos[i].Value;
-                        cmd.Parameters.Add(p);
-                    }
-                    cmd.ExecuteNonQuery();
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.Error.WriteLine(ex.Message + Environment.NewLine + sql);
-                return false;
-            }
+            return db.ToModify(sql, campos.Select(c => c.Value).ToArray());
         }
     }
 }

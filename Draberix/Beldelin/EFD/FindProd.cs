@@ -27,17 +27,10 @@ namespace Draberix.Beldelin.EFD
         {
             var ds = new DataSet();
             ds.Tables.Add();
-            using (DbCommand cmd = db.Connection.CreateCommand())
-            {
-                cmd.CommandText = "SELECT P.CODPROD, P.CODBARRA, P.DESCRICAO, P.INATIVO, P.PERCPIS, P.PERCCOFINS, A.PERCENTUAL " +
-                    "FROM CDPRODUTOS P LEFT JOIN CDALIQUOTA A ON P.CODALIQECF = A.CODALIQ WHERE P.CODBARRA = @codbarra";
-                DbParameter p = cmd.CreateParameter();
-                p.ParameterName = "codbarra";
-                p.Value = (object)codBarra ?? System.DBNull.Value;
-                cmd.Parameters.Add(p);
-                using (DbDataReader r = cmd.ExecuteReader())
-                    ds.Tables[0].Load(r);
-            }
+            using (DbCommand cmd = db.Comando("SELECT P.CODPROD, P.CODBARRA, P.DESCRICAO, P.INATIVO, P.PERCPIS, P.PERCCOFINS, A.PERCENTUAL " +
+                "FROM CDPRODUTOS P LEFT JOIN CDALIQUOTA A ON P.CODALIQECF = A.CODALIQ WHERE P.CODBARRA = @p0", codBarra))
+            using (DbDataReader r = cmd.ExecuteReader())
+                ds.Tables[0].Load(r);
             if (ds.Tables[0].Rows.Count == 0) return false;
             prod.CodProd = ConvertValue.ToInt("CODPROD", ds);
             prod.CodBarra = ConvertValue.ToString("CODBARRA", ds);

@@ -44,17 +44,10 @@ namespace Draberix.Beldelin.Param
             var valores = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             try
             {
-                using (var cmd = db.Connection.CreateCommand())
-                {
-                    cmd.CommandText = "SELECT NOME, VALOR FROM PARAMETROS WHERE GRUPO = @grupo";
-                    var p = cmd.CreateParameter();
-                    p.ParameterName = "grupo";
-                    p.Value = grupo;
-                    cmd.Parameters.Add(p);
-                    using (IDataReader r = cmd.ExecuteReader())
-                        while (r.Read())
-                            valores[r.GetString(0)] = r.IsDBNull(1) ? "" : r.GetString(1);
-                }
+                using (var cmd = db.Comando("SELECT NOME, VALOR FROM PARAMETROS WHERE GRUPO = @p0", grupo))
+                using (IDataReader r = cmd.ExecuteReader())
+                    while (r.Read())
+                        valores[r.GetString(0)] = r.IsDBNull(1) ? "" : r.GetString(1);
             }
             catch (Exception ex)
             {

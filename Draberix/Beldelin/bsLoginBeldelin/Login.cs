@@ -49,15 +49,8 @@ namespace Draberix.Beldelin.bsLoginBeldelin
         {
             Usuario = Config("Usuario", "ADMIN");
             Loja.Codigo = ConvertValue.ToInt(Config("Loja", "1"));
-            using (var cmd = db.Connection.CreateCommand())
-            {
-                cmd.CommandText = "SELECT RAZAOSOCIAL FROM EMPRESA WHERE CODLOJA = @codloja";
-                var p = cmd.CreateParameter();
-                p.ParameterName = "codloja";
-                p.Value = Loja.Codigo;
-                cmd.Parameters.Add(p);
+            using (var cmd = db.Comando("SELECT RAZAOSOCIAL FROM EMPRESA WHERE CODLOJA = @p0", Loja.Codigo))
                 Loja.Descricao = ConvertValue.ToString(cmd.ExecuteScalar());
-            }
             return true;
         }
 

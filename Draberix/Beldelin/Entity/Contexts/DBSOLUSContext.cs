@@ -38,7 +38,7 @@ namespace Draberix.Beldelin.Entity.Contexts
             var lista = new List<T>();
             lock (trava)
             {
-                using (DbCommand cmd = Comando(sql))
+                using (DbCommand cmd = db.Comando(sql))
                 using (DbDataReader r = cmd.ExecuteReader())
                 {
                     var campos = Propriedades(typeof(T));
@@ -63,7 +63,7 @@ namespace Draberix.Beldelin.Entity.Contexts
             lock (trava)
             {
                 tabelas.Clear();
-                using (DbCommand cmd = Comando(sql))
+                using (DbCommand cmd = db.Comando(sql))
                     return cmd.ExecuteNonQuery();
             }
         }
@@ -85,15 +85,6 @@ namespace Draberix.Beldelin.Entity.Contexts
                     tabelas[typeof(T)] = q = CreateQueryableObject<T>("SELECT * FROM " + nome);
                 return (IQueryable<T>)q;
             }
-        }
-
-        private DbCommand Comando(string sql)
-        {
-            if (db.Connection == null)
-                throw new InvalidOperationException("Não foi possível se conectar com a base de dados.");
-            DbCommand cmd = db.Connection.CreateCommand();
-            cmd.CommandText = sql;
-            return cmd;
         }
 
         private static Dictionary<string, PropertyInfo> Propriedades(Type tipo)
