@@ -63,7 +63,10 @@ namespace Draberix.Database
         private static readonly System.Collections.Specialized.NameValueCollection Configuracao =
             new System.Collections.Specialized.NameValueCollection(ConfigurationManager.AppSettings);
 
-        private static string Config(string chave, string padrao)
+        /// <summary>
+        /// A setting of the program's configuration; the default when it is missing or empty.
+        /// </summary>
+        internal static string Config(string chave, string padrao)
         {
             string valor = Configuracao[chave];
             return string.IsNullOrEmpty(valor) ? padrao : valor;

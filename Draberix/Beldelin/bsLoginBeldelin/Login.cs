@@ -1,4 +1,3 @@
-using System.Configuration;
 using Draberix.Class;
 using Draberix.Database;
 
@@ -47,17 +46,11 @@ namespace Draberix.Beldelin.bsLoginBeldelin
         /// </summary>
         public override bool Logar(Splash splash)
         {
-            Usuario = Config("Usuario", "ADMIN");
-            Loja.Codigo = ConvertValue.ToInt(Config("Loja", "1"));
+            Usuario = DatabaseConnection.Config("Usuario", "ADMIN");
+            Loja.Codigo = ConvertValue.ToInt(DatabaseConnection.Config("Loja", "1"));
             using (var cmd = db.Comando("SELECT RAZAOSOCIAL FROM EMPRESA WHERE CODLOJA = @p0", Loja.Codigo))
                 Loja.Descricao = ConvertValue.ToString(cmd.ExecuteScalar());
             return true;
-        }
-
-        private static string Config(string chave, string padrao)
-        {
-            string valor = ConfigurationManager.AppSettings[chave];
-            return string.IsNullOrEmpty(valor) ? padrao : valor;
         }
     }
 }
