@@ -13,13 +13,11 @@ namespace Draberix.Beldelin.EFD
     public class FindProd
     {
         private readonly DatabaseConnection db;
-        private readonly dbUtils dbu;
         private readonly bool carregaImpostos;
 
         public FindProd(DatabaseConnection db, dbUtils dbu, bool carregaImpostos)
         {
             this.db = db;
-            this.dbu = dbu;
             this.carregaImpostos = carregaImpostos;
         }
 
