@@ -8,6 +8,7 @@ using System.Text;
 using Draberix.Beldelin;
 using Draberix.Class;
 using Draberix.Database;
+using Draberix.Functions;
 
 namespace Draberix.Arquivos
 {
@@ -128,16 +129,16 @@ namespace Draberix.Arquivos
 
         private void Registro10()
         {
-            linhas.Add("10" + Num(Digitos(Txt(empresa, "CNPJ")), 14) + Alfa(IE(Txt(empresa, "IE")), 14) + Alfa(Txt(empresa, "RAZAOSOCIAL"), 35)
-                + Alfa(Txt(empresa, "CIDADE"), 30) + Alfa(Txt(empresa, "ESTADO"), 2) + Num(Digitos(Txt(empresa, "FAX")), 10)
+            linhas.Add("10" + Num(Utils.Digitos(Txt(empresa, "CNPJ")), 14) + Alfa(IE(Txt(empresa, "IE")), 14) + Alfa(Txt(empresa, "RAZAOSOCIAL"), 35)
+                + Alfa(Txt(empresa, "CIDADE"), 30) + Alfa(Txt(empresa, "ESTADO"), 2) + Num(Utils.Digitos(Txt(empresa, "FAX")), 10)
                 + Data(dtIni) + Data(dtFim) + "3" + Alfa(CodNatureza, 1) + Alfa(CodFinalidade, 1));
         }
 
         private void Registro11()
         {
-            linhas.Add("11" + Alfa(Txt(empresa, "ENDERECO"), 34) + Num(Digitos(Txt(empresa, "NRCASA")), 5) + Alfa(Txt(empresa, "COMPLEMENTO"), 22)
-                + Alfa(Txt(empresa, "BAIRRO"), 15) + Num(Digitos(Txt(empresa, "CEP")), 8) + Alfa(Txt(empresa, "CONTATO"), 28)
-                + Num(Digitos(Txt(empresa, "FONE")), 12));
+            linhas.Add("11" + Alfa(Txt(empresa, "ENDERECO"), 34) + Num(Utils.Digitos(Txt(empresa, "NRCASA")), 5) + Alfa(Txt(empresa, "COMPLEMENTO"), 22)
+                + Alfa(Txt(empresa, "BAIRRO"), 15) + Num(Utils.Digitos(Txt(empresa, "CEP")), 8) + Alfa(Txt(empresa, "CONTATO"), 28)
+                + Num(Utils.Digitos(Txt(empresa, "FONE")), 12));
         }
 
         // One per invoice, CFOP and ICMS rate.
@@ -297,7 +298,7 @@ namespace Draberix.Arquivos
             foreach (var p in Progresso(produtos.ToList()))
             {
                 DataRow r = Consulta("SELECT CODNCM, DESCRICAO, UNIDADE, PERCREDUC FROM CDPRODUTOS WHERE CODBARRA = @p0", p.Key).FirstOrDefault();
-                linhas.Add("75" + Data(dtIni) + Data(dtFim) + Alfa(p.Key, 14) + Alfa(Digitos(Txt(r, "CODNCM")), 8) + Alfa(Txt(r, "DESCRICAO"), 53)
+                linhas.Add("75" + Data(dtIni) + Data(dtFim) + Alfa(p.Key, 14) + Alfa(Utils.Digitos(Txt(r, "CODNCM")), 8) + Alfa(Txt(r, "DESCRICAO"), 53)
                     + Alfa(Txt(r, "UNIDADE"), 6) + Num(p.Value[1], 5, 2) + Num(p.Value[0], 4, 2) + Num(Val(r, "PERCREDUC"), 5, 2) + Num(0, 13, 2));
             }
         }
@@ -307,7 +308,7 @@ namespace Draberix.Arquivos
         {
             string contagem = string.Concat(linhas.Select(l => l.Substring(0, 2)).Where(t => t != "10" && t != "11")
                 .GroupBy(t => t).Select(g => g.Key + Num(g.Count(), 8)));
-            string linha = "90" + Num(Digitos(Txt(empresa, "CNPJ")), 14) + Alfa(IE(Txt(empresa, "IE")), 14) + contagem + "99" + Num(linhas.Count + 1, 8);
+            string linha = "90" + Num(Utils.Digitos(Txt(empresa, "CNPJ")), 14) + Alfa(IE(Txt(empresa, "IE")), 14) + contagem + "99" + Num(linhas.Count + 1, 8);
             linhas.Add(linha.PadRight(125) + "1");
         }
 
@@ -424,22 +425,17 @@ namespace Draberix.Arquivos
             return ConvertValue.ToDateTime(r[coluna]);
         }
 
-        private static string Digitos(string texto)
-        {
-            return new string(texto.Where(char.IsDigit).ToArray());
-        }
-
         private static string IE(string ie)
         {
-            string d = Digitos(ie);
+            string d = Utils.Digitos(ie);
             return d == "" ? "ISENTO" : d;
         }
 
         // The participant's CNPJ, or CPF, in 14 digits.
         private static string Documento(DataRow r)
         {
-            string cnpj = Digitos(Txt(r, "CNPJ"));
-            return cnpj != "" ? cnpj : Digitos(Txt(r, "CPF"));
+            string cnpj = Utils.Digitos(Txt(r, "CNPJ"));
+            return cnpj != "" ? cnpj : Utils.Digitos(Txt(r, "CPF"));
         }
 
         private static string Participante(DataRow r)
@@ -450,7 +446,7 @@ namespace Draberix.Arquivos
         // 55 for an electronic invoice (it has an access key), 01 otherwise.
         private static string Modelo(DataRow r)
         {
-            return Digitos(Txt(r, "CHAVEACESSO")).Length == 44 ? "55" : "01";
+            return Utils.Digitos(Txt(r, "CHAVEACESSO")).Length == 44 ? "55" : "01";
         }
 
         private static string Cst(DataRow r)
@@ -482,14 +478,13 @@ namespace Draberix.Arquivos
         // Text field: left-aligned, padded with spaces, cut to the width.
         private static string Alfa(string texto, int tamanho)
         {
-            texto = texto ?? "";
-            return texto.Length > tamanho ? texto.Substring(0, tamanho) : texto.PadRight(tamanho);
+            return ConvertValue.ToString(texto, tamanho);
         }
 
         // Number field: digits only, right-aligned with zeros; a longer number keeps its last digits.
         private static string Num(string digitos, int tamanho)
         {
-            digitos = Digitos(digitos ?? "");
+            digitos = Utils.Digitos(digitos ?? "");
             return digitos.Length > tamanho ? digitos.Substring(digitos.Length - tamanho) : digitos.PadLeft(tamanho, '0');
         }
 

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using Draberix.Class;
 using Draberix.Database;
+using Draberix.Functions;
 
 namespace Draberix.FIT
 {
@@ -44,13 +45,13 @@ namespace Draberix.FIT
 
                 string prefixo = "NF " + Txt(nf, "CODNOTA") + ": ";
                 var erros = new List<string>();
-                if (Digitos(Txt(emp, "CNPJ")).Length != 14) erros.Add(prefixo + "a empresa emitente não tem CNPJ.");
-                if (Digitos(Txt(emp, "CODIBGE_MUNICIPIO")).Length != 7) erros.Add(prefixo + "a empresa emitente não tem o código IBGE do município.");
+                if (Utils.Digitos(Txt(emp, "CNPJ")).Length != 14) erros.Add(prefixo + "a empresa emitente não tem CNPJ.");
+                if (Utils.Digitos(Txt(emp, "CODIBGE_MUNICIPIO")).Length != 7) erros.Add(prefixo + "a empresa emitente não tem o código IBGE do município.");
                 if (cli == null) erros.Add(prefixo + "o cliente " + Txt(nf, "CODCLI") + " não está cadastrado.");
-                else if (Digitos(Txt(cli, "CNPJ")) == "" && Digitos(Txt(cli, "CPF")) == "")
+                else if (Utils.Digitos(Txt(cli, "CNPJ")) == "" && Utils.Digitos(Txt(cli, "CPF")) == "")
                     erros.Add(prefixo + "o cliente " + Txt(cli, "CODCLI") + " - " + Txt(cli, "RAZAOSOCIAL") + " não tem CNPJ nem CPF.");
                 if (itens.Count == 0) erros.Add(prefixo + "a nota não tem itens.");
-                foreach (DataRow i in itens.Where(i => Digitos(Txt(i, "CODNCM")) == ""))
+                foreach (DataRow i in itens.Where(i => Utils.Digitos(Txt(i, "CODNCM")) == ""))
                     erros.Add(prefixo + "o item " + Txt(i, "CODBARRA") + " não tem NCM.");
                 if (erros.Count > 0)
                 {
@@ -74,24 +75,24 @@ namespace Draberix.FIT
         private IEnumerable<string> Layout(DataRow nf, DataRow emp, DataRow cli, List<DataRow> itens, string chave, AmbienteFIT ambiente)
         {
             string ufEmp = Txt(emp, "ESTADO"), ufCli = Txt(cli, "ESTADO");
-            string cnpj = Digitos(Txt(cli, "CNPJ")), ie = Txt(cli, "IE");
+            string cnpj = Utils.Digitos(Txt(cli, "CNPJ")), ie = Txt(cli, "IE");
             DateTime saida = ConvertValue.ToDateTime(nf["DTSAIDA"]);
             int finalidade = ConvertValue.ToInt(nf["CODFINALIDADENFE"]);
 
             yield return "NOTAFISCAL|1|";
             yield return L("A", "4.00", "NFe" + chave);
             yield return L("B", chave.Substring(0, 2), chave.Substring(35, 8), Txt(nf, "NATUREZA") == "" ? "VENDA" : Txt(nf, "NATUREZA"), "55",
-                ConvertValue.ToInt(Digitos(Txt(nf, "SERIE"))).ToString(), Txt(nf, "CODNOTA"), DataHora(ConvertValue.ToDateTime(nf["DTEMISSAO"])),
+                ConvertValue.ToInt(Utils.Digitos(Txt(nf, "SERIE"))).ToString(), Txt(nf, "CODNOTA"), DataHora(ConvertValue.ToDateTime(nf["DTEMISSAO"])),
                 saida == DateTime.MinValue ? "" : DataHora(saida), Txt(nf, "TIPOES") == "E" ? "0" : "1",
-                ufCli == ufEmp ? "1" : ufCli == "EX" ? "3" : "2", Digitos(Txt(emp, "CODIBGE_MUNICIPIO")), "1", "1", chave.Substring(43),
+                ufCli == ufEmp ? "1" : ufCli == "EX" ? "3" : "2", Utils.Digitos(Txt(emp, "CODIBGE_MUNICIPIO")), "1", "1", chave.Substring(43),
                 ((int)ambiente).ToString(), finalidade == 0 ? "1" : finalidade.ToString(), cnpj == "" ? "1" : Txt(nf, "INDFINAL") == "" ? "0" : Txt(nf, "INDFINAL"),
                 Txt(nf, "INDPRES") == "" ? "1" : Txt(nf, "INDPRES"), "3", "SAF", "", "");
-            yield return L("C", Txt(emp, "RAZAOSOCIAL"), Txt(emp, "FANTASIA"), Digitos(Txt(emp, "IE")), "", Txt(emp, "IM"), "", "3");
-            yield return L("C02", Digitos(Txt(emp, "CNPJ")));
+            yield return L("C", Txt(emp, "RAZAOSOCIAL"), Txt(emp, "FANTASIA"), Utils.Digitos(Txt(emp, "IE")), "", Txt(emp, "IM"), "", "3");
+            yield return L("C02", Utils.Digitos(Txt(emp, "CNPJ")));
             yield return Endereco("C05", emp);
             yield return L("E", ambiente == AmbienteFIT.Homologacao ? "NF-E EMITIDA EM AMBIENTE DE HOMOLOGACAO - SEM VALOR FISCAL" : Txt(cli, "RAZAOSOCIAL"),
-                Digitos(ie) != "" ? "1" : ie.ToUpperInvariant() == "ISENTO" ? "2" : "9", Digitos(ie), Txt(cli, "INSCRICAO_SUFRAMA"), "", "");
-            yield return cnpj != "" ? L("E02", cnpj) : L("E03", Digitos(Txt(cli, "CPF")));
+                Utils.Digitos(ie) != "" ? "1" : ie.ToUpperInvariant() == "ISENTO" ? "2" : "9", Utils.Digitos(ie), Txt(cli, "INSCRICAO_SUFRAMA"), "", "");
+            yield return cnpj != "" ? L("E02", cnpj) : L("E03", Utils.Digitos(Txt(cli, "CPF")));
             yield return Endereco("E05", cli);
 
             for (int n = 0; n < itens.Count; n++)
@@ -99,13 +100,13 @@ namespace Draberix.FIT
                 DataRow i = itens[n];
                 decimal qtde = Val(i, "QTDE");
                 string codbarra = Txt(i, "CODBARRA");
-                string gtin = new[] { 8, 12, 13, 14 }.Contains(codbarra.Length) && Digitos(codbarra) == codbarra ? codbarra : "SEM GTIN";
+                string gtin = new[] { 8, 12, 13, 14 }.Contains(codbarra.Length) && Utils.Digitos(codbarra) == codbarra ? codbarra : "SEM GTIN";
                 yield return L("H", (n + 1).ToString(), "");
-                yield return L("I", codbarra, gtin, Txt(i, "DESCRICAO"), Digitos(Txt(i, "CODNCM")), "", Txt(i, "EX_IPI"), Txt(i, "CODCFOP"),
+                yield return L("I", codbarra, gtin, Txt(i, "DESCRICAO"), Utils.Digitos(Txt(i, "CODNCM")), "", Txt(i, "EX_IPI"), Txt(i, "CODCFOP"),
                     Txt(i, "UNIDADE"), Dec(qtde, 4), Dec(Val(i, "PRECOVEND"), 4), Dec(Val(i, "VLRTOTAL"), 2), gtin, Txt(i, "UNIDADE"),
                     Dec(qtde, 4), Dec(Val(i, "PRECOVEND"), 4), Opc(Val(i, "VLRFRETE")), Opc(Val(i, "VLRSEGURO")),
                     Opc(Val(i, "VLRDESCUNIT") * qtde), "", "1", "", "", "");
-                if (Txt(i, "CODCEST") != "") yield return L("I05C", Digitos(Txt(i, "CODCEST")));
+                if (Txt(i, "CODCEST") != "") yield return L("I05C", Utils.Digitos(Txt(i, "CODCEST")));
                 yield return L("M", Dec(Val(i, "VLRTOTIMPOSTOS"), 2));
                 yield return "N|";
                 yield return Icms(i);
@@ -132,8 +133,8 @@ namespace Draberix.FIT
             yield return L("X", !transporte ? "9" : ConvertValue.ToInt(nf["CONTAFRETE"]) == 2 ? "1" : "0");
             if (Txt(nf, "RAZAOTRANS") != "")
             {
-                yield return L("X03", Txt(nf, "RAZAOTRANS"), Digitos(Txt(nf, "IETRANS")), Txt(nf, "ENDTRANS"), Txt(nf, "CIDADETRANS"), Txt(nf, "UFTRANS"));
-                if (Digitos(Txt(nf, "CNPJTRANS")) != "") yield return L("X04", Digitos(Txt(nf, "CNPJTRANS")));
+                yield return L("X03", Txt(nf, "RAZAOTRANS"), Utils.Digitos(Txt(nf, "IETRANS")), Txt(nf, "ENDTRANS"), Txt(nf, "CIDADETRANS"), Txt(nf, "UFTRANS"));
+                if (Utils.Digitos(Txt(nf, "CNPJTRANS")) != "") yield return L("X04", Utils.Digitos(Txt(nf, "CNPJTRANS")));
             }
             if (Val(nf, "QTDEFRETE") > 0)
                 yield return L("X26", Dec(Val(nf, "QTDEFRETE"), 0), Txt(nf, "ESPECIEFRETE"), Txt(nf, "MARCAFRETE"), Txt(nf, "NRFRETE"),
@@ -143,7 +144,7 @@ namespace Draberix.FIT
         // The ICMS group of the item's tax situation (origin and CST from SITTRIB, e.g. "060").
         private static string Icms(DataRow i)
         {
-            string st = Digitos(Txt(i, "SITTRIB")).PadLeft(3, '0');
+            string st = Utils.Digitos(Txt(i, "SITTRIB")).PadLeft(3, '0');
             string orig = st.Substring(st.Length - 3, 1), cst = st.Substring(st.Length - 2);
             string bc = Dec(Val(i, "BASEICMS"), 2), aliq = Dec(Val(i, "ALIQICMS"), 2), icms = Dec(Val(i, "VLRICMS"), 2);
             string bcst = Dec(Val(i, "BASESUBST"), 2), aliqst = Dec(Val(i, "ALIQSUBST"), 2), icmsst = Dec(Val(i, "VLRSUBST"), 2);
@@ -179,24 +180,20 @@ namespace Draberix.FIT
         private static string Endereco(string id, DataRow r)
         {
             return L(id, Txt(r, "ENDERECO"), Txt(r, "NRCASA") == "" ? "S/N" : Txt(r, "NRCASA"), Txt(r, "COMPLEMENTO"), Txt(r, "BAIRRO"),
-                Digitos(Txt(r, "CODIBGE_MUNICIPIO")), Txt(r, "CIDADE"), Txt(r, "ESTADO"), Digitos(Txt(r, "CEP")), "1058", "BRASIL",
-                Digitos(Txt(r, "FONE")));
+                Utils.Digitos(Txt(r, "CODIBGE_MUNICIPIO")), Txt(r, "CIDADE"), Txt(r, "ESTADO"), Utils.Digitos(Txt(r, "CEP")), "1058", "BRASIL",
+                Utils.Digitos(Txt(r, "FONE")));
         }
 
         // The access key: cUF, AAMM, CNPJ, model, series, number, tpEmis, cNF and the check digit
         // (modulo 11); an invoice that already has a key keeps it.
         private static string Chave(DataRow nf, DataRow emp, int idNfFat)
         {
-            string chave = Digitos(Txt(nf, "CHAVEACESSO"));
+            string chave = Utils.Digitos(Txt(nf, "CHAVEACESSO"));
             if (chave.Length == 44) return chave;
-            chave = Digitos(Txt(emp, "CODIBGE_MUNICIPIO")).Substring(0, 2) + ConvertValue.ToDateTime(nf["DTEMISSAO"]).ToString("yyMM")
-                + Digitos(Txt(emp, "CNPJ")) + "55" + Digitos(Txt(nf, "SERIE")).PadLeft(3, '0') + Digitos(Txt(nf, "CODNOTA")).PadLeft(9, '0')
+            chave = Utils.Digitos(Txt(emp, "CODIBGE_MUNICIPIO")).Substring(0, 2) + ConvertValue.ToDateTime(nf["DTEMISSAO"]).ToString("yyMM")
+                + Utils.Digitos(Txt(emp, "CNPJ")) + "55" + Utils.Digitos(Txt(nf, "SERIE")).PadLeft(3, '0') + Utils.Digitos(Txt(nf, "CODNOTA")).PadLeft(9, '0')
                 + "1" + (idNfFat % 100000000).ToString("00000000");
-            int soma = 0;
-            for (int k = 0; k < chave.Length; k++)
-                soma += (chave[chave.Length - 1 - k] - '0') * (k % 8 + 2);
-            int dv = 11 - soma % 11;
-            return chave + (dv >= 10 ? 0 : dv);
+            return chave + Utils.Modulo11(chave, 9);
         }
 
         private List<DataRow> Tabela(string sql, params object[] valores)
@@ -225,11 +222,6 @@ namespace Draberix.FIT
         private static decimal Val(DataRow r, string coluna)
         {
             return ConvertValue.ToDecimal(r[coluna]);
-        }
-
-        private static string Digitos(string texto)
-        {
-            return new string(texto.Where(char.IsDigit).ToArray());
         }
 
         private static string Dec(decimal valor, int casas)

@@ -30,7 +30,7 @@ namespace Draberix.Functions
                 .Any(p => { try { return p.MainModule.FileName == modulo && Executa(p, programa); } catch { return false; } });
         }
 
-        private static string Digitos(string texto)
+        internal static string Digitos(string texto)
         {
             return Regex.Replace(texto ?? "", "[^0-9]", "");
         }
@@ -38,7 +38,7 @@ namespace Draberix.Functions
         /// <summary>
         /// Check digit of modulus 11 over the digits, with weights cycling from 2 up to the limit.
         /// </summary>
-        private static int Modulo11(string digitos, int pesoMaximo)
+        internal static int Modulo11(string digitos, int pesoMaximo)
         {
             int soma = 0, peso = 2;
             for (int i = digitos.Length - 1; i >= 0; i--)
