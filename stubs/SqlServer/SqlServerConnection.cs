@@ -13,8 +13,6 @@ namespace SqlServer
         private string _connectionString;
         internal NpgsqlConnection Pg;
 
-        public SqlServerConnection() { }
-
         public SqlServerConnection(string connectionString)
         {
             ConnectionString = connectionString;
