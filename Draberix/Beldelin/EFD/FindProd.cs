@@ -25,14 +25,11 @@ namespace Draberix.Beldelin.EFD
         {
             var ds = new DataSet();
             ds.Tables.Add();
-            using (DbCommand cmd = db.Comando("SELECT P.CODPROD, P.CODBARRA, P.DESCRICAO, P.INATIVO, P.PERCPIS, P.PERCCOFINS, A.PERCENTUAL " +
+            using (DbCommand cmd = db.Comando("SELECT P.INATIVO, P.PERCPIS, P.PERCCOFINS, A.PERCENTUAL " +
                 "FROM CDPRODUTOS P LEFT JOIN CDALIQUOTA A ON P.CODALIQECF = A.CODALIQ WHERE P.CODBARRA = @p0", codBarra))
             using (DbDataReader r = cmd.ExecuteReader())
                 ds.Tables[0].Load(r);
             if (ds.Tables[0].Rows.Count == 0) return false;
-            prod.CodProd = ConvertValue.ToInt("CODPROD", ds);
-            prod.CodBarra = ConvertValue.ToString("CODBARRA", ds);
-            prod.Descricao = ConvertValue.ToString("DESCRICAO", ds);
             prod.Ativo = ConvertValue.ToString("INATIVO", ds) != "S";
             if (!carregaImpostos) return true;
             prod.PERCPIS = ConvertValue.ToDecimal("PERCPIS", 0, ds);

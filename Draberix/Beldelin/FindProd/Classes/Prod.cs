@@ -21,9 +21,6 @@ namespace Draberix.Beldelin.FindProd.Classes
     /// </summary>
     public class Prod
     {
-        public int CodProd { get; set; }
-        public string CodBarra { get; set; }
-        public string Descricao { get; set; }
         public decimal Qtde { get; set; }
         public decimal VlrVenda { get; set; }
         public decimal VlrTotal { get; set; }
