@@ -18,8 +18,6 @@ namespace Draberix.Controls
         public bool AutoSelectNextControl { get; set; } = true;
         public enmAutoTypeValue AutoTypeValue { get; set; }
 
-        public kcmTextBox() { }
-
         public kcmTextBox(IContainer container)
         {
             container?.Add(this);

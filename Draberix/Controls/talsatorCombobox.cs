@@ -4,8 +4,6 @@ namespace Draberix.Controls
 {
     public class talsatorCombobox : kcmCombobox
     {
-        public talsatorCombobox() { }
-
         public talsatorCombobox(IContainer container) : base(container) { }
     }
 }

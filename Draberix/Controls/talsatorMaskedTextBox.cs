@@ -13,8 +13,6 @@ namespace Draberix.Controls
         public Color SelectedColor { get; set; } = Color.LightYellow;
         public Color UnSelectedColor { get; set; } = SystemColors.Window;
 
-        public talsatorMaskedTextBox() { }
-
         public talsatorMaskedTextBox(IContainer container)
         {
             container?.Add(this);
