@@ -22,8 +22,7 @@ namespace Draberix.Class
         /// </summary>
         public decimal CalcValue(decimal baseCalculo)
         {
-            Value = ConvertValue.ToDecimal(baseCalculo * Percent / 100m,
-                tipo == enmCalcType.Trunc ? enmCalcType.Trunc : enmCalcType.Round, casas);
+            Value = ConvertValue.ToDecimal(baseCalculo * Percent / 100m, tipo, casas);
             return Value;
         }
     }
