@@ -42,17 +42,8 @@ namespace Draberix.Beldelin.Param
         {
             if (db == null || db.Status != enmDatabaseStatus.Connected) return;
             var valores = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            try
-            {
-                using (var cmd = db.Comando("SELECT NOME, VALOR FROM PARAMETROS WHERE GRUPO = @p0", grupo))
-                using (IDataReader r = cmd.ExecuteReader())
-                    while (r.Read())
-                        valores[r.GetString(0)] = r.IsDBNull(1) ? "" : r.GetString(1);
-            }
-            catch (Exception ex)
-            {
-                Console.Error.WriteLine(ex.Message);
-            }
+            foreach (DataRow r in db.AsDataset("SELECT NOME, VALOR FROM PARAMETROS WHERE GRUPO = @p0", grupo).Tables[0].Rows)
+                valores[ConvertValue.ToString(r["NOME"])] = ConvertValue.ToString(r["VALOR"]);
             Carregar(nome => valores.TryGetValue(nome, out string v) ? v : "");
         }
 
