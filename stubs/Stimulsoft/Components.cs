@@ -12,9 +12,9 @@ namespace Stimulsoft.Report.Components
 {
     public enum StiSystemTextType { None, DataColumn, Expression, SystemVariables, Totals }
 
-    public enum StiDockStyle { None, Left, Right, Top, Bottom, Fill }
+    public enum StiDockStyle { None, Left, Right }
 
-    public enum StiGroupSortDirection { Ascending, Descending, None }
+    public enum StiGroupSortDirection { Ascending, Descending }
 
     public enum StiPageOrientation { Portrait, Landscape }
 
@@ -58,11 +58,9 @@ namespace Stimulsoft.Report.Components
         internal void OnRendering() { Rendering?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class StiComponentsCollection : List<StiComponent> { }
-
     public class StiContainer : StiComponent
     {
-        public StiComponentsCollection Components { get; } = new StiComponentsCollection();
+        public List<StiComponent> Components { get; } = new List<StiComponent>();
         public StiBorder Border { get; set; }
         public StiBrush Brush { get; set; }
     }
@@ -123,7 +121,6 @@ namespace Stimulsoft.Report.Components
 
     public class StiSimpleText : StiComponent
     {
-        internal StiGetValue pendente;
         public string TextValue { get; set; }
         public event StiGetValueEventHandler GetValue;
 
@@ -158,7 +155,6 @@ namespace Stimulsoft.Report.Components
         public StiSystemTextType Type { get; set; }
         public bool ShrinkFontToFit { get; set; }
         public float ShrinkFontToFitMinimumSize { get; set; }
-        public bool WordWrap { get; set; }
         public StiFormatService TextFormat { get; set; } = new StiGeneralFormatService();
         public event StiValueEventHandler GetHyperlink;
     }
@@ -168,7 +164,6 @@ namespace Stimulsoft.Report.Components
         public Font Font { get; set; }
         public Image Image { get; set; }
         public StiBrush TextBrush { get; set; }
-        public string Text { get; set; }
     }
 
     public class StiMargins

@@ -10,8 +10,6 @@ using Stimulsoft.Report.Components;
 
 namespace Stimulsoft.Report.Dialogs
 {
-    public class StiReportControl : StiComponent { }
-
     public class StiForm : StiPage
     {
         /// <summary>
@@ -109,7 +107,7 @@ namespace Stimulsoft.Report.Dialogs
         }
     }
 
-    public class StiButtonControl : StiReportControl
+    public class StiButtonControl : StiComponent
     {
         public bool Cancel { get; set; }
         public DialogResult DialogResult { get; set; }
@@ -119,7 +117,7 @@ namespace Stimulsoft.Report.Dialogs
         internal void OnClick() { Click?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class StiCheckBoxControl : StiReportControl
+    public class StiCheckBoxControl : StiComponent
     {
         public bool Checked { get; set; }
         public event EventHandler CheckedChanged;
@@ -127,7 +125,7 @@ namespace Stimulsoft.Report.Dialogs
         internal void OnCheckedChanged() { CheckedChanged?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class StiDateTimePickerControl : StiReportControl
+    public class StiDateTimePickerControl : StiComponent
     {
         public DateTime Value { get; set; } = DateTime.Today;
         public DateTime MinDate { get; set; }
@@ -135,11 +133,11 @@ namespace Stimulsoft.Report.Dialogs
         public DateTimePickerFormat Format { get; set; } = DateTimePickerFormat.Short;
     }
 
-    public class StiLabelControl : StiReportControl { }
+    public class StiLabelControl : StiComponent { }
 
-    public class StiTextBoxControl : StiReportControl { }
+    public class StiTextBoxControl : StiComponent { }
 
-    public class StiComboBoxControl : StiReportControl
+    public class StiComboBoxControl : StiComponent
     {
         public List<object> Items { get; } = new List<object>();
     }

@@ -65,11 +65,9 @@ namespace Stimulsoft.Report.Dictionary
         public StiSqlDatabase(string name, string alias, string connectionString, bool promptUserNameAndPassword)
         {
             Name = name;
-            ConnectionString = connectionString;
         }
 
         public string Name { get; }
-        public string ConnectionString { get; set; }
 
         /// <summary>
         /// The open connection the data sources run their SQL on, in place of the host this
@@ -80,14 +78,7 @@ namespace Stimulsoft.Report.Dictionary
 
     public class StiDataColumn
     {
-        public StiDataColumn(string nameInSource, string name, string alias, Type type)
-        {
-            Name = name;
-            Type = type;
-        }
-
-        public string Name { get; }
-        public Type Type { get; }
+        public StiDataColumn(string nameInSource, string name, string alias, Type type) { }
     }
 
     public class StiCalcDataColumn : StiDataColumn

@@ -18,9 +18,9 @@ using Stimulsoft.Report.Dictionary;
 
 namespace Stimulsoft.Report
 {
-    public enum StiReportUnitType { Centimeters, Inches, Millimeters, HundredthsOfInch }
+    public enum StiReportUnitType { Centimeters }
 
-    public enum StiReportLanguageType { CSharp, VB }
+    public enum StiReportLanguageType { CSharp }
 
     public enum StiExportFormat { Pdf }
 
@@ -39,8 +39,6 @@ namespace Stimulsoft.Report
             return v;
         }
     }
-
-    public class StiPagesCollection : List<StiPage> { }
 
     public class StiReport
     {
@@ -64,7 +62,7 @@ namespace Stimulsoft.Report
 
         public StiDictionary Dictionary { get; }
         public StiDataSourcesCollection DataSources => Dictionary.DataSources;
-        public StiPagesCollection Pages { get; } = new StiPagesCollection();
+        public List<StiPage> Pages { get; } = new List<StiPage>();
         public StiStates States { get; } = new StiStates();
         public object[] AggregateFunctions { get; set; }
         public Engine.StiEngineVersion EngineVersion { get; set; }
@@ -75,7 +73,6 @@ namespace Stimulsoft.Report
         public string ReportAuthor { get; set; }
         public string ReportGuid { get; set; }
         public string ReportName { get; set; }
-        public string ReportDescription { get; set; }
         public DateTime ReportChanged { get; set; }
         public DateTime ReportCreated { get; set; }
         public StiReportUnitType ReportUnit { get; set; }
@@ -188,7 +185,6 @@ namespace Stimulsoft.Report
                     if (!form.Mostrar()) return false;
             Dictionary.Connect();
             foreach (var page in Pages) Ligar(page);
-            foreach (StiAggregateFunctionService f in (AggregateFunctions ?? new object[0]).OfType<StiAggregateFunctionService>()) f.Init();
             paginaAtual = 0;
             foreach (var page in Pages.Where(p => !(p is StiForm)))
             {
@@ -308,7 +304,7 @@ namespace Stimulsoft.Report
         {
             var chaves = new List<Func<int, object>>();
             var desc = new List<bool>();
-            foreach (var g in grupos.Where(g => g.SortDirection != StiGroupSortDirection.None))
+            foreach (var g in grupos)
             {
                 var cache = linhas.Select((r, k) => { fonte.Posicao = k; return g.Valor(); }).ToList();
                 chaves.Add(k => cache[k]);
@@ -455,16 +451,11 @@ namespace Stimulsoft.Report
         {
             using (var form = new Form { Text = ReportAlias ?? ReportName ?? GetType().Name, Width = 900, Height = 600 })
             {
-                var lista = new ListBox { Dock = DockStyle.Fill, Font = new System.Drawing.Font(FontFamily(), 9f) };
+                var lista = new ListBox { Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f) };
                 lista.Items.AddRange(RenderedLines.Cast<object>().ToArray());
                 form.Controls.Add(lista);
                 form.ShowDialog();
             }
-        }
-
-        private static string FontFamily()
-        {
-            return System.Drawing.FontFamily.GenericMonospace.Name;
         }
     }
 }
