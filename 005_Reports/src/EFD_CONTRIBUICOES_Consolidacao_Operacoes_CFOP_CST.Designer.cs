@@ -14,8 +14,6 @@ namespace Reports
     {
         private void InitializeComponent2()
         {
-            this.VarOrigemNFFat = "Emissão de Nota";
-            this.VarOrigemVdaPdv = "Cupom Fiscal";
             this.Text137 = new StiText { Name = "Text137" };
             this.Text138 = new StiText { Name = "Text138" };
             this.Text139 = new StiText { Name = "Text139" };
