@@ -23,7 +23,7 @@ namespace SAF.Tests
         [Fact]
         public void Consolidacao_por_CFOP_e_documentos_soma_entradas_emissoes_e_cupons()
         {
-            var linhas = RelatoriosTests.Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_Documentos.dll", "S");
+            var linhas = RelatoriosTests.Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_Documentos.dll");
 
             Assert.Equal(new[] { "CFOP: 1102", "CFOP: 5102", "CFOP: 5405" }, linhas.Where(l => l.StartsWith("CFOP: ")));
             Assert.Contains("- CERVEJA | 18,00 | 00 | 18,00 | %", linhas);
@@ -77,7 +77,7 @@ namespace SAF.Tests
         [Fact]
         public void Contribuicoes_por_CST_CFOP_e_aliquota_totaliza_cst_e_tipo()
         {
-            var linhas = RelatoriosTests.Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST_CFOP.dll", "S");
+            var linhas = RelatoriosTests.Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST_CFOP.dll");
 
             Assert.Equal(new[] { "TOTAL CST 01:", "TOTAL CST 04:", "TOTAL CST 50:" }, linhas.Where(l => l.StartsWith("TOTAL CST ")).Take(3).Select(l => l.Split('|')[0].Trim()));
             Assert.Contains("01 | 5102 | 1,6500 | 7,6000 | 200,00 | 200,00 | 200,00 | 3,30 | 15,20", linhas);

@@ -134,14 +134,14 @@ namespace SAF.Tests
         private static readonly string[] Periodo = { "DtInicial", "DtFinal", "gerarEntrada", "gerarSaida", "gerarCupom", "gerarItem" };
 
         /// <summary>
-        /// Exports the report with the parameters Relatorios passes for March 2024.
+        /// Exports the report with the parameters Relatorios passes for March 2024 (the analytic PDF).
         /// </summary>
-        internal static List<string> Exportar(string dll, string gerarItem, bool comCupom = true)
+        internal static List<string> Exportar(string dll, bool comCupom = true)
         {
             Movimento();
             string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
             Reports.Conectar(new DatabaseConnection());
-            var valores = new List<object> { new DateTime(2024, 3, 1).ToShortDateString(), new DateTime(2024, 3, 31).ToShortDateString(), "S", "S", "S", gerarItem };
+            var valores = new List<object> { new DateTime(2024, 3, 1).ToShortDateString(), new DateTime(2024, 3, 31).ToShortDateString(), "S", "S", "S", "S" };
             var nomes = Periodo.ToList();
             if (!comCupom) { nomes.RemoveAt(4); valores.RemoveAt(4); }
             Reports.StimulExportDocument(dll, pdf, nomes.ToArray(), valores.ToArray());
@@ -151,7 +151,7 @@ namespace SAF.Tests
         [Fact]
         public void Consolidacao_por_CFOP_CST_e_aliquota_soma_entradas_emissoes_e_cupons()
         {
-            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP.dll", "S");
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP.dll");
 
             Assert.Contains("- CERVEJA", linhas);
             Assert.Contains("1102 | 00 | 18,0000 | 100,00 | 100,00 | 18,00 | 100,00", linhas);
@@ -164,7 +164,7 @@ namespace SAF.Tests
         [Fact]
         public void Consolidacao_por_CFOP_UF_e_documentos_separa_operacoes_internas_e_interestaduais()
         {
-            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_UF_Documentos.dll", "S", false);
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_UF_Documentos.dll", false);
 
             Assert.Contains("- CERVEJA | 18,00 | 00 | 18,00 | %", linhas);
             Assert.Contains("MG | 150,00 | 100,00 | 18,00 | 150,00 | 1102", linhas);
@@ -176,7 +176,7 @@ namespace SAF.Tests
         [Fact]
         public void Contribuicoes_por_CFOP_CST_e_aliquota()
         {
-            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CFOP_CST.dll", "S");
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CFOP_CST.dll");
 
             Assert.Contains("5102 | 01 | 1,6500 | 7,6000 | 200,00 | 200,00 | 200,00 | 3,30 | 15,20", linhas);
             Assert.Contains("5405 | 04 | 0,0000 | 0,0000 | 30,00 | 0,00 | 0,00 | 0,00 | 0,00", linhas);
@@ -187,7 +187,7 @@ namespace SAF.Tests
         [Fact]
         public void Contribuicoes_por_CST_totaliza_cst_tipo_e_geral()
         {
-            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST.dll", "S");
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_CST.dll");
 
             Assert.Contains("3,30 | 15,20 | 200,00 | 200,00 | 200,00 | TRIBUTAVEL | 01", linhas);
             Assert.Contains("2,48 | 11,40 | 150,00 | 150,00 | 150,00 | CREDITO | 50", linhas);
@@ -198,7 +198,7 @@ namespace SAF.Tests
         [Fact]
         public void Contribuicoes_por_produto_e_aliquota_soma_por_produto()
         {
-            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_PRODUTO_ALIQUOTA.dll", "S");
+            var linhas = Exportar("EFD_CONTRIBUICOES_Consolidacao_Operacoes_PRODUTO_ALIQUOTA.dll");
 
             Assert.Contains(linhas, l => l.Contains("CERVEJA") && l.Contains("3,30") && l.Contains("15,20"));
             Assert.Contains(linhas, l => l.Contains("REFRI") && l.Contains("0,83") && l.Contains("3,80"));
@@ -209,7 +209,7 @@ namespace SAF.Tests
         [Fact]
         public void Consolidacao_por_CST_CFOP_e_aliquota_soma_cada_grupo()
         {
-            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_CST.dll", "S");
+            var linhas = Exportar("EFD_ICMS_Consolidacao_Operacoes_CFOP_CST.dll");
 
             Assert.Equal(new[] { "CST: 0", "CST: 000", "CST: 060", "CST: 60" }, linhas.Where(l => l.StartsWith("CST: ")));
             Assert.Contains("- Entrada de Nota: CERVEJA | 100,00 | 100,00 | 18,00", linhas);
@@ -263,12 +263,8 @@ namespace SAF.Tests
             t.Columns.Add("TOTALIZADOR");
             foreach (string c in new[] { "MAPARESUMO", "VENDAS", "DIFERENCA" }) t.Columns.Add(c, typeof(decimal));
             t.Rows.Add(1, "10/03/2024", "T18,00", 100m, 90.5m, 9.5m);
-            string pdf = Path.Combine(Ui.TempDir(), "r.pdf");
-            Reports.Conectar(new DatabaseConnection());
 
-            Reports.StimulExportDocument("Erros_Totalizadores_ICMS_IPI.dll", pdf, ds);
-
-            Assert.Equal("1 | 10/03/2024 | T18,00 | 100,00 | 90,50 | 9,50", Pdf(pdf).Last());
+            Assert.Equal("1 | 10/03/2024 | T18,00 | 100,00 | 90,50 | 9,50", Exportar("Erros_Totalizadores_ICMS_IPI.dll", ds).Last());
         }
 
         [Fact]
