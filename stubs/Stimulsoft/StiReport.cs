@@ -247,6 +247,7 @@ namespace Stimulsoft.Report
             if (fonte != null)
             {
                 linhas = linhas.Where((r, k) => { fonte.Posicao = k; return dados.Filtra(); }).ToList();
+                fonte.Linhas = linhas;
                 linhas = Ordenar(fonte, linhas, grupos, dados.Sort);
                 fonte.Linhas = linhas;
             }
