@@ -89,7 +89,6 @@ namespace Stimulsoft.Report.Dictionary
     public class StiDataSource
     {
         private List<DataRow> linhas = new List<DataRow>();
-        private int posicao;
 
         public StiDataSource(string nameInSource, string name, string alias)
         {
@@ -110,8 +109,8 @@ namespace Stimulsoft.Report.Dictionary
         {
             get
             {
-                if (posicao < 0 || posicao >= linhas.Count) return null;
-                var row = linhas[posicao];
+                if (Posicao < 0 || Posicao >= linhas.Count) return null;
+                var row = linhas[Posicao];
                 if (!row.Table.Columns.Contains(coluna)) return null;
                 object v = row[coluna];
                 return v is DBNull ? null : v;
@@ -121,14 +120,10 @@ namespace Stimulsoft.Report.Dictionary
         internal IList<DataRow> Linhas
         {
             get { return linhas; }
-            set { linhas = value.ToList(); posicao = 0; }
+            set { linhas = value.ToList(); Posicao = 0; }
         }
 
-        internal int Posicao
-        {
-            get { return posicao; }
-            set { posicao = value; }
-        }
+        internal int Posicao { get; set; }
 
         internal void Conectar()
         {
