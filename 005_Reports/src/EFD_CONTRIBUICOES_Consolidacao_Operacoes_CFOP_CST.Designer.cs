@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
 using Stimulsoft.Report.Dialogs;
-using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Print;
 
 namespace Reports

@@ -1,12 +1,9 @@
 // The designer part this report lacks, written in its plainest form from what its other files
 // show: each declared component created and named, each data band bound to its data source, and
 // the handlers that exist wired to their events. Layout is left to the other parts.
-using System.Windows.Forms;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
-using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Print;
 
 namespace Reports
 {
