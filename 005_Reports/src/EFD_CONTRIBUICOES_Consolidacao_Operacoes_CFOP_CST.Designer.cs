@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
 using Stimulsoft.Report.Dialogs;
-using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Print;
 
 namespace Reports
@@ -14,8 +13,6 @@ namespace Reports
     {
         private void InitializeComponent2()
         {
-            this.VarOrigemNFFat = "Emissão de Nota";
-            this.VarOrigemVdaPdv = "Cupom Fiscal";
             this.Text137 = new StiText { Name = "Text137" };
             this.Text138 = new StiText { Name = "Text138" };
             this.Text139 = new StiText { Name = "Text139" };

@@ -65,11 +65,9 @@ namespace Stimulsoft.Report.Dictionary
         public StiSqlDatabase(string name, string alias, string connectionString, bool promptUserNameAndPassword)
         {
             Name = name;
-            ConnectionString = connectionString;
         }
 
         public string Name { get; }
-        public string ConnectionString { get; set; }
 
         /// <summary>
         /// The open connection the data sources run their SQL on, in place of the host this
@@ -80,14 +78,7 @@ namespace Stimulsoft.Report.Dictionary
 
     public class StiDataColumn
     {
-        public StiDataColumn(string nameInSource, string name, string alias, Type type)
-        {
-            Name = name;
-            Type = type;
-        }
-
-        public string Name { get; }
-        public Type Type { get; }
+        public StiDataColumn(string nameInSource, string name, string alias, Type type) { }
     }
 
     public class StiCalcDataColumn : StiDataColumn
@@ -98,7 +89,6 @@ namespace Stimulsoft.Report.Dictionary
     public class StiDataSource
     {
         private List<DataRow> linhas = new List<DataRow>();
-        private int posicao;
 
         public StiDataSource(string nameInSource, string name, string alias)
         {
@@ -119,8 +109,8 @@ namespace Stimulsoft.Report.Dictionary
         {
             get
             {
-                if (posicao < 0 || posicao >= linhas.Count) return null;
-                var row = linhas[posicao];
+                if (Posicao < 0 || Posicao >= linhas.Count) return null;
+                var row = linhas[Posicao];
                 if (!row.Table.Columns.Contains(coluna)) return null;
                 object v = row[coluna];
                 return v is DBNull ? null : v;
@@ -130,14 +120,10 @@ namespace Stimulsoft.Report.Dictionary
         internal IList<DataRow> Linhas
         {
             get { return linhas; }
-            set { linhas = value.ToList(); posicao = 0; }
+            set { linhas = value.ToList(); Posicao = 0; }
         }
 
-        internal int Posicao
-        {
-            get { return posicao; }
-            set { posicao = value; }
-        }
+        internal int Posicao { get; set; }
 
         internal void Conectar()
         {
