@@ -138,7 +138,8 @@ namespace Draberix.Beldelin.EFD.PisCofins
                 {
                     DataRow i = doc[k];
                     Produto(i);
-                    linhas.Add(new RC170
+                    // The EFD-Contribuições' C170 is the ICMS/IPI one without its last field, VL_ABAT_NT (empty here).
+                    string c170 = new IcmsIpi.BLOCO_C.RC170
                     {
                         NUM_ITEM = k + 1,
                         COD_ITEM = Txt(i, "CODPROD"),
@@ -166,7 +167,8 @@ namespace Draberix.Beldelin.EFD.PisCofins
                         VL_BC_COFINS = apuracao[k].Cofins.Base,
                         ALIQ_COFINS = apuracao[k].Cofins.Aliq,
                         VL_COFINS = apuracao[k].Cofins.Valor
-                    }.LINHA);
+                    }.LINHA;
+                    linhas.Add(c170.Substring(0, c170.Length - 1));
                 }
                 Itens.AddRange(apuracao);
             }
@@ -291,91 +293,6 @@ namespace Draberix.Beldelin.EFD.PisCofins
             [RAttribute(FieldType.Numeric, 1, true)]
             public int IND_ESCRI { get; set; }
             public string LINHA => BLOCO_9.Linha(this, "REG", "CNPJ", "IND_ESCRI");
-        }
-
-        /// <summary>
-        /// C170: itens do documento (leiaute da EFD-Contribuições, 37 campos).
-        /// </summary>
-        internal struct RC170
-        {
-            [RAttribute(FieldType.Alphanumeric, 4, true)]
-            public string REG => "C170";
-            [RAttribute(FieldType.Numeric, 3)]
-            public int NUM_ITEM { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 60)]
-            public string COD_ITEM { get; set; }
-            [RAttribute(FieldType.Alphanumeric, -1)]
-            public string DESCR_COMPL { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 5)]
-            public decimal QTD { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 6)]
-            public string UNID { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_ITEM { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_DESC { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 1, true)]
-            public string IND_MOV { get; set; }
-            [RAttribute(FieldType.Numeric, 3, true)]
-            public string CST_ICMS { get; set; }
-            [RAttribute(FieldType.Numeric, 4, true)]
-            public string CFOP { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 10)]
-            public string COD_NAT { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_BC_ICMS { get; set; }
-            [RAttribute(FieldType.Numeric, 6, false, 2)]
-            public decimal ALIQ_ICMS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_ICMS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_BC_ICMS_ST { get; set; }
-            [RAttribute(FieldType.Numeric, 6, false, 2)]
-            public decimal ALIQ_ST { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_ICMS_ST { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 1, true)]
-            public string IND_APUR { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 2, true)]
-            public string CST_IPI { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 3)]
-            public string COD_ENQ { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_BC_IPI { get; set; }
-            [RAttribute(FieldType.Numeric, 6, false, 2)]
-            public decimal ALIQ_IPI { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_IPI { get; set; }
-            [RAttribute(FieldType.Numeric, 2, true)]
-            public string CST_PIS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_BC_PIS { get; set; }
-            [RAttribute(FieldType.Numeric, 8, false, 4)]
-            public decimal ALIQ_PIS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 3)]
-            public decimal? QUANT_BC_PIS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 4)]
-            public decimal? ALIQ_PIS_QUANT { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_PIS { get; set; }
-            [RAttribute(FieldType.Numeric, 2, true)]
-            public string CST_COFINS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_BC_COFINS { get; set; }
-            [RAttribute(FieldType.Numeric, 8, false, 4)]
-            public decimal ALIQ_COFINS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 3)]
-            public decimal? QUANT_BC_COFINS { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 4)]
-            public decimal? ALIQ_COFINS_QUANT { get; set; }
-            [RAttribute(FieldType.Numeric, -1, false, 2)]
-            public decimal VL_COFINS { get; set; }
-            [RAttribute(FieldType.Alphanumeric, 255)]
-            public string COD_CTA { get; set; }
-            public string LINHA => BLOCO_9.Linha(this, "REG", "NUM_ITEM", "COD_ITEM", "DESCR_COMPL", "QTD", "UNID", "VL_ITEM", "VL_DESC", "IND_MOV", "CST_ICMS", "CFOP",
-                "COD_NAT", "VL_BC_ICMS", "ALIQ_ICMS", "VL_ICMS", "VL_BC_ICMS_ST", "ALIQ_ST", "VL_ICMS_ST", "IND_APUR", "CST_IPI", "COD_ENQ", "VL_BC_IPI", "ALIQ_IPI", "VL_IPI",
-                "CST_PIS", "VL_BC_PIS", "ALIQ_PIS", "QUANT_BC_PIS", "ALIQ_PIS_QUANT", "VL_PIS", "CST_COFINS", "VL_BC_COFINS", "ALIQ_COFINS", "QUANT_BC_COFINS",
-                "ALIQ_COFINS_QUANT", "VL_COFINS", "COD_CTA");
         }
 
         /// <summary>
