@@ -21,7 +21,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
     {
         private readonly object registro;
         private readonly List<string> campos = new List<string>();
-        private static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
+        internal static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
 
         public ArquivoDigital(object registro)
         {
@@ -43,7 +43,12 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         private static string NomeArquivo(string nome)
         {
             string cnpj = BLOCO_0._R0000.Count > 0 ? BLOCO_0._R0000[0].CNPJ : BLOCO_0.EMPRESA.FirstOrDefault()?.CNPJ;
-            return nome + "_" + new string((cnpj ?? "").Where(char.IsDigit).ToArray()) + ".txt";
+            return nome + "_" + Digitos(cnpj) + ".txt";
+        }
+
+        internal static string Digitos(string texto)
+        {
+            return new string((texto ?? "").Where(char.IsDigit).ToArray());
         }
 
         public ArquivoDigital Add(string propriedade)
@@ -77,7 +82,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                 // Numbers kept as text: with places they are read as numbers, otherwise only
                 // their digits are written (a CNPJ "12.345.678/0001-95" as 12345678000195).
                 if (casas >= 0) valor = Draberix.Class.ConvertValue.ToDecimal(s);
-                else valor = new string(s.Where(char.IsDigit).ToArray());
+                else valor = Digitos(s);
             }
             if (valor is DateTime d)
                 texto = d.ToString("ddMMyyyy", CultureInfo.InvariantCulture);

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using Draberix.Beldelin.EFD.IcmsIpi;
 using Draberix.Beldelin.EFD.PisCofins.Services;
+using static Draberix.Beldelin.EFD.IcmsIpi.ArquivoDigital;
 using static Draberix.Beldelin.EFD.PisCofins.Services.PisCofins;
 
 namespace Draberix.Beldelin.EFD.PisCofins

@@ -185,7 +185,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                     erros.Add(" CNPJ Inválido", "CNPJ");
                 if (string.IsNullOrWhiteSpace(empresa.IE) || !Utils.ValidIE(empresa.IE, empresa.ESTADO))
                     erros.Add(" IE Inválido", "IE");
-                if (Digitos(empresa.CODIBGE_MUNICIPIO).Length != 7)
+                if (ArquivoDigital.Digitos(empresa.CODIBGE_MUNICIPIO).Length != 7)
                     erros.Add(" Município Inválido", "CODIBGE_MUNICIPIO");
                 if (string.IsNullOrEmpty(empresa.ESTADO))
                     erros.Add(" UF", "ESTADO");
@@ -205,7 +205,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                     erros.Add(" CPF Inválido", "CPF");
                 if (string.IsNullOrWhiteSpace(contador.CRC))
                     erros.Add(" CRC", "CRC");
-                if (Digitos(contador.CODIBGE_MUNICIPIO).Length != 7)
+                if (ArquivoDigital.Digitos(contador.CODIBGE_MUNICIPIO).Length != 7)
                     erros.Add(" Município Inválido", "CODIBGE_MUNICIPIO");
             }
             erros.Registra(ds, "CONTABILISTA", contador?.CODCONTABILISTA ?? 0, contador?.DESCRICAO);
@@ -327,7 +327,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
             {
                 if (!codProd.HasValue || codProd <= 0)
                     Add(" Produto do item", "CODPROD");
-                if (Digitos(cfop).Length != 4)
+                if (ArquivoDigital.Digitos(cfop).Length != 4)
                     Add(" CFOP do item", colunaCfop);
                 if (string.IsNullOrEmpty(cst))
                     Add(" CST do item", colunaCst);
@@ -342,12 +342,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
 
         private static bool ChaveValida(string chave)
         {
-            return Digitos(chave).Length == 44;
-        }
-
-        private static string Digitos(string texto)
-        {
-            return new string((texto ?? "").Where(char.IsDigit).ToArray());
+            return ArquivoDigital.Digitos(chave).Length == 44;
         }
 
         private void Inicia(string etapa, int total)

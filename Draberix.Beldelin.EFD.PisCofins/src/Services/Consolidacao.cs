@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Draberix.Beldelin.EFD.IcmsIpi;
 
 namespace Draberix.Beldelin.EFD.PisCofins.Services
@@ -26,8 +25,6 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             { "M210", new[] { 2, 8, 10 } }, { "M400", new[] { 2, 4 } }, { "M410", new[] { 2, 4 } }
         };
 
-        private static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
-
         private static string Reg(string linha) => BLOCO_9.Reg(linha);
 
         /// <summary>
@@ -36,7 +33,7 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
         private static List<string> Ler(string arquivo)
         {
             var linhas = new List<string>();
-            foreach (string l in File.ReadAllLines(arquivo, Latin1).Where(l => l.StartsWith("|") && l.Length > 5))
+            foreach (string l in File.ReadAllLines(arquivo, ArquivoDigital.Latin1).Where(l => l.StartsWith("|") && l.Length > 5))
             {
                 linhas.Add(l);
                 if (Reg(l) == "9999") break;

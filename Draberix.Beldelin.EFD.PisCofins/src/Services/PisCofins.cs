@@ -127,13 +127,8 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             return r[coluna] is DBNull ? null : Convert.ToString(r[coluna], CultureInfo.InvariantCulture).Trim();
         }
 
-        internal static string Digitos(string s)
-        {
-            return new string((s ?? "").Where(char.IsDigit).ToArray());
-        }
-
         public string CaminhoArquivo => Path.Combine(new ArquivoDigital(null).DiretorioArquivo,
-            "EFD_PIS_COFINS_" + DtInicial.ToString("yyMMdd") + "_" + DtFinal.ToString("yyMMdd") + "_" + Digitos(Txt(Empresa, "CNPJ")) + ".txt");
+            "EFD_PIS_COFINS_" + DtInicial.ToString("yyMMdd") + "_" + DtFinal.ToString("yyMMdd") + "_" + ArquivoDigital.Digitos(Txt(Empresa, "CNPJ")) + ".txt");
 
         /// <summary>
         /// Builds the blocks (C first: block 0 lists the participants, items and units its documents
