@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Draberix.Beldelin.EFD.IcmsIpi;
 
@@ -58,6 +59,19 @@ namespace Draberix.Beldelin.EFD.PisCofins
             arquivo.Add(new R990 { REG = "9990", QTD_LIN = 1 + qtd9900 + 2 }.LINHA);
             arquivo.Add(new IcmsIpi.BLOCO_9.R9999 { QTD_LIN = arquivo.Count + 1 }.LINHA);
             return arquivo;
+        }
+
+        /// <summary>
+        /// Closes the lines and saves them as the named file in the program's Arquivos\EFD folder;
+        /// its path.
+        /// </summary>
+        internal static string Gravar(string nome, IEnumerable<string> linhas)
+        {
+            var arquivo = new ArquivoDigital(null);
+            string caminho = Path.Combine(arquivo.DiretorioArquivo, nome);
+            if (!arquivo.Salvar(caminho, string.Join("\r\n", Encerrar(linhas)) + "\r\n"))
+                throw new IOException("Não foi possível gravar " + caminho + ".");
+            return caminho;
         }
 
         /// <summary>

@@ -69,10 +69,7 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
                 linhas.Add(new BLOCO_9.R001 { REG = bloco + "001", IND_MOV = corpo.Any(c => c.Count > 0) ? 0 : 1 }.LINHA);
                 linhas.AddRange(bloco == 'M' ? Somar(corpo.SelectMany(c => c)) : corpo.SelectMany(c => c));
             }
-            string caminho = Path.Combine(new ArquivoDigital(null).DiretorioArquivo, "EFD_PIS_COFINS_CONSOLIDADO_" + Data(abertura[6]) + "_" + Data(abertura[7]) + "_" + abertura[9] + ".txt");
-            if (!new ArquivoDigital(null).Salvar(caminho, string.Join("\r\n", BLOCO_9.Encerrar(linhas)) + "\r\n"))
-                throw new IOException("Não foi possível gravar " + caminho + ".");
-            return caminho;
+            return BLOCO_9.Gravar("EFD_PIS_COFINS_CONSOLIDADO_" + Data(abertura[6]) + "_" + Data(abertura[7]) + "_" + abertura[9] + ".txt", linhas);
         }
 
         private static string Data(string ddMMyyyy)

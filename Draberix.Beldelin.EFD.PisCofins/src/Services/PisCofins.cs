@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using Draberix.Beldelin.EFD.IcmsIpi;
 using Draberix.Database;
@@ -127,9 +126,6 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             return r[coluna] is DBNull ? null : Convert.ToString(r[coluna], CultureInfo.InvariantCulture).Trim();
         }
 
-        public string CaminhoArquivo => Path.Combine(new ArquivoDigital(null).DiretorioArquivo,
-            "EFD_PIS_COFINS_" + DtInicial.ToString("yyMMdd") + "_" + DtFinal.ToString("yyMMdd") + "_" + ArquivoDigital.Digitos(Txt(Empresa, "CNPJ")) + ".txt");
-
         /// <summary>
         /// Builds the blocks (C first: block 0 lists the participants, items and units its documents
         /// name, and M sums their contributions and credits), closes them, saves the file and
@@ -147,10 +143,7 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             etapa("Finalizando Escrituração");
             IEnumerable<string> linhas = zero.Concat(BLOCO_9.SemMovimento("A")).Concat(c).Concat(BLOCO_9.SemMovimento("D"))
                 .Concat(BLOCO_9.SemMovimento("F")).Concat(m).Concat(BLOCO_9.SemMovimento("1"));
-            string caminho = CaminhoArquivo;
-            if (!new ArquivoDigital(null).Salvar(caminho, string.Join("\r\n", BLOCO_9.Encerrar(linhas)) + "\r\n"))
-                throw new IOException("Não foi possível gravar " + caminho + ".");
-            return caminho;
+            return BLOCO_9.Gravar("EFD_PIS_COFINS_" + DtInicial.ToString("yyMMdd") + "_" + DtFinal.ToString("yyMMdd") + "_" + ArquivoDigital.Digitos(Txt(Empresa, "CNPJ")) + ".txt", linhas);
         }
     }
 
