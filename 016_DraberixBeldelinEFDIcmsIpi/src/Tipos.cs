@@ -122,7 +122,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
     {
         public string CNPJ { get; set; }
         public DateTime? DataEmissao { get; set; }
-        public string Modelo { get; set; }
         public string Serie { get; set; }
         public int NrNota { get; set; }
 
@@ -137,7 +136,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             if (chave.Length != 44 || !System.Text.RegularExpressions.Regex.IsMatch(chave, "^[0-9]+$")) return c;
             c.DataEmissao = new DateTime(2000 + int.Parse(chave.Substring(2, 2)), int.Parse(chave.Substring(4, 2)), 1);
             c.CNPJ = chave.Substring(6, 14);
-            c.Modelo = chave.Substring(20, 2);
             c.Serie = int.Parse(chave.Substring(22, 3)).ToString();
             c.NrNota = int.Parse(chave.Substring(25, 9));
             return c;
