@@ -124,12 +124,23 @@ namespace SAF.Tests
             });
             Assert.Equal(new[] { "Arquivo de escrituração gerado em:\r\n" + Path.GetDirectoryName(arquivo) }, mensagens);
             string[] linhas = File.ReadAllLines(arquivo, Encoding.GetEncoding("ISO-8859-1"));
+            Assert.Equal("0BCDEGHK19", string.Concat(linhas.Select(l => l[1]).Distinct()));
             Assert.Equal("|0000|016|0|01032022|31032022|LOJA MODELO LTDA|12345678000195||SP|110042490114|3550308|||A|1|", linhas[0]);
+            Assert.Contains("|0150|C1|CLIENTE COMPRADOR SA|1058|11222333000181|||3550308||RUA C|30||BELA VISTA|", linhas);
             Assert.Contains("|C490|000|5102|18,00|60,00|60,00|10,80||", linhas);
             Assert.Equal(10.8m, Db.Scalar("SELECT VLRICMS FROM VDAPDVITEM"));
+            // One C190 per note, the two items of the sale summed.
             Assert.Equal(new[] { "|C190|000|1102|12,00|500,00|500,00|60,00|0,00|0,00|0,00|0,00||", "|C190|000|5102|18,00|300,00|300,00|54,00|0,00|0,00|0,00|0,00||" },
                 linhas.Where(l => l.StartsWith("|C190|")));
+            // Debits of the sales (54,00 + 10,80) and credit of the purchase.
             Assert.StartsWith("|E110|64,80|0,00|0,00|0,00|60,00|", linhas.Single(l => l.StartsWith("|E110|")));
+            Assert.Contains("|1601|F2||60,00|0,00|0,00|", linhas);
+            // 9900 counts each register written, 9999 all the lines.
+            var contagem = linhas.GroupBy(l => l.Split('|')[1]).ToDictionary(g => g.Key, g => g.Count());
+            var q9900 = linhas.Where(l => l.StartsWith("|9900|")).Select(l => l.Split('|')).ToList();
+            Assert.Equal(contagem.Keys.OrderBy(k => k), q9900.Select(c => c[2]).OrderBy(k => k));
+            Assert.All(q9900, c => Assert.Equal(contagem[c[2]].ToString(), c[3]));
+            Assert.Equal("|9999|" + linhas.Length + "|", linhas.Last());
             // The first step offers the choices made.
             using (var f = new Form())
             {
@@ -333,7 +344,16 @@ namespace SAF.Tests
             Assert.Contains("3 - Produto 9:  Produto não cadastrado", relatorio);
             string arquivo = mensagens.Last().Replace("O arquivo do inventário foi gerado em:\r\n", "");
             Assert.EndsWith("EFD_ICMS_IPI_INVENTARIO_220228_12345678000195.txt", arquivo);
-            Assert.Equal("|H005|28022022|650,00|01|", File.ReadAllLines(arquivo)[1]);
+            Assert.Equal(new[]
+            {
+                "|H001|0|",
+                "|H005|28022022|650,00|01|",
+                "|H010|1|UN|40,000|10,000000|400,00|0|||1.1.3.01|400,00|",
+                "|H020|000|400,00|72,00|",
+                "|H010|2|UN|20,000|12,500000|250,00|0|||1.1.3.01|250,00|",
+                "|H020|000|250,00|45,00|",
+                "|H990|7|"
+            }, File.ReadAllLines(arquivo));
         }
 
         /// <summary>

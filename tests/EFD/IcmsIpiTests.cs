@@ -1,15 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Text;
-using System.Windows.Forms;
 using Draberix.Beldelin.EFD.IcmsIpi;
-using Draberix.Beldelin.EFD.IcmsIpi.BLL.Rules;
-using Draberix.Beldelin.Entity.Contexts;
-using Draberix.Beldelin.Param;
-using Draberix.Database;
-using Draberix.Forms;
 using Xunit;
 
 namespace SAF.Tests
@@ -79,113 +69,6 @@ namespace SAF.Tests
                 "('28/02/2022', 1, 'UN', 40, 10, '000', 18), ('28/02/2022', 2, 'UN', 20, 12.5, '000', 18)");
         }
 
-        /// <summary>
-        /// The globals GeradorSped's constructor, its OnLoad and ucBloco0.PreencheGlobal set.
-        /// </summary>
-        private static DatabaseConnection Preparar(bool inventario)
-        {
-            var db = new DatabaseConnection();
-            Globals.CodLoJa = 1;
-            Globals.db = db;
-            Globals.dbu = new dbUtils(db);
-            Globals.par = new Parametros(db);
-            Globals.DBSOLUS = new DBSOLUSContext(db.BaseType, db.ServerName, db.Database, db.ConnectionParams[3], db.ConnectionParams[4]);
-            Globals.par.Vendas.Open();
-            Globals.DtInicial = new DateTime(2022, 3, 1);
-            Globals.DtFinal = new DateTime(2022, 3, 31);
-            Globals.DBSOLUS.Refresh();
-            Globals.DBSOLUSQueries.Refresh();
-            BLOCO_0.EMPRESA = null;
-            Globals.FinalidadeArquivo = 0;
-            Globals.IndicadorTipoAtividade = 1;
-            Globals.GerarInventario = inventario;
-            Globals.GerarRelatorios = false;
-            Globals.GerarDipam = false;
-            Globals.DtInventario = new DateTime(2022, 2, 28);
-            Globals.MotivoInventario = 1;
-            Globals.iniciaTotaisIcms();
-            var icms = new ICMS();
-            Globals.dsDocsEntradaRelatorio = icms.CriaDataSetEntradas();
-            Globals.dsDocsSaidaRelatorio = icms.CriaDataSetSaidas();
-            Globals.dsDocsEntradaEnergiaRelatorio = icms.CriaDataSetEntradasEnergia();
-            Globals.dsConsolidacaoRelatorio = icms.CriaDataSetConsolidacao();
-            return db;
-        }
-
-        private static List<ucItemList> Etapas(params string[] legendas)
-        {
-            return legendas.Select(l => new ucItemList(6, l, DockStyle.Top, "", null, true)).ToList();
-        }
-
-        /// <summary>
-        /// Runs the job on a form's thread, as GeradorSped's worker does through Invoke, answering
-        /// the closing message; the lines of the file it wrote.
-        /// </summary>
-        private static string[] Executar(Action<Draberix.Beldelin.EFD.IcmsIpi.Services.IcmsIpi, List<ucItemList>> job, List<ucItemList> etapas, string arquivo)
-        {
-            if (File.Exists(arquivo)) File.Delete(arquivo);
-            using (var form = new Form())
-            {
-                IntPtr handle = form.Handle;
-                var b = new Draberix.Beldelin.EFD.IcmsIpi.Services.IcmsIpi(Globals.db) { OutInstaceForm = form };
-                using (new Ui(f => Ui.Click(f, "OK")))
-                    job(b, etapas);
-            }
-            Assert.All(etapas, e => Assert.NotEqual(1, e.ImageIndex));
-            string texto = File.ReadAllText(arquivo, Encoding.GetEncoding("ISO-8859-1"));
-            File.Delete(arquivo);
-            Assert.EndsWith("\r\n", texto);
-            return texto.Substring(0, texto.Length - 2).Split(new[] { "\r\n" }, StringSplitOptions.None);
-        }
-
-        [Fact]
-        public void GerarArquivoDigital_escreve_os_blocos_do_mes()
-        {
-            Movimento();
-            Preparar(true);
-            var etapas = Etapas("Escriturando Bloco 0", "Escriturando Bloco B", "Escriturando Bloco C", "Escriturando Bloco D", "Escriturando Bloco E",
-                "Escriturando Bloco G", "Escriturando Bloco H", "Escriturando Bloco K", "Escriturando Bloco 1", "Escriturando Bloco 9", "Finalizando Escrituração");
-            string[] linhas = Executar((b, l) => b.GerarArquivoDigital(l, i => { }), etapas, new ArquivoDigital(null).CaminhoCompletoArquivo);
-
-            string blocos = string.Concat(linhas.Select(l => l[1]).Distinct());
-            Assert.Equal("0BCDEGHK19", blocos);
-            Assert.Equal("|0000|016|0|01032022|31032022|LOJA MODELO LTDA|12345678000195||SP|110042490114|3550308|||A|1|", linhas[0]);
-            Assert.Contains("|0150|C1|CLIENTE COMPRADOR SA|1058|11222333000181|||3550308||RUA C|30||BELA VISTA|", linhas);
-            // One C190 per note, the two items of the sale summed.
-            Assert.Equal(new[] { "|C190|000|1102|12,00|500,00|500,00|60,00|0,00|0,00|0,00|0,00||", "|C190|000|5102|18,00|300,00|300,00|54,00|0,00|0,00|0,00|0,00||" },
-                linhas.Where(l => l.StartsWith("|C190|")));
-            Assert.Contains("|C490|000|5102|18,00|60,00|60,00|10,80||", linhas);
-            // Debits of the sales (54,00 + 10,80) and credit of the purchase.
-            Assert.StartsWith("|E110|64,80|0,00|0,00|0,00|60,00|", linhas.Single(l => l.StartsWith("|E110|")));
-            Assert.Contains("|1601|F2||60,00|0,00|0,00|", linhas);
-            // 9900 counts each register written, 9999 all the lines.
-            var contagem = linhas.GroupBy(l => l.Split('|')[1]).ToDictionary(g => g.Key, g => g.Count());
-            var q9900 = linhas.Where(l => l.StartsWith("|9900|")).Select(l => l.Split('|')).ToList();
-            Assert.Equal(contagem.Keys.OrderBy(k => k), q9900.Select(c => c[2]).OrderBy(k => k));
-            Assert.All(q9900, c => Assert.Equal(contagem[c[2]].ToString(), c[3]));
-            Assert.Equal("|9999|" + linhas.Length + "|", linhas.Last());
-        }
-    
-        [Fact]
-        public void GerarInventario_escreve_o_bloco_H()
-        {
-            Movimento();
-            Preparar(true);
-            var etapas = Etapas("Escriturando Registro H001", "Escriturando Registro H010", "Escriturando Registro H005", "Escriturando Registro H020",
-                "Escriturando Registro H990", "Gerando arquivo txt");
-            string[] linhas = Executar((b, l) => b.GerarInventario(l, i => { }), etapas, new ArquivoDigital(null).CaminhoCompletoArquivoInventario);
-            Assert.Equal(new[]
-            {
-                "|H001|0|",
-                "|H005|28022022|650,00|01|",
-                "|H010|1|UN|40,000|10,000000|400,00|0|||1.1.3.01|400,00|",
-                "|H020|000|400,00|72,00|",
-                "|H010|2|UN|20,000|12,500000|250,00|0|||1.1.3.01|250,00|",
-                "|H020|000|250,00|45,00|",
-                "|H990|7|"
-            }, linhas);
-        }
-    
         /// <summary>
         /// A register's own LINHA: fixed-size numbers padded, CNPJ by its digits, dates ddMMyyyy,
         /// empty values as empty fields, text without the separator and cut to its size, numbers
