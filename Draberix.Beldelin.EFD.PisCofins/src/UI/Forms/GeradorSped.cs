@@ -15,7 +15,6 @@ namespace Draberix.Beldelin.EFD.PisCofins.UI.Forms
     public partial class GeradorSped : Draberix.Models.mdlBaseEdit
     {
         private readonly DatabaseConnection db;
-        private readonly Parametros par;
         private readonly int codLoja;
         private Thread th;
 
@@ -23,7 +22,6 @@ namespace Draberix.Beldelin.EFD.PisCofins.UI.Forms
         {
             InitializeComponent();
             db = dbConnection;
-            par = param;
             codLoja = CodLoja;
         }
 
