@@ -1,6 +1,6 @@
 -- SAF database for PostgreSQL 15: the tables and columns the program's jobs read and write
 -- (the code was written for SQL Server; SQL Server types are mapped plainly), plus the SQL
--- functions that stand in for SQL Server built-ins (ISNULL, LEN, text + text) and the
+-- functions that stand in for SQL Server built-ins (ISNULL, LEN, GETDATE, text + text) and the
 -- sys.configurations view. Unquoted names fold to lower case. Loads repeatedly:
 --   PGPASSWORD=saf psql -h 127.0.0.1 -U saf -v ON_ERROR_STOP=1 -f db/schema.sql saf
 
@@ -10,6 +10,7 @@ DROP SCHEMA IF EXISTS sys CASCADE;
 DROP OPERATOR IF EXISTS + (text, text);
 DROP FUNCTION IF EXISTS isnull(anycompatible, anycompatible);
 DROP FUNCTION IF EXISTS len(text);
+DROP FUNCTION IF EXISTS getdate();
 DROP FUNCTION IF EXISTS concat_texto(text, text);
 DROP TABLE IF EXISTS parametros, empresa, cdclientes, cdfornecedor, cdtransportadora, cdcontabilistas,
     cdadministradoras, cdformapgto, cdalterparticipante, cdpaises, cdestados, cdmunicipios,
@@ -28,6 +29,8 @@ CREATE FUNCTION isnull(anycompatible, anycompatible) RETURNS anycompatible
 -- LEN ignores trailing spaces.
 CREATE FUNCTION len(text) RETURNS integer
     LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1, '' ''))';
+CREATE FUNCTION getdate() RETURNS timestamp
+    LANGUAGE sql STABLE AS 'SELECT localtimestamp';
 -- text + text is concatenation (NULL + 'x' is NULL, as in SQL Server); varchar and char use it too.
 CREATE FUNCTION concat_texto(text, text) RETURNS text
     LANGUAGE sql IMMUTABLE AS 'SELECT $1 || $2';
@@ -36,7 +39,7 @@ CREATE OPERATOR + (LEFTARG = text, RIGHTARG = text, FUNCTION = concat_texto);
 -- Server settings view read by the EFD memory watcher
 CREATE SCHEMA sys;
 CREATE VIEW sys.configurations AS
-    SELECT 'max server memory (MB)'::varchar(35) AS name, 2147483647 AS value;
+    SELECT 'max server memory (MB)'::varchar(35) AS name, 2147483647 AS value, 2147483647 AS value_in_use;
 
 -- Framework parameters (groups Geral, Compras, Vendas)
 CREATE TABLE parametros (grupo varchar(30), nome varchar(60), valor varchar(500), PRIMARY KEY (grupo, nome));
