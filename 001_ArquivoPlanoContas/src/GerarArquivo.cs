@@ -28,7 +28,7 @@ namespace ArquivoPlanoContas
         }
 
         /// <summary>
-        /// Must be set before either export; left at 0 it is written as "0000".
+        /// The store whose accounts are exported; must be set before either export.
         /// </summary>
         public int codEmpresa { get; set; }
 

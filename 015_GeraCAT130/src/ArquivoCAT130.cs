@@ -140,7 +140,25 @@ namespace GeraCAT130
         {
             try
             {
+                // One F2 line per certificate: the columns in the SQL's order, each trimmed and
+                // padded to its width in the table, DATA_NF (position 15) as ddMMyyyy.
+                int[] larguras = { 20, 20, 20, 20, 20, 20, 20, 60, 20, 20, 100, 2, 2, 20, 10, 8, 2, 2 };
                 List<string> dadosRegistro = coletarDadosRegistro(setSQL(enmRegistro.F2));
+
+                for (int i = 0; i + larguras.Length <= dadosRegistro.Count; i += larguras.Length)
+                {
+                    string escrita = "F2";
+                    for (int j = 0; j < larguras.Length; j++)
+                    {
+                        string campo = dadosRegistro[i + j].Trim();
+                        if (j == 15 && campo != "")
+                        {
+                            campo = Convert.ToDateTime(campo).ToString("ddMMyyyy");
+                        }
+                        escrita += campo.PadRight(larguras[j], ' ');
+                    }
+                    linhasArquivo.Add(escrita);
+                }
             }
             catch
             { }

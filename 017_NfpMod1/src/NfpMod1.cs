@@ -196,7 +196,7 @@ namespace NfpMod1
                    getTipoFrete(r.TipoFrete) + "|" + //Tipo de Frete
                    Tmh(getCPF_CNPJ(r.Transportadora.CNPJ_CPF), 11, 14) + "|" + //CNPJ/CPF Transportadora 1 t(14)
                    Tmh(r.Transportadora.Nome, 1, 60) + "|" + //Nome Transportadora
-                   Tmh(r.Transportadora.IE, 2, 14) + "|" + //I.E Transportadora
+                   Tmh(r.Transportadora.IE.Replace(".", "").Trim(), 2, 14) + "|" + //I.E Transportadora
                    Tmh(r.Transportadora.Endereco, 1, 60) + "|" + //Endereco da Transportadora
                    Tmh(r.Transportadora.Cidade, 1, 60) + "|" + //Cidade da Transportadora
                    Tmh(r.Transportadora.UF, 2) + "|" + //UF da Transportadora

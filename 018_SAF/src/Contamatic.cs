@@ -319,9 +319,7 @@ namespace SAF
         // Método para que preenche o registro de notas fiscais
         private bool preencheNota(DataSet dsNota)
         {
-            // This one struct is reused for every row. Fields that a branch does not set keep
-            // their values from the previous invoice: ValorVista and ValorPrazo on purchases, and
-            // any ICMS slot that preencheImpostos leaves unset.
+            // Each invoice starts from a new record, so no field keeps the previous invoice's value.
             MESTRE mestre = new MESTRE();
 
                 if (dsNota != null)
@@ -336,6 +334,7 @@ namespace SAF
                             {
                                 int idNota = 0;
 
+                                mestre = new MESTRE();
                                 mestre.TipoRegistro = "R1";
 
                                 if (tipoNota == enmTipoNota.ENTRADA)
@@ -760,6 +759,7 @@ namespace SAF
                     else
                     {
                         IPI.Imposto = IPI.Imposto + ConvertValue.ToInt("VLRIPI", i, dsNotaItens);
+                        IPI.Base = IPI.Base + ConvertValue.ToDecimal("BASEIPI", i, dsNotaItens);
                     }
                 }
             }

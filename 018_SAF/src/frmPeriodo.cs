@@ -24,13 +24,14 @@ namespace SAF
         }
 
         /// <summary>
-        /// Both pickers are reset to the current date and time on every load, replacing any value
-        /// set before the form is shown.
+        /// Both pickers are reset to today on every load, replacing any value set before the form
+        /// is shown: dtDe at its first moment and dtAte at its last second, so the dates picked
+        /// keep those times and the period holds its first and last day whole.
         /// </summary>
         private void Form2_Load(object sender, EventArgs e)
         {
-            dtDe.Value = DateTime.Now;
-            dtAte.Value = DateTime.Now;
+            dtDe.Value = DateTime.Today;
+            dtAte.Value = DateTime.Today.AddDays(1).AddSeconds(-1);
         }
 
         protected override void Dispose(bool disposing)

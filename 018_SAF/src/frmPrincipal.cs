@@ -999,6 +999,7 @@ namespace SAF
 		private void cadastroToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ArquivoPlanoContas.GerarArquivo ger = new ArquivoPlanoContas.GerarArquivo(Gbl.Dados.db, Gbl.Dados.dbu);
+			ger.codEmpresa = Gbl.Dados.Lgn.Loja.Codigo;
 
 			ger.GeraCadastro();
 		}
@@ -1006,6 +1007,7 @@ namespace SAF
 		private void lançamentoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ArquivoPlanoContas.GerarArquivo ger = new ArquivoPlanoContas.GerarArquivo(Gbl.Dados.db, Gbl.Dados.dbu);
+			ger.codEmpresa = Gbl.Dados.Lgn.Loja.Codigo;
 
 			ger.GeraLancamento();
 		}

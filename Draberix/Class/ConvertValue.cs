@@ -59,7 +59,7 @@ namespace Draberix.Class
                 if (int.TryParse(s.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) return i;
                 return (int)Math.Truncate(ToDecimal(s));
             }
-            try { return Convert.ToInt32(valor, CultureInfo.InvariantCulture); }
+            try { return (int)Math.Truncate(Convert.ToDecimal(valor, CultureInfo.InvariantCulture)); }
             catch { return 0; }
         }
 

@@ -157,8 +157,9 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// March: a line per note and the items with IPI; February, without notes, writes nothing
-        /// and says what was missing.
+        /// March: a line per note with its own taxes (a second purchase at 12% keeps none of the
+        /// first's 18%; amounts truncated) and the items with IPI; February, without notes, writes
+        /// nothing and says what was missing.
         /// </summary>
         [Fact]
         public void Contmatic_do_mes_grava_uma_linha_por_nota_com_seus_impostos_e_os_itens_com_IPI()
@@ -166,7 +167,10 @@ namespace SAF.Tests
             int anoAtual = DateTime.Today.Year;
             Movimento(anoAtual);
             Db.Run("INSERT INTO LANC_FIN (IDREF, STATUS, DTEMISSAO, DTPGTO, VLRPAGO) VALUES " +
-                   $"(1, 'BT', '10/03/{anoAtual}', '10/03/{anoAtual}', 100), (1, 'AB', '10/03/{anoAtual}', '10/04/{anoAtual}', 150)");
+                   $"(1, 'BT', '10/03/{anoAtual}', '10/03/{anoAtual}', 100), (1, 'AB', '10/03/{anoAtual}', '10/04/{anoAtual}', 150)",
+                   $"INSERT INTO NFENTRADA (IDENF, CODNOTA, SERIE, CODFORN, CODCFOP, DTEMISSAO, DTENTRADA, TOTNOTA, VLRDESC) VALUES (2, 9002, '1', 1, 1102, '06/03/{anoAtual}', '06/03/{anoAtual}', 153.73, 0)",
+                   "INSERT INTO NFENTRADAITEM (IDENF, CODBARRA, DESCRNF, CODNCM, SITTRIB, QTDE, VLRTOTAL, ALIQICMS, BASEICMS, VLRICMS, ALIQIPI, BASEIPI, VLRIPI, BASESUBS, VLRSUBS) " +
+                   "VALUES (2, '7891000200200', 'FEIJAO 1KG', '07133319', 0, 10, 149.83, 12, 149.83, 17.98, 10, 49, 4.9, 0, 0)");
             string pasta = Ui.TempDir();
 
             Assert.Equal(new[] { "Deseja realmente gravar as configurações?", "Configurações gravadas com sucesso!", "Arquivo gerado com sucesso !" }, Contmatic(pasta, 3, true));
@@ -174,11 +178,14 @@ namespace SAF.Tests
             var config = XDocument.Load(Path.Combine(Application.StartupPath, "ConfigContamatic.xml")).Root;
             Assert.Equal(new[] { pasta, "001", "true" }, new[] { "DiretorioPadrao", "Apelido", "Contribuinte" }.Select(n => config.Element(n).Value));
             string[] e = File.ReadAllLines(Path.Combine(pasta, "001.E03"));
-            Assert.Equal(new[] { "R1", "R2" }, e.Select(x => x.Substring(0, 2)));
-            Assert.Equal(new[] { $"0503{anoAtual}", "009001", "00000000049500", "00000000015000", "01800", "00000000002700", "00000000001500",
+            Assert.Equal(new[] { "R1", "R2", "R1" }, e.Select(x => x.Substring(0, 2)));
+            Assert.Equal(new[] { $"0503{anoAtual}", "009001", "00000000049500", "00000000015000", "01800", "00000000002700", "00000000015000", "00000000001500",
                                  "00000000025000", "0", "FORNECEDOR SP".PadRight(35) },
-                new[] { "DataCirculacao", "Numero", "ValorContabil", "Base3ICMS", "Aliq3ICMS", "Imposto3ICMS", "ImpostoIPI", "BaseCalculoSt",
+                new[] { "DataCirculacao", "Numero", "ValorContabil", "Base3ICMS", "Aliq3ICMS", "Imposto3ICMS", "BaseIPI", "ImpostoIPI", "BaseCalculoSt",
                         "Contribuinte", "RazaoSocial" }.Select(c => Campo(e[0], "MESTRE.BIN", c)));
+            Assert.Equal(new[] { "009002", "00000000014900", "01200", "00000000001700", "00000000000000", "00000", "00000000000000", "00000000004900", "00000000000400", "00000000000000" },
+                new[] { "Numero", "Base2ICMS", "Aliq2ICMS", "Imposto2ICMS", "Base3ICMS", "Aliq3ICMS", "Imposto3ICMS", "BaseIPI", "ImpostoIPI", "BaseCalculoSt" }
+                    .Select(c => Campo(e[2], "MESTRE.BIN", c)));
             Assert.Equal("10063021  " + "ARROZ 5KG".PadRight(25) + "00000000015000" + "00000000001500", e[1].Substring(12, 63));
 
             string[] s = File.ReadAllLines(Path.Combine(pasta, "001.S03"));
@@ -195,11 +202,14 @@ namespace SAF.Tests
 
         #region NF-e
 
+        /// <summary>
+        /// The note without the client's document is on the period's last day at 20:00.
+        /// </summary>
         [Fact]
         public void NFe_do_periodo_grava_um_arquivo_por_nota_e_lista_a_nota_sem_CNPJ_ou_CPF_do_cliente()
         {
             Movimento(2024);
-            Db.Run("INSERT INTO NFFAT (IDNFFAT, CODNOTA, SERIE, STATUS, CODCLI, CODLOJASAIDA, DTEMISSAO) VALUES (2, 502, '1', 'AB', 2, 1, '12/03/2024')",
+            Db.Run("INSERT INTO NFFAT (IDNFFAT, CODNOTA, SERIE, STATUS, CODCLI, CODLOJASAIDA, DTEMISSAO) VALUES (2, 502, '1', 'AB', 2, 1, '31/03/2024 20:00')",
                    "INSERT INTO NFFATITEM (IDNFFAT, CODBARRA, DESCRICAO, UNIDADE, CODNCM, CODCFOP, SITTRIB, QTDE, PRECOVEND, VLRTOTAL) " +
                    "VALUES (2, '7891000200200', 'FEIJAO 1KG', 'UN', '07133319', 5102, '040', 1, 8, 8)");
             string pasta = Ui.TempDir();

@@ -30,7 +30,7 @@ namespace SAF.Tests
             Assert.Equal(new[] { "HP", "CC", "PC", "PR" }, linhas.Select(l => l.Substring(0, 2)));
             Assert.Equal("HP007" + "PAGTO FORNECEDOR".PadRight(255), linhas[0]);
             Assert.Equal("CC0000000003" + "LOJA".PadRight(255), linhas[1]);
-            Assert.Equal("PC" + "11".PadLeft(255, '0') + "CAIXA".PadRight(255) + "01" + "1".PadLeft(255, '0') + "".PadLeft(255, '0'), linhas[2]);
+            Assert.Equal("PC" + "11".PadLeft(255, '0') + "CAIXA".PadRight(255) + "01" + "1".PadLeft(255, '0') + "1".PadLeft(255, '0'), linhas[2]);
             Assert.Equal("PR" + "11".PadLeft(255, '0') + "9" + "0000000003" + "1.1.1".PadLeft(255, '0') + "0001", linhas[3]);
         }
 
@@ -47,7 +47,7 @@ namespace SAF.Tests
             Assert.StartsWith("LC000000000000001" + "05032024" + "F" + "11".PadLeft(255, '0'), linhas[0]);
             Assert.Contains("NF 10".PadRight(255) + "D", linhas[0]);
             Assert.StartsWith("LC000000000000002" + "06032024" + "F" + "22".PadLeft(255, '0'), linhas[1]);
-            Assert.EndsWith("NF 11".PadRight(255) + "C" + "20,0000".PadLeft(15, '0') + "00000043" + "0000", linhas[1]);
+            Assert.EndsWith("NF 11".PadRight(255) + "C" + "20,0000".PadLeft(15, '0') + "00000043" + "0001", linhas[1]);
         }
     }
 }

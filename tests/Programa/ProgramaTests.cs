@@ -158,8 +158,8 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// March 2024: a sale of two items, one of one item without a delivery address, and a
-        /// cancelled one.
+        /// March 2024: a sale of two items on its first day at midnight with a carrier, one of one
+        /// item without a delivery address on its last day at 20:00, and a cancelled one.
         /// </summary>
         private static void Notas()
         {
@@ -167,29 +167,30 @@ namespace SAF.Tests
             Db.Run("INSERT INTO CDCFOP (CODCFOP, NATUREZA) VALUES (5102, 'VENDA DE MERCADORIA')",
                    "INSERT INTO CDCLIENTES (CODCLI, TIPOJURFIS, CNPJ, CPF, IE) VALUES (1, 'F', '', '123.456.789-01', '')",
                    "INSERT INTO NFFAT (IDNFFAT, CODNOTA, CODCLI, CODLOJASAIDA, STATUS, NOMECLI, DTEMISSAO, DTSAIDA, ENDENTRG, BAIRROENTRG, CIDADEENTRG, UFENTRG, " +
-                   "CEPENTRG, TELENTRG, COMPLENTRG, TOTVLRMERCADORIAS, TOTVLRNOTA, OBSNOTA) VALUES " +
-                   "(1, 55, 1, 1, 'AB', 'ANA', '05/03/2024 10:00', '05/03/2024 10:00', 'RUA B', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 200, 200, 'OBS')," +
-                   "(2, 56, 1, 1, 'AB', 'ANA', '06/03/2024 10:00', '06/03/2024 10:00', '', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 10, 10, '')," +
-                   "(3, 57, 1, 1, 'CA', 'ANA', '07/03/2024 10:00', '07/03/2024 10:00', '', '', '', '', '', '', '', 0, 0, '')",
+                   "CEPENTRG, TELENTRG, COMPLENTRG, TOTVLRMERCADORIAS, TOTVLRNOTA, OBSNOTA, IETRANS) VALUES " +
+                   "(1, 55, 1, 1, 'AB', 'ANA', '01/03/2024 00:00', '05/03/2024 10:00', 'RUA B', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 200, 200, 'OBS', '445.566.778.899')," +
+                   "(2, 56, 1, 1, 'AB', 'ANA', '31/03/2024 20:00', '31/03/2024 20:00', '', 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '', '', 10, 10, '', '')," +
+                   "(3, 57, 1, 1, 'CA', 'ANA', '07/03/2024 10:00', '07/03/2024 10:00', '', '', '', '', '', '', '', 0, 0, '', '')",
                    "INSERT INTO NFFATITEM (IDNFFAT, CODCFOP, CODBARRA, DESCRICAO, UNIDADE, QTDE, PRECOVEND, VLRTOTAL, SITTRIB, ALIQICMS, ALIQIPI) VALUES " +
                    "(1, 5102, '789', 'CANETA', 'UN', 2, 50, 100, '0', 18, 10), (1, 5102, '790', 'LAPIS', 'UN', 4, 25, 100, '0', 18, 0)," +
                    "(2, 5102, '789', 'CANETA', 'UN', 1, 10, 10, '0', 18, 0), (3, 5102, '789', 'CANETA', 'UN', 1, 10, 10, '0', 18, 0)");
         }
 
         /// <summary>
-        /// Answers the period dialog with March 2024.
+        /// Answers the period dialog with March 2024, picking the dates as a user would: the
+        /// times the dialog starts with stay.
         /// </summary>
         internal static bool Marco2024(Form x)
         {
             if (!(x is frmPeriodo p)) return false;
-            p.dtDe.Value = new DateTime(2024, 3, 1);
-            p.dtAte.Value = new DateTime(2024, 3, 31, 23, 59, 0);
+            p.dtDe.Value = new DateTime(2024, 3, 1) + p.dtDe.Value.TimeOfDay;
+            p.dtAte.Value = new DateTime(2024, 3, 31) + p.dtAte.Value.TimeOfDay;
             return Ui.Click(x, "Confirmar");
         }
 
         /// <summary>
         /// The invoice without a delivery address stops the run with its warning; with it filled
-        /// in, the period's file goes through Gbl.Write.
+        /// in, the period's file, its first and last day whole, goes through Gbl.Write.
         /// </summary>
         [Fact]
         public void NFP_Modelo1_para_na_nota_sem_endereco_de_entrega_e_grava_o_arquivo_do_periodo_por_Gbl_Write()
@@ -207,8 +208,10 @@ namespace SAF.Tests
             string[] linhas = File.ReadAllLines(arquivo);
             Assert.Equal(new[] { "10", "20", "30", "30", "40", "50", "60", "20", "30", "40", "50", "60", "90" }, linhas.Select(l => l.Split('|')[0]));
             Assert.Equal("10|1,00|12345678000190|01/03/2024|31/03/2024", linhas[0]);
-            Assert.StartsWith("20|I||VENDA DE MERCADORIA|0|55|05/03/2024 10:00:00|05/03/2024 10:00:00|1|5102|111222333444||12345678901|ANA|RUA B|1||CENTRO|SAO PAULO|SP|01001000|Brasil|", linhas[1]);
+            Assert.StartsWith("20|I||VENDA DE MERCADORIA|0|55|01/03/2024 00:00:00|05/03/2024 10:00:00|1|5102|111222333444||12345678901|ANA|RUA B|1||CENTRO|SAO PAULO|SP|01001000|Brasil|", linhas[1]);
             Assert.Equal("30|789|CANETA||UN|2,0000|50,0000|100,00|000|18,00|10,00|10,00", linhas[2]);
+            Assert.Contains("|445566778899|", linhas[5]);
+            Assert.Contains("|31/03/2024 20:00:00|", linhas[7]);
             Assert.Equal("90|00002|00003|00002|00002|00002", linhas[12]);
         }
 
@@ -240,11 +243,17 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// CAT130 as the signed-in store, the folder picked in the form's folder dialog.
+        /// CAT130 as the signed-in store, the folder picked in the form's folder dialog: F1, then
+        /// an F2 for each of the month's two certificates (April's is left out).
         /// </summary>
         [Fact]
-        public void CAT130_grava_F1_do_estabelecimento_credenciado()
+        public void CAT130_grava_F1_do_estabelecimento_credenciado_e_F2_dos_atestados_do_mes()
         {
+            Db.Clear("ATESTADOS");
+            Db.Run("INSERT INTO ATESTADOS (DT_EMISSAO, CNIEE, NUM_FABRIC, USUARIO, CNPJ_MF, ENDERECO, UF, NUM_NF, DATA_NF, COD_FINALIDADE) VALUES " +
+                   "('05/03/2024 10:00', ' 123456 ', 'FAB01', 'LOJA MODELO LTDA', '12345678000190', 'RUA A, 10', 'SP', '777', '01/03/2024', '1'), " +
+                   "('20/03/2024', '654321', 'FAB02', 'LOJA MODELO LTDA', '12345678000190', 'RUA A, 10', 'SP', '778', NULL, '2'), " +
+                   "('02/04/2024', '999999', 'FAB03', 'LOJA MODELO LTDA', '12345678000190', 'RUA A, 10', 'SP', '779', '02/04/2024', '1')");
             string pasta = Ui.TempDir();
             var cat130 = Janela<frmGeraCAT130>(c =>
             {
@@ -258,7 +267,13 @@ namespace SAF.Tests
 
             string arquivo = Assert.Single(Directory.GetFiles(pasta, "CAT130_*.txt"));
             Assert.Matches(@"CAT130_\d{14}\.txt$", arquivo);
-            Assert.Equal("F12" + "12345678000190" + "LOJA MODELO LTDA".PadRight(50) + "RUA A, 10".PadRight(50) + "SP" + "03" + "2024" + "JOSE".PadRight(50) + "2", Assert.Single(File.ReadAllLines(arquivo)));
+            string[] linhas = File.ReadAllLines(arquivo);
+            Assert.Equal(3, linhas.Length);
+            Assert.Equal("F12" + "12345678000190" + "LOJA MODELO LTDA".PadRight(50) + "RUA A, 10".PadRight(50) + "SP" + "03" + "2024" + "JOSE".PadRight(50) + "2", linhas[0]);
+            string F2(string cniee, string fabric, string nf, string dataNf, string finalidade) =>
+                "F2" + cniee.PadRight(20) + fabric.PadRight(20) + new string(' ', 100) + "LOJA MODELO LTDA".PadRight(60) + "12345678000190".PadRight(20) + new string(' ', 20) +
+                "RUA A, 10".PadRight(100) + "SP" + new string(' ', 22) + nf.PadRight(10) + dataNf.PadRight(8) + finalidade.PadRight(2) + "  ";
+            Assert.Equal(new[] { F2("123456", "FAB01", "777", "01032024", "1"), F2("654321", "FAB02", "778", "", "2") }, linhas.Skip(1));
         }
     }
 }
