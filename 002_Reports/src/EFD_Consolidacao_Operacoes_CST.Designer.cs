@@ -81,14 +81,14 @@ namespace Reports
             this.Text37 = new StiText { Name = "Text37" };
             this.Text37_Sum = new StiSumDecimalFunctionService();
             this.Page1_Watermark = new StiWatermark();
-            this.Form1 = new StiForm { Name = "Form1" };
+            this.Form1 = new StiForm { Name = "Form1", Text = "Informe os critérios" };
             this.DataInicial = new StiDateTimePickerControl { Name = "DataInicial" };
             this.DataFinal = new StiDateTimePickerControl { Name = "DataFinal" };
             this.ButtonControl1 = new StiButtonControl { Name = "ButtonControl1" };
             this.ButtonControl2 = new StiButtonControl { Name = "ButtonControl2" };
-            this.LabelControl3 = new StiLabelControl { Name = "LabelControl3" };
-            this.LabelControl4 = new StiLabelControl { Name = "LabelControl4" };
-            this.LabelControl5 = new StiLabelControl { Name = "LabelControl5" };
+            this.LabelControl3 = new StiLabelControl { Name = "LabelControl3", Text = "Data inicial :" };
+            this.LabelControl4 = new StiLabelControl { Name = "LabelControl4", Text = "Data final :" };
+            this.LabelControl5 = new StiLabelControl { Name = "LabelControl5", Text = "(c) DRABERIX Beldelin Report" };
             this.EFD_Contribuições___Consolidação_das_Operações_por_CST_PrinterSettings = new StiPrinterSettings();
             this.Empresa = new EFD_Contribuições___Consolidação_das_Operações_por_CST.EmpresaDataSource();
             this.Operações = new EFD_Contribuições___Consolidação_das_Operações_por_CST.OperaçõesDataSource();

@@ -1,11 +1,14 @@
 // Report written for the DLL 016 exports as "Consolidação por CST, CFOP e Alíquota"
 // (EFD_ICMS_Consolidacao_Operacoes_CFOP_CST): no file held its class. The operations of the period
 // (entry invoices, issued invoices, coupons, as the CFOP report reads them) by CST, then CFOP and
-// rate, with the items when gerarItem is "S".
+// rate, with the items when gerarItem is "S". From the Relatórios menu its dialog (008's) asks the
+// period and what to show.
 using System;
+using System.Windows.Forms;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
+using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Events;
 
@@ -34,6 +37,19 @@ namespace Reports
         public StiSumDecimalFunctionService[] Text4_Sum = { new StiSumDecimalFunctionService(), new StiSumDecimalFunctionService(), new StiSumDecimalFunctionService() };
         public StiSumDecimalFunctionService[] Text5_Sum = { new StiSumDecimalFunctionService(), new StiSumDecimalFunctionService(), new StiSumDecimalFunctionService() };
         public OperacoesDataSource Operacoes;
+        public StiForm Form1;
+        public StiDateTimePickerControl DataInicial;
+        public StiDateTimePickerControl DataFinal;
+        public StiButtonControl ButtonControl1;
+        public StiButtonControl ButtonControl2;
+        public StiLabelControl LabelControl3;
+        public StiLabelControl LabelControl4;
+        public StiLabelControl LabelControl5;
+        public StiGroupBoxControl GroupBoxControl1;
+        public StiCheckBoxControl chkEntrada;
+        public StiCheckBoxControl chkEmissao;
+        public StiCheckBoxControl chkCupons;
+        public StiCheckBoxControl chkItens;
 
         public EFD_ICMS___IPI___Consolidação_das_Operações_por_CST__CFOP_e_Alíquota()
         {
@@ -81,7 +97,34 @@ namespace Reports
             this.Footer1.Components.Add(this.Text5);
             this.Page1 = new StiPage { Name = "Page1" };
             this.Page1.Components.AddRange(new StiComponent[] { this.PageHeaderBand1, this.GroupCst, this.GroupCfop, this.DataBand1, this.FooterCfop, this.Footer1 });
-            this.Pages.Add(this.Page1);
+            this.Form1 = new StiForm { Name = "Form1", Text = "Informe os critérios" };
+            this.DataInicial = new StiDateTimePickerControl { Name = "DataInicial" };
+            this.DataFinal = new StiDateTimePickerControl { Name = "DataFinal" };
+            this.ButtonControl1 = new StiButtonControl { Name = "ButtonControl1", Text = "&OK", DialogResult = DialogResult.OK };
+            this.ButtonControl2 = new StiButtonControl { Name = "ButtonControl2", Text = "&Cancelar", DialogResult = DialogResult.Cancel, Cancel = true };
+            this.LabelControl3 = new StiLabelControl { Name = "LabelControl3", Text = "Data inicial :" };
+            this.LabelControl4 = new StiLabelControl { Name = "LabelControl4", Text = "Data final :" };
+            this.LabelControl5 = new StiLabelControl { Name = "LabelControl5", Text = "(c) DRABERIX Beldelin Report" };
+            this.ButtonControl1.Click += this.ButtonControl1_Click;
+            this.GroupBoxControl1 = new StiGroupBoxControl { Name = "GroupBoxControl1", Text = "Exibir" };
+            this.chkEntrada = new StiCheckBoxControl { Name = "chkEntrada", Text = "Entradas de nota", Checked = true };
+            this.chkEmissao = new StiCheckBoxControl { Name = "chkEmissao", Text = "Emissões de nota", Checked = true };
+            this.chkCupons = new StiCheckBoxControl { Name = "chkCupons", Text = "Cupons Fiscais", Checked = true };
+            this.chkItens = new StiCheckBoxControl { Name = "chkItens", Text = "Exibir itens", Checked = true };
+            this.GroupBoxControl1.Components.AddRange(new StiComponent[] { this.chkEntrada, this.chkEmissao, this.chkCupons, this.chkItens });
+            this.Form1.Components.AddRange(new StiComponent[] { this.LabelControl3, this.DataInicial, this.LabelControl4, this.DataFinal, this.GroupBoxControl1,
+                this.ButtonControl1, this.ButtonControl2, this.LabelControl5 });
+            this.Pages.AddRange(new StiPage[] { this.Page1, this.Form1 });
+        }
+
+        public void ButtonControl1_Click(object sender, EventArgs e)
+        {
+            DtInicial = DataInicial.Value.ToString("dd/MM/yyyy");
+            DtFinal = DataFinal.Value.ToString("dd/MM/yyyy");
+            gerarEntrada = chkEntrada.Checked ? "S" : "N";
+            gerarSaida = chkEmissao.Checked ? "S" : "N";
+            gerarCupom = chkCupons.Checked ? "S" : "N";
+            gerarItem = chkItens.Checked ? "S" : "N";
         }
 
         public void GetOperacoes_SqlCommand(object sender, EventArgs e)

@@ -1,9 +1,12 @@
 // Report written for the DLL 016 exports with DtInicial and DtFinal (EFD_ICMS_operacoes_cartoes):
-// no file held its class. Sales paid by card in the period, per card administrator.
+// no file held its class. Sales paid by card in the period, per card administrator; from the
+// Relatórios menu its dialog (008's) asks the period.
 using System;
+using System.Windows.Forms;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Components.TextFormats;
+using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Events;
 
@@ -24,6 +27,14 @@ namespace Reports
         public StiText Text5;
         public StiSumDecimalFunctionService Text5_Sum;
         public CartoesDataSource Cartoes;
+        public StiForm Form1;
+        public StiDateTimePickerControl DataInicial;
+        public StiDateTimePickerControl DataFinal;
+        public StiButtonControl ButtonControl1;
+        public StiButtonControl ButtonControl2;
+        public StiLabelControl LabelControl3;
+        public StiLabelControl LabelControl4;
+        public StiLabelControl LabelControl5;
 
         public EFD_ICMS___Operações_com_cartões()
         {
@@ -59,7 +70,18 @@ namespace Reports
             this.Footer1.Components.Add(this.Text5);
             this.Page1 = new StiPage { Name = "Page1" };
             this.Page1.Components.AddRange(new StiComponent[] { this.PageHeaderBand1, this.DataBand1, this.Footer1 });
-            this.Pages.Add(this.Page1);
+            this.Form1 = new StiForm { Name = "Form1", Text = "Informe os critérios" };
+            this.DataInicial = new StiDateTimePickerControl { Name = "DataInicial" };
+            this.DataFinal = new StiDateTimePickerControl { Name = "DataFinal" };
+            this.ButtonControl1 = new StiButtonControl { Name = "ButtonControl1", Text = "&OK", DialogResult = DialogResult.OK };
+            this.ButtonControl2 = new StiButtonControl { Name = "ButtonControl2", Text = "&Cancelar", DialogResult = DialogResult.Cancel, Cancel = true };
+            this.LabelControl3 = new StiLabelControl { Name = "LabelControl3", Text = "Data inicial :" };
+            this.LabelControl4 = new StiLabelControl { Name = "LabelControl4", Text = "Data final :" };
+            this.LabelControl5 = new StiLabelControl { Name = "LabelControl5", Text = "(c) DRABERIX Beldelin Report" };
+            this.ButtonControl1.Click += this.ButtonControl1_Click;
+            this.Form1.Components.AddRange(new StiComponent[] { this.LabelControl3, this.DataInicial, this.LabelControl4, this.DataFinal,
+                this.ButtonControl1, this.ButtonControl2, this.LabelControl5 });
+            this.Pages.AddRange(new StiPage[] { this.Page1, this.Form1 });
             this.AggregateFunctions = new object[] { this.Text5_Sum };
         }
 
@@ -71,6 +93,12 @@ namespace Reports
             this.Cartoes.Parameters.Clear();
             this.Cartoes.Parameters.Add(new StiDataParameter("DtInicial", DateTime.Parse(this.DtInicial)));
             this.Cartoes.Parameters.Add(new StiDataParameter("DtFinal", DateTime.Parse(this.DtFinal)));
+        }
+
+        public void ButtonControl1_Click(object sender, EventArgs e)
+        {
+            DtInicial = DataInicial.Value.ToString("dd/MM/yyyy");
+            DtFinal = DataFinal.Value.ToString("dd/MM/yyyy");
         }
 
         public void Text1__GetValue(object sender, StiGetValueEventArgs e)

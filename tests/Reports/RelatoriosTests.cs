@@ -30,12 +30,18 @@ namespace SAF.Tests
         }
 
         /// <summary>
+        /// The last dialog answered: its title, then the text of each label, box and button.
+        /// </summary>
+        internal static List<string> Legendas = new List<string>();
+
+        /// <summary>
         /// Answers a report's dialog: the dates into its two date pickers, then OK.
         /// </summary>
         internal static bool Dialogo(Form f, DateTime inicio, DateTime fim)
         {
             var datas = Ui.Todos(f).OfType<DateTimePicker>().ToList();
             if (datas.Count != 2) return false;
+            Legendas = new[] { f.Text }.Concat(Ui.Todos(f).Where(c => c is Label || c is ButtonBase || c is GroupBox).Select(c => c.Text)).ToList();
             datas[0].Value = inicio;
             datas[1].Value = fim;
             return Ui.Click(f, "OK");
@@ -64,6 +70,24 @@ namespace SAF.Tests
             foreach (string c in colunas.Split(',')) t.Columns.Add(c);
             foreach (var l in linhas) t.Rows.Add(l);
             return ds;
+        }
+
+        /// <summary>
+        /// Clicks the report's item of the Relatórios menu, answers its dialog with March 2024 and
+        /// its other defaults; the lines the preview lists.
+        /// </summary>
+        internal static List<string> PeloMenu(string item)
+        {
+            Reports.Conectar(new DatabaseConnection());
+            var menu = new ToolStripMenuItem("Relatórios");
+            Reports.MontarMenu(ref menu);
+            var linhas = new List<string>();
+            Legendas.Clear();
+            using (new Ui(f => Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || Preview(f, linhas)))
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            Assert.Equal("Informe os critérios", Legendas.FirstOrDefault());
+            Assert.DoesNotContain("", Legendas);
+            return linhas;
         }
 
         internal static List<string> Exportar(string dll, DataSet ds)
@@ -182,6 +206,9 @@ namespace SAF.Tests
             Assert.Contains("5405 | 04 | 0,0000 | 0,0000 | 30,00 | 0,00 | 0,00 | 0,00 | 0,00", linhas);
             Assert.Contains("TOTAL RECEITAS: | 230,00 | 200,00 | 3,30 | 200,00 | 15,20", linhas);
             Assert.Contains("1102 | 50 | 1,6500 | 7,6000 | 150,00 | 150,00 | 150,00 | 2,48 | 11,40", linhas);
+
+            // From the menu, its dialog's defaults show every origin.
+            Assert.Contains("5102 | 01 | 1,6500 | 7,6000 | 200,00 | 200,00 | 200,00 | 3,30 | 15,20", PeloMenu("EFD CONTRIBUICOES Consolidacao Operacoes CFOP CST"));
         }
 
         [Fact]
@@ -193,6 +220,7 @@ namespace SAF.Tests
             Assert.Contains("2,48 | 11,40 | 150,00 | 150,00 | 150,00 | CREDITO | 50", linhas);
             Assert.Contains("Totalizadores..: | 3,30 | 15,20 | 200,00 | 230,00 | 200,00", linhas);
             Assert.Contains("Totalizadores..: | 380,00 | 5,78 | 26,60 | 350,00 | 350,00", linhas);
+            Assert.Contains("Totalizadores..: | 380,00 | 5,78 | 26,60 | 350,00 | 350,00", PeloMenu("EFD CONTRIBUICOES Consolidacao Operacoes CST"));
         }
 
         [Fact]
@@ -216,6 +244,9 @@ namespace SAF.Tests
             Assert.Contains("CST 000 | CFOP 5102 | 18,00% | 200,00 | 200,00 | 36,00", linhas);
             Assert.Contains("CST 060 | CFOP 5405 | 0,00% | 30,00 | 0,00 | 0,00", linhas);
             Assert.Contains("TOTAL | 380,00 | 350,00 | 54,00", linhas);
+
+            // From the menu, its dialog asks the period.
+            Assert.Contains("TOTAL | 380,00 | 350,00 | 54,00", PeloMenu("EFD ICMS Consolidacao Operacoes CFOP CST"));
         }
 
         [Fact]
@@ -231,6 +262,7 @@ namespace SAF.Tests
             Reports.StimulExportDocument("EFD_ICMS_operacoes_cartoes.dll", pdf, new[] { "DtInicial", "DtFinal" }, new object[] { "01/03/2024", "31/03/2024" });
 
             Assert.Equal(new[] { "CARTAO A | 20,00", "CARTAO B | 10,00", "TOTAL: 30,00" }, Pdf(pdf).Skip(1));
+            Assert.Equal(new[] { "CARTAO A | 20,00", "CARTAO B | 10,00", "TOTAL: 30,00" }, PeloMenu("EFD ICMS operacoes cartoes").Skip(1));
         }
 
         [Fact]
