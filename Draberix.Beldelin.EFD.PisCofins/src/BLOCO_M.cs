@@ -26,8 +26,8 @@ namespace Draberix.Beldelin.EFD.PisCofins
         public List<string> Gerar()
         {
             var linhas = new List<string> { new BLOCO_9.R001 { REG = "M001", IND_MOV = 0 }.LINHA };
-            linhas.AddRange(Apurar(i => i.Pis, "1", "2", "4", "691201", "810902"));
-            linhas.AddRange(Apurar(i => i.Cofins, "5", "6", "8", "585601", "217201"));
+            linhas.AddRange(Apurar(i => i.Pis, "1", "2", "4"));
+            linhas.AddRange(Apurar(i => i.Cofins, "5", "6", "8"));
             return linhas;
         }
 
@@ -59,7 +59,40 @@ namespace Draberix.Beldelin.EFD.PisCofins
             return (cst % 10 + 1) + (cst >= 60 ? "07" : c.Aliq == 1.65m || c.Aliq == 7.6m ? "01" : "02");
         }
 
-        private IEnumerable<string> Apurar(Func<ItemApuracao, Contribuicao> t, string credito, string contribuicao, string receitas, string recNaoCumulativa, string recCumulativa)
+        /// <summary>
+        /// The credits (M100/M500), in the order given (that of their codes), are used up to the
+        /// non-cumulative contribution; M200/M600 and its M205/M605 by revenue code follow from
+        /// them. The consolidation of head office and branches applies it again to the summed totals.
+        /// </summary>
+        internal static List<string> Descontar(RM100[] creditos, decimal naoCumulativa, decimal cumulativa, string contribuicao)
+        {
+            decimal aDescontar = naoCumulativa;
+            for (int i = 0; i < creditos.Length; i++)
+            {
+                decimal desc = Math.Min(creditos[i].VL_CRED_DISP, aDescontar);
+                aDescontar -= desc;
+                creditos[i].IND_DESC_CRED = desc == creditos[i].VL_CRED_DISP ? 0 : 1;
+                creditos[i].VL_CRED_DESC = desc;
+                creditos[i].SLD_CRED = creditos[i].VL_CRED_DISP - desc;
+            }
+            // Revenue codes (non-cumulative, cumulative): PIS 691201/810902, COFINS 585601/217201.
+            string[] rec = contribuicao == "2" ? new[] { "691201", "810902" } : new[] { "585601", "217201" };
+            var linhas = new List<string>
+            {
+                new RM200
+                {
+                    REG = "M" + contribuicao + "00", VL_TOT_CONT_NC_PER = naoCumulativa, VL_TOT_CRED_DESC = naoCumulativa - aDescontar, VL_TOT_CONT_NC_DEV = aDescontar,
+                    VL_CONT_NC_REC = aDescontar, VL_TOT_CONT_CUM_PER = cumulativa, VL_CONT_CUM_REC = cumulativa, VL_TOT_CONT_REC = aDescontar + cumulativa
+                }.LINHA
+            };
+            if (aDescontar > 0)
+                linhas.Add(new RM205 { REG = "M" + contribuicao + "05", NUM_CAMPO = "08", COD_REC = rec[0], VL_DEBITO = aDescontar }.LINHA);
+            if (cumulativa > 0)
+                linhas.Add(new RM205 { REG = "M" + contribuicao + "05", NUM_CAMPO = "12", COD_REC = rec[1], VL_DEBITO = cumulativa }.LINHA);
+            return linhas;
+        }
+
+        private IEnumerable<string> Apurar(Func<ItemApuracao, Contribuicao> t, string credito, string contribuicao, string receitas)
         {
             var linhas = new List<string>();
             var m210 = itens.Where(i => !i.Entrada && (t(i).Cst == "01" || t(i).Cst == "02"))
@@ -77,34 +110,23 @@ namespace Draberix.Beldelin.EFD.PisCofins
             decimal naoCumulativa = m210.Where(r => r.COD_CONT.StartsWith("0")).Sum(r => r.VL_CONT_PER);
             decimal cumulativa = m210.Sum(r => r.VL_CONT_PER) - naoCumulativa;
 
-            // The credits are used, in the order of their codes, up to the non-cumulative contribution.
-            decimal aDescontar = naoCumulativa;
-            foreach (var g in itens.Where(i => i.Entrada && Credito(t(i).Cst)).GroupBy(i => new { Cod = CodCred(t(i)), t(i).Aliq }).OrderBy(g => g.Key.Cod).ThenBy(g => g.Key.Aliq))
+            var grupos = itens.Where(i => i.Entrada && Credito(t(i).Cst)).GroupBy(i => new { Cod = CodCred(t(i)), t(i).Aliq }).OrderBy(g => g.Key.Cod).ThenBy(g => g.Key.Aliq).ToList();
+            RM100[] creditos = grupos.Select(g =>
             {
                 var soma = new Contribuicao { Base = g.Sum(i => t(i).Base), Aliq = g.Key.Aliq };
-                decimal desc = Math.Min(soma.Valor, aDescontar);
-                aDescontar -= desc;
-                linhas.Add(new RM100
-                {
-                    REG = "M" + credito + "00", COD_CRED = g.Key.Cod, VL_BC = soma.Base, ALIQ = soma.Aliq, VL_CRED = soma.Valor, VL_CRED_DISP = soma.Valor,
-                    IND_DESC_CRED = desc == soma.Valor ? 0 : 1, VL_CRED_DESC = desc, SLD_CRED = soma.Valor - desc
-                }.LINHA);
-                foreach (var n in g.GroupBy(i => new { Nat = t(i).NatBcCred ?? "01", t(i).Cst }).OrderBy(n => n.Key.Nat).ThenBy(n => n.Key.Cst))
+                return new RM100 { REG = "M" + credito + "00", COD_CRED = g.Key.Cod, VL_BC = soma.Base, ALIQ = soma.Aliq, VL_CRED = soma.Valor, VL_CRED_DISP = soma.Valor };
+            }).ToArray();
+            List<string> apuracao = Descontar(creditos, naoCumulativa, cumulativa, contribuicao);
+            for (int c = 0; c < grupos.Count; c++)
+            {
+                linhas.Add(creditos[c].LINHA);
+                foreach (var n in grupos[c].GroupBy(i => new { Nat = t(i).NatBcCred ?? "01", t(i).Cst }).OrderBy(n => n.Key.Nat).ThenBy(n => n.Key.Cst))
                 {
                     decimal bc = n.Sum(i => t(i).Base);
                     linhas.Add(new RM105 { REG = "M" + credito + "05", NAT_BC_CRED = n.Key.Nat, CST = n.Key.Cst, VL_BC_TOT = bc, VL_BC_NC = bc, VL_BC = bc }.LINHA);
                 }
             }
-            decimal descontado = naoCumulativa - aDescontar;
-            linhas.Add(new RM200
-            {
-                REG = "M" + contribuicao + "00", VL_TOT_CONT_NC_PER = naoCumulativa, VL_TOT_CRED_DESC = descontado, VL_TOT_CONT_NC_DEV = aDescontar,
-                VL_CONT_NC_REC = aDescontar, VL_TOT_CONT_CUM_PER = cumulativa, VL_CONT_CUM_REC = cumulativa, VL_TOT_CONT_REC = aDescontar + cumulativa
-            }.LINHA);
-            if (aDescontar > 0)
-                linhas.Add(new RM205 { REG = "M" + contribuicao + "05", NUM_CAMPO = "08", COD_REC = recNaoCumulativa, VL_DEBITO = aDescontar }.LINHA);
-            if (cumulativa > 0)
-                linhas.Add(new RM205 { REG = "M" + contribuicao + "05", NUM_CAMPO = "12", COD_REC = recCumulativa, VL_DEBITO = cumulativa }.LINHA);
+            linhas.AddRange(apuracao);
             linhas.AddRange(m210.Select(r => r.LINHA));
 
             foreach (var g in itens.Where(i => !i.Entrada && new[] { "04", "06", "07", "08", "09" }.Contains(t(i).Cst)).GroupBy(i => t(i).Cst).OrderBy(g => g.Key))

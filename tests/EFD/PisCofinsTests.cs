@@ -223,11 +223,18 @@ namespace SAF.Tests
             }
         }
 
+        /// <summary>
+        /// The head office's contribution passes its credit (PIS 18,48 and 8,25), the branch's
+        /// credit passes its contribution (6,60 and 4,95): the company's credit is used whole.
+        /// </summary>
         [Fact]
         public void Consolidacao_junta_matriz_e_filial_e_soma_o_bloco_M()
         {
             Movimento();
-            string matriz = Gerar(1), filial = Gerar(2);
+            string matriz = Gerar(1);
+            Db.Run("UPDATE NFENTRADAITEM SET VLRTOTAL = 400, BASEPISCRED = 400, BASECOFINSCRED = 400 WHERE IDENF = 2");
+            string filial = Gerar(2);
+            Assert.Contains("|M100|101|0|400,00|1,6500|||6,60|0,00|0,00|0,00|6,60|1|4,95|1,65|", Ler(filial));
             string caminho = Consolidar(matriz, filial, x => Ui.Click(x, "OK"));
             Assert.Equal(Path.Combine(Application.StartupPath, "Arquivos", "EFD", "EFD_PIS_COFINS_CONSOLIDADO_220301_220331_12345678000195.txt"), caminho);
             string[] linhas = Ler(caminho);
@@ -240,10 +247,10 @@ namespace SAF.Tests
                 Comecam(linhas, "C010", "C100").Select(l => l.Split('|')).Select(c => c[1] + "|" + (c[1] == "C010" ? c[2] : c[8])));
             Assert.Equal(new[]
             {
-                "|M100|101|0|600,00|1,6500|||9,90|0,00|0,00|0,00|9,90|0|9,90|0,00|", "|M105|01|50|600,00||600,00|600,00||||",
-                "|M200|23,43|9,90|0,00|13,53|0,00|0,00|13,53|0,00|0,00|0,00|0,00|13,53|", "|M205|08|691201|13,53|",
+                "|M100|101|0|900,00|1,6500|||14,85|0,00|0,00|0,00|14,85|0|14,85|0,00|", "|M105|01|50|900,00||900,00|900,00||||",
+                "|M200|23,43|14,85|0,00|8,58|0,00|0,00|8,58|0,00|0,00|0,00|0,00|8,58|", "|M205|08|691201|8,58|",
                 "|M210|01|1420,00|1420,00|0,00|0,00|1420,00|1,6500|||23,43|0,00|0,00|0,00|0,00|23,43|",
-                "|M600|107,92|45,60|0,00|62,32|0,00|0,00|62,32|0,00|0,00|0,00|0,00|62,32|",
+                "|M600|107,92|68,40|0,00|39,52|0,00|0,00|39,52|0,00|0,00|0,00|0,00|39,52|",
                 "|M610|01|1420,00|1420,00|0,00|0,00|1420,00|7,6000|||107,92|0,00|0,00|0,00|0,00|107,92|"
             }, Comecam(linhas, "M100", "M105", "M200", "M205", "M210", "M600", "M610"));
             Contagens(linhas);

@@ -11,7 +11,8 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
     /// Joins the head office's EFD-Contribuições file and its branches' files of the same month
     /// into one: the head office's block 0 with each establishment's 0140 (and the 0150, 0190 and
     /// 0200 under it), each establishment's A/C/D/F/1 registers under its own X010, block M summed
-    /// by the registers' keys, and the closings and block 9 counted again.
+    /// by the registers' keys with the credits used again on the company's totals, and the closings
+    /// and block 9 counted again.
     /// </summary>
     public static class Consolidacao
     {
@@ -67,7 +68,7 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
                 var corpo = arquivos.Select(a => a.Where(l => l[1] == bloco && !Reg(l).EndsWith("001") && !Reg(l).EndsWith("990")).ToList()).ToList();
                 if (!arquivos.Any(a => a.Any(l => l[1] == bloco))) continue;
                 linhas.Add(new BLOCO_9.R001 { REG = bloco + "001", IND_MOV = corpo.Any(c => c.Count > 0) ? 0 : 1 }.LINHA);
-                linhas.AddRange(bloco == 'M' ? Somar(corpo.SelectMany(c => c)) : corpo.SelectMany(c => c));
+                linhas.AddRange(bloco == 'M' ? Descontar(Somar(corpo.SelectMany(c => c)).ToList()) : corpo.SelectMany(c => c));
             }
             return BLOCO_9.Gravar("EFD_PIS_COFINS_CONSOLIDADO_" + Data(abertura[6]) + "_" + Data(abertura[7]) + "_" + abertura[9] + ".txt", linhas);
         }
@@ -115,10 +116,41 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             return grupos.OrderBy(x => ordem(x.Key), StringComparer.Ordinal).Select(x => Linha(x.Value, chaves[x.Key]));
         }
 
+        private static decimal Valor(string campo) => decimal.Parse(campo.Replace(',', '.'), CultureInfo.InvariantCulture);
+
+        /// <summary>
+        /// The summed block M is the company's: its credits (M100/M500, in the order of their codes
+        /// and rates) are used again up to the summed non-cumulative contribution of M200/M600, by
+        /// the one store's rule, which also gives M200/M600 and M205/M605 again.
+        /// </summary>
+        private static List<string> Descontar(List<string> linhas)
+        {
+            foreach (string[] reg in new[] { new[] { "M100", "M200", "M205" }, new[] { "M500", "M600", "M605" } })
+            {
+                int m200 = linhas.FindIndex(l => Reg(l) == reg[1]);
+                if (m200 < 0) continue;
+                string[] total = linhas[m200].Split('|');
+                int[] indices = Enumerable.Range(0, linhas.Count).Where(i => Reg(linhas[i]) == reg[0])
+                    .OrderBy(i => linhas[i].Split('|')[2], StringComparer.Ordinal).ThenBy(i => Valor(linhas[i].Split('|')[5])).ToArray();
+                var creditos = indices.Select(i => new BLOCO_M.RM100 { VL_CRED_DISP = Valor(linhas[i].Split('|')[12]) }).ToArray();
+                List<string> apuracao = BLOCO_M.Descontar(creditos, Valor(total[2]), Valor(total[9]), reg[1].Substring(1, 1));
+                for (int j = 0; j < indices.Length; j++)
+                {
+                    string[] c = linhas[indices[j]].Split('|');
+                    c[13] = creditos[j].IND_DESC_CRED.ToString();
+                    c[14] = creditos[j].VL_CRED_DESC.ToString("F2", CultureInfo.InvariantCulture).Replace('.', ',');
+                    c[15] = creditos[j].SLD_CRED.ToString("F2", CultureInfo.InvariantCulture).Replace('.', ',');
+                    linhas[indices[j]] = string.Join("|", c);
+                }
+                linhas.RemoveAll(l => Reg(l) == reg[1] || Reg(l) == reg[2]);
+                linhas.InsertRange(m200, apuracao);
+            }
+            return linhas;
+        }
+
         /// <summary>
         /// One line from registers of one key: the decimal fields out of the key summed (with their
-        /// places), the others as the first has them; IND_DESC_CRED of M100/M500 tells again
-        /// whether all the credit was used.
+        /// places), the others as the first has them.
         /// </summary>
         private static string Linha(List<string[]> registros, int[] chave)
         {
@@ -129,8 +161,6 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
                 int casas = r[i].Length - r[i].IndexOf(',') - 1;
                 r[i] = registros.Sum(x => decimal.Parse(x[i].Replace(',', '.'), CultureInfo.InvariantCulture)).ToString("F" + casas, CultureInfo.InvariantCulture).Replace('.', ',');
             }
-            if ((r[1] == "M100" || r[1] == "M500") && registros.Count > 1)
-                r[13] = r[14] == r[12] ? "0" : "1";
             return string.Join("|", r);
         }
     }
