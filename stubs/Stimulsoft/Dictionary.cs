@@ -256,5 +256,11 @@ namespace Stimulsoft.Report.Dictionary
         {
             return value?.Trim();
         }
+
+        public static string Replace(string value, string oldValue, string newValue)
+        {
+            if (string.IsNullOrEmpty(value) || string.IsNullOrEmpty(oldValue)) return value;
+            return value.Replace(oldValue, newValue ?? "");
+        }
     }
 }

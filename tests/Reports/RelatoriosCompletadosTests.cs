@@ -10,7 +10,7 @@ using Xunit;
 namespace SAF.Tests
 {
     /// <summary>
-    /// The reports whose class their files held only in part (009, 013, 006, 007), rendered as 016
+    /// The reports whose class their files held only in part (009, 013, 006, 007, 004), rendered as 016
     /// and the Relatórios menu run them.
     /// </summary>
     public class RelatoriosCompletadosTests
@@ -126,6 +126,34 @@ namespace SAF.Tests
 
             Assert.Contains(linhas, l => l.Contains("Filtro:      Tipo de crédito  101"));
             Assert.Equal(new[] { "TOTAL TIPO DE CRÉDITO 101:" }, linhas.Where(l => l.StartsWith("TOTAL TIPO")).Select(l => l.Split('|')[0].Trim()).Distinct());
+        }
+
+        /// <summary>
+        /// From the main window's Relatórios menu, its dialog answered with the period: the
+        /// purchase items of base 1 (the item's) and base 13 (its product's) each make a group
+        /// with its rates' total, its CST's and its base's.
+        /// </summary>
+        [Fact]
+        public void Contribuicoes_por_base_de_calculo_de_credito_pelo_menu()
+        {
+            RelatoriosTests.Movimento();
+            Db.Run("UPDATE NFENTRADAITEM SET COD_NAT_BC_CRED_PIS = 1 WHERE CODPROD = 10",
+                "UPDATE CDPRODUTOS SET COD_NAT_BC_CRED_PIS = 13 WHERE CODPROD = 11");
+            Reports.Conectar(new DatabaseConnection());
+            var linhas = new List<string>();
+
+            using (var principal = ProgramaTests.Principal())
+            using (new Ui(f => RelatoriosTests.Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || RelatoriosTests.Preview(f, linhas)))
+                ProgramaTests.Item(principal, "mnRelatorios").DropDownItems.Cast<ToolStripItem>()
+                    .Single(i => i.Text == "EFD CONTRIBUICOES Consolidacao Operacoes BASE CALCULO CREDITO").PerformClick();
+
+            Assert.Equal(new[]
+            {
+                "Base Calc de Crédito: 1   CST: 50   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%",
+                "100,00 | 100,00 | 1,65 | 100,00 | 7,60", "100,00 | 100,00 | 1,65 | 100,00 | 7,60", "100,00 | 100,00 | 1,65 | 100,00 | 7,60",
+                "Base Calc de Crédito: 13   CST: 50   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%",
+                "50,00 | 50,00 | 0,83 | 50,00 | 3,80", "50,00 | 50,00 | 0,83 | 50,00 | 3,80", "50,00 | 50,00 | 0,83 | 50,00 | 3,80"
+            }, linhas.Take(8));
         }
     }
 }
