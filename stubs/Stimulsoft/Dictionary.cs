@@ -259,8 +259,7 @@ namespace Stimulsoft.Report.Dictionary
 
         public static string Replace(string value, string oldValue, string newValue)
         {
-            if (string.IsNullOrEmpty(value) || string.IsNullOrEmpty(oldValue)) return value;
-            return value.Replace(oldValue, newValue ?? "");
+            return value?.Replace(oldValue, newValue);
         }
     }
 }

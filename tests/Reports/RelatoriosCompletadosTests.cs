@@ -129,7 +129,7 @@ namespace SAF.Tests
         }
 
         /// <summary>
-        /// From the main window's Relatórios menu, its dialog answered with the period: the
+        /// From the Relatórios menu, its dialog answered with the period: the
         /// purchase items of base 1 (the item's) and base 13 (its product's) each make a group
         /// with its rates' total, its CST's and its base's.
         /// </summary>
@@ -139,13 +139,7 @@ namespace SAF.Tests
             RelatoriosTests.Movimento();
             Db.Run("UPDATE NFENTRADAITEM SET COD_NAT_BC_CRED_PIS = 1 WHERE CODPROD = 10",
                 "UPDATE CDPRODUTOS SET COD_NAT_BC_CRED_PIS = 13 WHERE CODPROD = 11");
-            Reports.Conectar(new DatabaseConnection());
-            var linhas = new List<string>();
-
-            using (var principal = ProgramaTests.Principal())
-            using (new Ui(f => RelatoriosTests.Dialogo(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)) || RelatoriosTests.Preview(f, linhas)))
-                ProgramaTests.Item(principal, "mnRelatorios").DropDownItems.Cast<ToolStripItem>()
-                    .Single(i => i.Text == "EFD CONTRIBUICOES Consolidacao Operacoes BASE CALCULO CREDITO").PerformClick();
+            var linhas = RelatoriosTests.PeloMenu("EFD CONTRIBUICOES Consolidacao Operacoes BASE CALCULO CREDITO");
 
             Assert.Equal(new[]
             {

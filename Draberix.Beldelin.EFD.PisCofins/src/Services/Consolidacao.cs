@@ -130,17 +130,17 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
                 int m200 = linhas.FindIndex(l => Reg(l) == reg[1]);
                 if (m200 < 0) continue;
                 string[] total = linhas[m200].Split('|');
-                int[] indices = Enumerable.Range(0, linhas.Count).Where(i => Reg(linhas[i]) == reg[0])
-                    .OrderBy(i => linhas[i].Split('|')[2], StringComparer.Ordinal).ThenBy(i => Valor(linhas[i].Split('|')[5])).ToArray();
-                var creditos = indices.Select(i => new BLOCO_M.RM100 { VL_CRED_DISP = Valor(linhas[i].Split('|')[12]) }).ToArray();
+                var m100 = Enumerable.Range(0, linhas.Count).Where(i => Reg(linhas[i]) == reg[0]).Select(i => new { i, c = linhas[i].Split('|') })
+                    .OrderBy(x => x.c[2], StringComparer.Ordinal).ThenBy(x => Valor(x.c[5])).ToList();
+                var creditos = m100.Select(x => new BLOCO_M.RM100 { VL_CRED_DISP = Valor(x.c[12]) }).ToArray();
                 List<string> apuracao = BLOCO_M.Descontar(creditos, Valor(total[2]), Valor(total[9]), reg[1].Substring(1, 1));
-                for (int j = 0; j < indices.Length; j++)
+                for (int j = 0; j < m100.Count; j++)
                 {
-                    string[] c = linhas[indices[j]].Split('|');
+                    string[] c = m100[j].c;
                     c[13] = creditos[j].IND_DESC_CRED.ToString();
                     c[14] = creditos[j].VL_CRED_DESC.ToString("F2", CultureInfo.InvariantCulture).Replace('.', ',');
                     c[15] = creditos[j].SLD_CRED.ToString("F2", CultureInfo.InvariantCulture).Replace('.', ',');
-                    linhas[indices[j]] = string.Join("|", c);
+                    linhas[m100[j].i] = string.Join("|", c);
                 }
                 linhas.RemoveAll(l => Reg(l) == reg[1] || Reg(l) == reg[2]);
                 linhas.InsertRange(m200, apuracao);
@@ -159,7 +159,7 @@ namespace Draberix.Beldelin.EFD.PisCofins.Services
             {
                 if (chave.Contains(i) || !registros.All(x => x[i].Contains(",") && decimal.TryParse(x[i].Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out _))) continue;
                 int casas = r[i].Length - r[i].IndexOf(',') - 1;
-                r[i] = registros.Sum(x => decimal.Parse(x[i].Replace(',', '.'), CultureInfo.InvariantCulture)).ToString("F" + casas, CultureInfo.InvariantCulture).Replace('.', ',');
+                r[i] = registros.Sum(x => Valor(x[i])).ToString("F" + casas, CultureInfo.InvariantCulture).Replace('.', ',');
             }
             return string.Join("|", r);
         }
