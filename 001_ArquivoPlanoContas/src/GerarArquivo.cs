@@ -35,12 +35,12 @@ namespace ArquivoPlanoContas
         public void GeraLancamento()
         {
             List<String> arquivo = new List<string>();
-            // Debit and credit depend only on row position. Row 0 is a debit, row 1 a credit, and
-            // so on, so the query's row order decides each side.
+            // Each row gives two lines: first its debit side, then its credit side.
             bool Tipo = false;
 
             System.Data.DataSet dt = db.AsDataset("SELECT * FROM LANC_CTA_CONTABIL");
             for (int i = 0; i < dt.Tables[0].Rows.Count; i++)
+            for (int lado = 0; lado < 2; lado++)
             {
                 String d = "";
                 String codPlano = "";

@@ -35,7 +35,7 @@ namespace SAF.Tests
         }
 
         [Fact]
-        public void Lancamento_alterna_debito_e_credito_por_linha()
+        public void Lancamento_grava_o_debito_e_o_credito_de_cada_lancamento()
         {
             Db.Clear("LANC_CTA_CONTABIL");
             Db.Run("INSERT INTO LANC_CTA_CONTABIL (IDLANC_CTA_CONTABIL, DHEMISSAO, CODORIGEM, CODPLANOCTA_CONTABILDEB, CODPLANOCTA_CONTABILCRED, CODHISTORICO, CODCENTROCUSTO, HISTORICO, VALOR, CODPARTICIPANTE) " +
@@ -43,11 +43,14 @@ namespace SAF.Tests
 
             string[] linhas = Gerar("lançamentoToolStripMenuItem");
 
-            Assert.Equal(2, linhas.Length);
+            Assert.Equal(4, linhas.Length);
             Assert.StartsWith("LC000000000000001" + "05032024" + "F" + "11".PadLeft(255, '0'), linhas[0]);
             Assert.Contains("NF 10".PadRight(255) + "D", linhas[0]);
-            Assert.StartsWith("LC000000000000002" + "06032024" + "F" + "22".PadLeft(255, '0'), linhas[1]);
-            Assert.EndsWith("NF 11".PadRight(255) + "C" + "20,0000".PadLeft(15, '0') + "00000043" + "0001", linhas[1]);
+            Assert.StartsWith("LC000000000000001" + "05032024" + "F" + "12".PadLeft(255, '0'), linhas[1]);
+            Assert.Contains("NF 10".PadRight(255) + "C", linhas[1]);
+            Assert.StartsWith("LC000000000000002" + "06032024" + "F" + "21".PadLeft(255, '0'), linhas[2]);
+            Assert.StartsWith("LC000000000000002" + "06032024" + "F" + "22".PadLeft(255, '0'), linhas[3]);
+            Assert.EndsWith("NF 11".PadRight(255) + "C" + "20,0000".PadLeft(15, '0') + "00000043" + "0001", linhas[3]);
         }
     }
 }
