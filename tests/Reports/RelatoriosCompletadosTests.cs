@@ -96,7 +96,11 @@ namespace SAF.Tests
             RelatoriosTests.Movimento();
             Db.Clear("FIS_TIPO_CREDITO_PIS_COFINS");
             Db.Run("INSERT INTO FIS_TIPO_CREDITO_PIS_COFINS VALUES (1, '101', 'ALIQUOTA BASICA'), (2, '102', 'ALIQUOTAS DIFERENCIADAS')",
-                "UPDATE NFENTRADAITEM SET COD_TIPO_CREDITO_COFINS = CASE CODPROD WHEN 10 THEN 1 ELSE 2 END");
+                "UPDATE NFENTRADAITEM SET COD_TIPO_CREDITO_COFINS = CASE CODPROD WHEN 10 THEN 1 ELSE 2 END",
+                "INSERT INTO FIS_CST_COFINS (ID_FIS_CST_COFINS, COD_CST_COFINS, DESCRICAO, TIPOOPERACAO) VALUES (99, '99', 'OUTRAS', 'C')",
+                "INSERT INTO NFFAT (IDNFFAT, CODNOTA, TIPOES, CODCLI, DTEMISSAO, STATUS, CODSTATUSNFE) VALUES (2, 901, 'E', 1, '12/03/2024', 'OK', 100)",
+                "INSERT INTO NFFATITEM (IDNFFAT, CODPROD, DESCRICAO, CODCFOP, VLRTOTAL, CSTPIS, CSTCOFINS, BASEPIS, PERCPIS, VLRPIS, BASECOFINS, PERCCOFINS, VLRCOFINS, COD_TIPO_CREDITO_COFINS) " +
+                "VALUES (2, 11, 'REFRI', 1102, 40, 99, 99, 40, 1.65, 0.66, 40, 7.6, 3.04, 1)");
             Reports.Conectar(new DatabaseConnection());
             var menu = new ToolStripMenuItem("Relatórios");
             Reports.MontarMenu(ref menu);
@@ -108,6 +112,8 @@ namespace SAF.Tests
             Assert.Contains(linhas, l => l.Contains("Data De: 01/03/2024 - Até: 31/03/2024     Filtro: Não aplicado"));
             Assert.Equal(new[] { "TOTAL TIPO DE CRÉDITO 101:", "TOTAL TIPO DE CRÉDITO 102:" }, linhas.Where(l => l.StartsWith("TOTAL TIPO")).Take(2).Select(l => l.Split('|')[0].Trim()));
             Assert.Contains("50 | 1102 | 1,6500 | 7,6000 | 100,00 | 100,00 | 100,00 | 1,65 | 7,60", linhas);
+            // CST 99 shows the PIS and COFINS values, not their bases.
+            Assert.Contains("99 | 1102 | 1,6500 | 7,6000 | 40,00 | 40,00 | 40,00 | 0,66 | 3,04", linhas);
             Assert.Contains("TOTAL TIPO DE CRÉDITO 102: | 50,00 | 50,00 | 0,83 | 50,00 | 3,80", linhas);
             Assert.Contains("Tipo de Crédito: 102 - ALIQUOTAS DIFERENCIADAS   CST: 50   CFOP: 1102   Alíquota Pis: 1,6500%   Alíquota Cofins: 7,6000%", linhas);
 
