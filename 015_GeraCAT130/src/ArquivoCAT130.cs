@@ -92,7 +92,7 @@ namespace GeraCAT130
                 int responsibilityCode = 2;
                 // Only column positions 0, 1, 2 and 5 (CNPJ, RAZAOSOCIAL, ENDERECO, ESTADO) are
                 // written; BAIRRO and CIDADE are read but skipped. If the query returns no row,
-                // indexing throws and the catch drops the whole F1 line.
+                // indexing throws and the error is passed on to the caller.
                 List<string> dadosRegistro = coletarDadosRegistro(setSQL(enmRegistro.F1));
 
                 dadosRegistro[0] = dadosRegistro[0].Trim(); //CNPJ do Informante do Credenciamento
@@ -131,7 +131,9 @@ namespace GeraCAT130
                 
             }
             catch
-            { }
+            {
+                throw;
+            }
         }
 
 
@@ -221,8 +223,8 @@ namespace GeraCAT130
         }
         
         /// <summary>
-        /// Because F1 and F2 errors are swallowed, true only means the file write raised no
-        /// exception.
+        /// Because F2 errors are swallowed, true only means the F1 line was built and the file
+        /// write raised no exception.
         /// </summary>
         public bool escreveArquivo()
         {
