@@ -138,8 +138,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
         }
 
         /// <summary>
-        /// Only these DAOs load data here; the E200, E210 and E310 lists keep whatever was in them
-        /// before.
+        /// Only these DAOs load data here; any other list keeps whatever was in it before.
         /// </summary>
         public void Gerar()
         {
@@ -150,6 +149,10 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
                 _RE100DAO.Retrieve();
 
                 _RE110DAO.Retrieve();
+
+                _RE200DAO.Retrieve();
+
+                _RE210DAO.Retrieve();
 
                 _RE300DAO.Retrieve();
 
