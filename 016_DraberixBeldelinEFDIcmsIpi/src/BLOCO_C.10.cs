@@ -256,7 +256,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         rc190.VL_RED_BC = 0;
                     }
 
-                    // IPI is kept on a new summary and is not added when merging into an existing
+                    // IPI is kept on a new summary and is added when merging into an existing
                     // one.
                     rc190.VL_IPI = itensTrib.Sum(i => i.VLRIPI);
 
@@ -276,6 +276,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         rc190_1.VL_BC_ICMS_ST = rc190_1.VL_BC_ICMS_ST + rc190.VL_BC_ICMS_ST;
                         rc190_1.VL_ICMS_ST = rc190_1.VL_ICMS_ST + rc190.VL_ICMS_ST;
                         rc190_1.VL_RED_BC = rc190_1.VL_RED_BC + rc190.VL_RED_BC;
+                        rc190_1.VL_IPI = rc190_1.VL_IPI + rc190.VL_IPI;
 
                         _RC190[index] = rc190_1;
 
