@@ -35,11 +35,11 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         {
                             // Only items whose sale belongs to a model 59 coupon with the same SAT
                             // serial as this C860 are taken.
-                            IQueryable<VDAPDVITEMICMS> itens = Globals.DBSOLUSQueries.VDAPDVITEMQuery.FindAll(i => VDAPDV_MOD59.Exists(v => v.NUMSERIEECF == rc860.NR_SAT && v.IDVDAPDV == i.IDVDAPDV));
+                            IQueryable<VDAPDVITEMICMS> itens = Globals.DBSOLUSQueries.VDAPDVITEMQuery.FindAll(i => VDAPDV_MOD59.Exists(v => v.NUMSERIEECF == rc860.NR_SAT && v.DTMOVTO == rc860.DT_DOC && v.IDVDAPDV == i.IDVDAPDV));
 
                             // One pass per distinct CFOP, CST and rate combination found for the
-                            // device.
-                            IEnumerable<VDAPDVITEMICMS> comb = itens.Distinct((x, y) => x.CODCFOP == y.CODCFOP && x.CSTICMS == y.CSTICMS && x.PERCICMS == y.PERCICMS);
+                            // device; for CSTs in tribZerarSAT the rate is not part of the key.
+                            IEnumerable<VDAPDVITEMICMS> comb = itens.Distinct((x, y) => x.CODCFOP == y.CODCFOP && x.CSTICMS == y.CSTICMS && (x.PERCICMS == y.PERCICMS || (x.CSTICMS.Length > 1 && tribZerarSAT.Exists(t => t.Equals(x.CSTICMS.Substring(x.CSTICMS.Length - 2))))));
                             foreach (VDAPDVITEMICMS item in comb)
                             {
                                 // For CSTs whose last two digits are in tribZerarSAT, the rate is
@@ -48,9 +48,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 // always go to the branch that keeps the rate.
                                 if (item.CSTICMS.Length > 1 && tribZerarSAT.Exists(t => t.Equals(item.CSTICMS.Substring(item.CSTICMS.Length - 2))))
                                 {
-                                    // Several combinations that differ only by rate reach this
-                                    // branch with the same CFOP and CST, and each of them builds
-                                    // the same filter.
+                                    // Each CFOP and CST pair reaches this branch once, and the
+                                    // filter takes its items at every rate.
                                     IQueryable<VDAPDVITEMICMS> itensZerar = itens.FindAll(i => i.CODCFOP == item.CODCFOP && i.CSTICMS == item.CSTICMS);
                                     this.geraRegistro(itensZerar, ref PK, rc860);
                                 }
@@ -217,9 +216,16 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 IEnumerable<VDAPDVITEMICMS> comb = itensZerar.Distinct((x, y) => x.CSTICMS == y.CSTICMS && x.CODCFOP == y.CODCFOP);
                                 foreach (VDAPDVITEMICMS item in comb)
                                 {
-                                    // One line per combination, with values taken from the
-                                    // representative item that Distinct returns.
-                                    this.geraRegistro(item, ref PK, rc800);
+                                    // One line per combination, with values summed over all rows
+                                    // of the combination.
+                                    IQueryable<VDAPDVITEMICMS> grupo = itensZerar.FindAll(i => i.CSTICMS == item.CSTICMS && i.CODCFOP == item.CODCFOP);
+                                    VDAPDVITEMICMS somaItem = new VDAPDVITEMICMS();
+                                    somaItem.IDVDAPDV = item.IDVDAPDV;
+                                    somaItem.CSTICMS = item.CSTICMS;
+                                    somaItem.CODCFOP = item.CODCFOP;
+                                    somaItem.PERCICMS = item.PERCICMS;
+                                    somaItem.TOTALITEMLIQ = grupo.Sum(v => v.TOTALITEMLIQ);
+                                    this.geraRegistro(somaItem, ref PK, rc800);
                                 }
 
                                 IQueryable<VDAPDVITEMICMS> itensNaoZerar = itens_eletronica.FindAll(i => i.CSTICMS.Length > 1 && tribNaoZerarSAT.Exists(t => t.Equals(i.CSTICMS.Substring(i.CSTICMS.Length - 2))));
