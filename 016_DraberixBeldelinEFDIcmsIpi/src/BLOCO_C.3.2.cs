@@ -28,8 +28,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                         foreach (RC100 rc100 in _RC100)
                         {
-                            // Only outgoing, own-issued headers whose model is not "55".
-                            if (rc100.IND_OPER == 1 && rc100.IND_EMIT.Equals(0) && !rc100.COD_MOD.Equals("55"))
+                            // Only incoming, own-issued headers whose model is not "55".
+                            if (rc100.IND_OPER == 0 && rc100.IND_EMIT.Equals(0) && !rc100.COD_MOD.Equals("55"))
                             {
                                 // CFOP codes starting with "3" select the import items; each such
                                 // item yields one C120.
