@@ -370,18 +370,18 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                             if (hasColeta)
                             {
-                                // Slashes and dots are removed from the CNPJ; dashes are kept,
-                                // unlike in the IE and CPF fields.
-                                c115.CNPJ_COL = nota.CNPJSAIDA.Replace("/", "").Replace(".", "");
+                                // Slashes, dots and dashes are removed from the CNPJ, as in the
+                                // IE and CPF fields.
+                                c115.CNPJ_COL = nota.CNPJSAIDA.Replace("/", "").Replace(".", "").Replace("-", "");
                                 c115.IE_COL = nota.IESAIDA.Replace("/", "").Replace(".", "").Replace("-", "");
                                 c115.COD_MUN_COL = nota.COD_MUN_COL;
                             }
                             if (hasEntrega)
                             {
-                                // A null CNPJ, IE or CPF in the delivery fields throws at Replace.
-                                c115.CNPJ_ENTG = nota.CNPJENTRG.Replace("/", "").Replace(".", "");
-                                c115.IE_ENTG = nota.IEENTRG.Replace("/", "").Replace(".", "").Replace("-", "");
-                                c115.CPF_ENTG = nota.CPFENTRG.Replace("/", "").Replace(".", "").Replace("-", "");
+                                // A null CNPJ, IE or CPF in the delivery fields stays null.
+                                c115.CNPJ_ENTG = nota.CNPJENTRG == null ? null : nota.CNPJENTRG.Replace("/", "").Replace(".", "").Replace("-", "");
+                                c115.IE_ENTG = nota.IEENTRG == null ? null : nota.IEENTRG.Replace("/", "").Replace(".", "").Replace("-", "");
+                                c115.CPF_ENTG = nota.CPFENTRG == null ? null : nota.CPFENTRG.Replace("/", "").Replace(".", "").Replace("-", "");
                                 c115.COD_MUN_ENTG = nota.COD_MUN_ENTRG;
                             }
 
