@@ -129,6 +129,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                         foreach (tribIcms.VDAPDVITEMICMS item in distincts)
                         {
+                            item.TOTALITEMLIQ = ItensZerar.Where(z => z.CSTICMS == item.CSTICMS && z.CODCFOP == item.CODCFOP).Sum(z => z.TOTALITEMLIQ);
                             geraRegistro(item, ref localPK, mapa, cooInicial, cooFinal);
                         }
 
