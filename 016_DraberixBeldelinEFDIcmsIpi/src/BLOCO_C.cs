@@ -111,7 +111,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                 if (_NFFATITEM_ENTRADA == null)
                 {
                     _NFFATITEM_ENTRADA = Globals.DBSOLUSQueries.NFFATITEMQuery.FindAll(
-                        item => _NFFAT_ENTRADA.Exists(nf => nf.IDNFFAT == item.IDNFFAT)
+                        item => NFFAT_ENTRADA.Exists(nf => nf.IDNFFAT == item.IDNFFAT)
                     );
                 }
                 return _NFFATITEM_ENTRADA;
@@ -189,7 +189,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 !(NFFAT_SAIDA.Exists(nffat_sai => nffat_sai.IDNFFAT == doc.IDDOC && doc.TIPODOC.Equals("F") && nffat_sai.CODFINALIDADENFE != 2 && nffat_sai.STATUS.Equals("AB"))) &&
                                 !(VDAPDV_MOD2D.Exists(vda => vda.IDVDAPDV == doc.IDDOC && doc.TIPODOC.Equals("C"))))
                                 ||
-                                (VDAPDV_MOD59.Exists(vda => vda.IDVDAPDV == doc.IDDOC && doc.TIPODOC.Equals("C")))
+                                (VDAPDV_MOD59.Exists(vda => vda.IDVDAPDV == doc.IDDOCREF && doc.TIPODOCREF.Equals("C")))
                     );
                 }
 
