@@ -389,8 +389,9 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     linha.VL_TOT_DED = decimal.Zero;
                     linha.VL_TOT_CREDITOS = Globals.VL_TOT_CREDITOS_ICMS;
                     linha.VL_TOT_DEBITOS = Globals.VL_TOT_DEBITOS_ICMS;
-                    linha.VL_SLD_APURADO = decimal.Zero;
-                    linha.VL_ICMS_RECOLHER = decimal.Zero;
+                    linha.VL_SLD_APURADO = Math.Max(linha.VL_TOT_DEBITOS - linha.VL_TOT_CREDITOS, decimal.Zero);
+                    linha.VL_ICMS_RECOLHER = linha.VL_SLD_APURADO - linha.VL_TOT_DED;
+                    linha.VL_SLD_CREDOR_TRANSPORTAR = Math.Max(linha.VL_TOT_CREDITOS - linha.VL_TOT_DEBITOS, decimal.Zero);
 
                     _RE110.Add(linha);
 
@@ -613,7 +614,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 reg310.VL_TOT_DEB_FCP = decimal.Zero;
                                 reg310.VL_TOT_CRED_FCP = decimal.Zero;
                             }
-                            else if (item.SAIDA)
+                            else if (registros.TrueForAll(t => t.SAIDA))
                             {
                                 decimal totalIcmsUfDest = decimal.Zero;
                                 registros.ForEach(t => totalIcmsUfDest += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_ICMS_UF_DEST ?? decimal.Zero);
@@ -624,19 +625,19 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                             }
                             else
                             {
-                                reg310.VL_TOT_DEBITOS_DIFAL = decimal.Zero;
+                                decimal totalIcmsUfDestSaida = decimal.Zero;
+                                registros.FindAll(t => t.SAIDA).ForEach(t => totalIcmsUfDestSaida += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_ICMS_UF_DEST ?? decimal.Zero);
+                                reg310.VL_TOT_DEBITOS_DIFAL = totalIcmsUfDestSaida;
 
                                 decimal totalFcpUfDest = decimal.Zero;
-                                registros.ForEach(t => totalFcpUfDest += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_FCP_UF_DEST ?? decimal.Zero);
-                                reg310.VL_TOT_DEB_FCP = totalFcpUfDest;
+                                registros.FindAll(t => !t.SAIDA).ForEach(t => totalFcpUfDest += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_FCP_UF_DEST ?? decimal.Zero);
+                                reg310.VL_TOT_DEB_FCP = decimal.Zero;
 
                                 decimal totalIcmsUfRem = decimal.Zero;
-                                registros.ForEach(t => totalIcmsUfRem += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_ICMS_UF_REM ?? decimal.Zero);
+                                registros.FindAll(t => !t.SAIDA).ForEach(t => totalIcmsUfRem += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_ICMS_UF_REM ?? decimal.Zero);
                                 reg310.VL_TOT_CREDITOS_DIFAL = totalIcmsUfRem;
 
-                                decimal totalIcmsUfDest = decimal.Zero;
-                                registros.ForEach(t => totalIcmsUfDest += BLOCO_C._RC101.Find(c => c.PK == t.FK).VL_ICMS_UF_DEST ?? decimal.Zero);
-                                reg310.VL_TOT_CRED_FCP = totalIcmsUfDest;
+                                reg310.VL_TOT_CRED_FCP = totalFcpUfDest;
                             }
 
                             _RE310.Add(reg310);

@@ -132,8 +132,9 @@ namespace SAF.Tests
             // One C190 per note, the two items of the sale summed.
             Assert.Equal(new[] { "|C190|000|1102|12,00|500,00|500,00|60,00|0,00|0,00|0,00|0,00||", "|C190|000|5102|18,00|300,00|300,00|54,00|0,00|0,00|0,00|0,00||" },
                 linhas.Where(l => l.StartsWith("|C190|")));
-            // Debits of the sales (54,00 + 10,80) and credit of the purchase.
-            Assert.StartsWith("|E110|64,80|0,00|0,00|0,00|60,00|", linhas.Single(l => l.StartsWith("|E110|")));
+            // Debits of the sales (54,00 + 10,80) and credit of the purchase; the balance, 4,80, is
+            // the ICMS to pay.
+            Assert.Equal("|E110|64,80|0,00|0,00|0,00|60,00|0,00|0,00|0,00|0,00|4,80|0,00|4,80|0,00|0,00|", linhas.Single(l => l.StartsWith("|E110|")));
             Assert.Contains("|1601|F2||60,00|0,00|0,00|", linhas);
             // 9900 counts each register written, 9999 all the lines.
             var contagem = linhas.GroupBy(l => l.Split('|')[1]).ToDictionary(g => g.Key, g => g.Count());
