@@ -106,7 +106,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 {
                                     if (numCampo == 5)
                                     {
-                                        podeInserir = Draberix.Functions.Utils.ValidCPF(cd.CONTEUDO_ANTERIOR.Replace("/", "").Replace(".", ""));
+                                        podeInserir = Draberix.Functions.Utils.ValidCNPJ(cd.CONTEUDO_ANTERIOR.Replace("/", "").Replace(".", ""));
                                     }
                                     else 
                                         if (numCampo == 6)
