@@ -57,8 +57,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 _reg.VL_ICMS = _nd.Sum(i => i.VLRICMS);
                                 // Adds back the reduced part of the base: with PERCREDUC 40 and
                                 // BASEICMS 60, 40*60/(100-40) = 40, the amount cut from an
-                                // original base of 100. A PERCREDUC of 100 makes the divisor zero.
-                                _reg.VL_RED_BC = _nd.Sum(i => (i.PERCREDUC * i.BASEICMS) / (100 - i.PERCREDUC));
+                                // original base of 100. An item with PERCREDUC of 100 adds zero.
+                                _reg.VL_RED_BC = _nd.Sum(i => i.PERCREDUC == 100 ? 0 : (i.PERCREDUC * i.BASEICMS) / (100 - i.PERCREDUC));
                                 _RC390.Add(_reg);
 
                                 // Running ICMS totals are updated per CFOP for every C390 row, so
@@ -195,8 +195,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                             _reg.NUM_DOC = nota.CODNOTA.ToString();
                             _reg.DT_DOC = Convert.ToDateTime(nota.DTEMISSAO);
                             // CNPJ is used only when it has exactly 14 characters; otherwise the
-                            // CPF is taken. A null CLI_CNPJ throws here.
-                            string _doc = (nota.CLI_CNPJ.Length == 14 ? nota.CLI_CNPJ : nota.CLI_CPF);
+                            // CPF is taken, including when CLI_CNPJ is null.
+                            string _doc = (nota.CLI_CNPJ != null && nota.CLI_CNPJ.Length == 14 ? nota.CLI_CNPJ : nota.CLI_CPF);
                             _reg.CNPJ_CPF = _doc;
                             _reg.VL_MERC = nota.TOTVLRMERCADORIAS;
                             _reg.VL_DOC = Convert.ToDecimal(nota.TOTVLRNOTA);
