@@ -20,7 +20,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.DO.BLOCO_E
             public int PK { get; set; }
 
             [R(FieldType.Alphanumeric, 4, true)]
-            public string REG { get { return "RE311"; } }
+            public string REG { get { return "E311"; } }
 
             [R(FieldType.Alphanumeric, 8, true)]
             public string COD_AJ_APUR { get { return _COD_AJ_APUR; } set { _COD_AJ_APUR = value; } }
@@ -70,7 +70,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.DO.BLOCO_E
         public int PK { get; set; }
 
         [R(FieldType.Alphanumeric, 4, true)]
-        public string REG { get { return "RE312"; } }
+        public string REG { get { return "E312"; } }
 
         [R(FieldType.Alphanumeric, 15, true)]
         public string NUM_DA { get { return _NUM_DA; } set { _NUM_DA = value; } }
