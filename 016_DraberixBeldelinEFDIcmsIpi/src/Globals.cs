@@ -496,9 +496,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 // Aguarda 15 segundos para que o processamento dos arquivos passe como prioridade no SQL
                                 System.Threading.Thread.Sleep(15000);
 
-                                // Restaura a memória máxima para o SQL utilizar mais memória e melhorar o tempo das leituras
-                                SetarMemoriaMaxSql(memoriaSqlMaxima);
-
                                 // Setting this repeats the whole check, so the loop keeps halving
                                 // and restoring in 15-second cycles while memory stays low and the
                                 // thread is running.
@@ -507,6 +504,11 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                             catch
                             {
                                 continuaTratamento = false;
+                            }
+                            finally
+                            {
+                                // Restaura a memória máxima para o SQL utilizar mais memória e melhorar o tempo das leituras
+                                SetarMemoriaMaxSql(memoriaSqlMaxima);
                             }
 
                         }
