@@ -356,10 +356,10 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         "PRODUTO.CODCFOP, PRODUTO.EX_IPI, ALIQ.PERCENTUAL FROM CDPRODUTOS PRODUTO INNER JOIN VDAPDVITEM VDAITEM " +
                         "ON VDAITEM.CODBARRA = PRODUTO.CODBARRA INNER JOIN VDAPDV VDA ON VDA.IDVDAPDV = VDAITEM.IDVDAPDV " +
                         "INNER JOIN CDALIQUOTA ALIQ " +
-                        "ON ALIQ.CODALIQ = PRODUTO.CODALIQECF WHERE ((VDA.MODELO_DOC = '2D' AND VDA.DTMOVTO BETWEEN '" + 
-                        Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "' ) OR " +
-                        "(VDA.MODELO_DOC = '59' AND VDA.DTEMISSAO BETWEEN '" + 
-                        Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "' )) " +
+                        "ON ALIQ.CODALIQ = PRODUTO.CODALIQECF WHERE ((VDA.MODELO_DOC = '2D' AND VDA.DTMOVTO BETWEEN " + 
+                        Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted() + " ) OR " +
+                        "(VDA.MODELO_DOC = '59' AND VDA.DTEMISSAO BETWEEN " + 
+                        Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted() + " )) " +
                         "AND VDA.TIPO = 1 AND VDA.CODMOVIMENTO = 100 " +
                         "GROUP BY PRODUTO.CODBARRA, PRODUTO.UNIDADE, PRODUTO.CODTRIB, PRODUTO.CODPROD, PRODUTO.CODTIPOPRODUTO, " +
                         "PRODUTO.CODCFOP, PRODUTO.EX_IPI, ALIQ.PERCENTUAL ";
@@ -384,7 +384,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         "PRODUTO.CODCFOP, PRODUTO.EX_IPI, PRODUTO.CODCFOP_ENTRADA FROM CDPRODUTOS PRODUTO INNER JOIN NFENTRADAITEM NFEITEM " +
                         "ON NFEITEM.CODBARRA = PRODUTO.CODBARRA INNER JOIN NFENTRADA NFE ON NFE.IDENF = NFEITEM.IDENF " +
                         "WHERE NFE.DTENTRADA BETWEEN " + 
-                        "'" + Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "' " +
+                        Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted() + " " +
                         "GROUP BY PRODUTO.CODBARRA, PRODUTO.UNIDADE, PRODUTO.CODTRIB, PRODUTO.CODPROD, PRODUTO.CODTIPOPRODUTO, " +
                         "PRODUTO.CODCFOP, PRODUTO.EX_IPI, PRODUTO.CODCFOP_ENTRADA ";
 
@@ -406,7 +406,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     string sql = "SELECT PRODUTO.CODPROD, PRODUTO.CODTIPOPRODUTO, PRODUTO.EX_IPI FROM CDPRODUTOS PRODUTO INNER JOIN NFFATITEM ITEM " +
                         "ON ITEM.CODBARRA = PRODUTO.CODBARRA INNER JOIN NFFAT CAPA ON CAPA.IDNFFAT = ITEM.IDNFFAT " +
                         "WHERE CAPA.DTEMISSAO BETWEEN " + 
-                        "'" + Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "'" +
+                        Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted() + " " +
                         "GROUP BY PRODUTO.CODPROD, PRODUTO.CODTIPOPRODUTO, PRODUTO.EX_IPI; ";
 
                     this._CDPRODUTOS_NFFAT_BASE_CADASTRO = Globals.DBSOLUS.CreateQueryableObject<CDPRODUTOS_NFFAT_BASE_CADASTRO>(sql);
@@ -563,10 +563,10 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
 
                     string sql2 = null;
                     //Faz select da NFFAT apenas dos referenciados da NOTA, pois as vezes duas ou mais notas referenciam destinatários diferentes
-                    IQueryable<DOCREFERENCIADO> docsRef = BLOCO_C.DOCREFERENCIADO.FindAll(d => !d.TIPODOCREF.Equals("F"));
+                    IQueryable<DOCREFERENCIADO> docsRef = BLOCO_C.DOCREFERENCIADO.FindAll(d => d.TIPODOCREF.Equals("F"));
                     // Reads BLOCO_C.DOCREFERENCIADO at the first get only, so references added
                     // later are not reflected until the cache is cleared. Only references whose
-                    // TIPODOCREF is not "F" are kept, matched by IDDOCREF against IDNFFAT. These
+                    // TIPODOCREF is "F" are kept, matched by IDDOCREF against IDNFFAT. These
                     // notes are not limited to the period. TIPODOCREF.Equals throws when
                     // TIPODOCREF is null.
                     var NFFAT = Globals.DBSOLUS.Tables.NFFAT.FindAll(d => docsRef.Exists(dd => dd.IDDOCREF == d.IDNFFAT));
@@ -1151,11 +1151,13 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
         {
             // Clears the cached queries so that the next read of each property rebuilds its SQL
             // with the current Globals values. Nothing is closed or released here, so the instance
-            // stays usable after Dispose. _VDAPDVQuery59, _VDAPDVQuery2D, _VDAPDVITEM2DQuery,
-            // _MAPARESUMOQuery and _VDAFORMAPGTOValidacao are not reset here. They keep the SQL
-            // built with the dates current at their first read until null is assigned through
-            // their setters. The base-cadastro properties that have no setter can only be reset
-            // through this method.
+            // stays usable after Dispose. The base-cadastro properties that have no setter can
+            // only be reset through this method.
+            this._VDAPDVQuery59 = null;
+            this._VDAPDVQuery2D = null;
+            this._VDAPDVITEM2DQuery = null;
+            this._MAPARESUMOQuery = null;
+            this._VDAFORMAPGTOValidacao = null;
             this._VDAPDVQuery = null;
             this._VDAPDVITEMQuery = null;
             this._NFENTRADAQuery = null;
