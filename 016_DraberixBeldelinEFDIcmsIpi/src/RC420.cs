@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 
 namespace Draberix.Beldelin.EFD.IcmsIpi {
     public sealed partial class BLOCO_C {
@@ -76,10 +77,9 @@ namespace Draberix.Beldelin.EFD.IcmsIpi {
                         // an unknown rate falls back to 0.
                         var cdaliquota = Globals.DBSOLUS.Tables.CDALIQUOTA.FirstOrDefault(a => a.DESCRECF.ToUpper().Equals(totalizador.ToString()));
                         var percentual = cdaliquota == null ? 0 : cdaliquota.PERCENTUAL;
-                        // Example: 17 formats as "17.00" or "17,00". Removing a comma gives "1700"
-                        // only where the decimal separator is a comma, so the result depends on
-                        // the current culture.
-                        var str_percentual = percentual.ToString("00.00").Replace(",", "");
+                        // Example: 17 formats as "17.00" in the invariant culture, and removing the
+                        // period gives "1700" whatever the current culture is.
+                        var str_percentual = percentual.ToString("00.00", CultureInfo.InvariantCulture).Replace(".", "");
 
                         if (!String.IsNullOrEmpty(str_percentual))
                             adicionaRegistro(pk, fk, totalizador, vlrTotalizador, str_percentual);
