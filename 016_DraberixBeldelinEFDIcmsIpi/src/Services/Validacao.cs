@@ -208,14 +208,14 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                                 // Abroad, a person must carry exactly this masked CPF placeholder
                                 // and no RG. A non-null RG, even an empty string, counts as
                                 // invalid.
-                                CPF = item.CPF.Equals("999.999.999-99");
+                                CPF = string.Equals(item.CPF, "999.999.999-99");
                                 RG = item.RG == null;
                             }
                             else
                             {
                                 // Abroad, a company must carry exactly this masked CNPJ
                                 // placeholder and a null IE.
-                                CNPJ = item.CNPJ.Equals("99.999.999/9999-99");
+                                CNPJ = string.Equals(item.CNPJ, "99.999.999/9999-99");
                                 IE = item.IE == null;
                             }
 
@@ -396,12 +396,12 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                             tipoPessoa = true;
                             if (item.TIPOJURFIS.Equals("F"))
                             {
-                                CPF = item.CPF.Equals("999.999.999-99");
+                                CPF = string.Equals(item.CPF, "999.999.999-99");
                                 RG = item.RG == null;
                             }
                             else
                             {
-                                CNPJ = item.CNPJ.Equals("99.999.999/9999-99");
+                                CNPJ = string.Equals(item.CNPJ, "99.999.999/9999-99");
                                 IE = item.IE == null;
                             }
 
@@ -757,12 +757,12 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                             tipoPessoa = true;
                             if (item.TIPOJURFIS.Equals("F"))
                             {
-                                CPF = item.CPF.Equals("999.999.999-99");
+                                CPF = string.Equals(item.CPF, "999.999.999-99");
                                 RG = item.RG == null;
                             }
                             else
                             {
-                                CNPJ = item.CNPJ.Equals("99.999.999/9999-99");
+                                CNPJ = string.Equals(item.CNPJ, "99.999.999/9999-99");
                                 IE = item.IE == null;
                             }
 
