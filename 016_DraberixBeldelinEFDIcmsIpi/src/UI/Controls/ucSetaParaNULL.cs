@@ -131,20 +131,27 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 // queries to load.
                 Thread thr = new Thread(new ThreadStart(delegate
                 {
-                    // Instancia as consultas para agilizar a execução dos métodos
-                    // Efetuados na criação dessa thread.
-                    // Seleciona Produtos
-                    var Produtos = Globals.DBSOLUSQueries.CDPRODUTOS_BASE_CADASTRO;
-                    // Seleciona Produtos de NFe
-                    var ProdutoNFE = Globals.DBSOLUSQueries.CDPRODUTOS_NFE_BASE_CADASTRO;
-                    // Seleciona Produtos de NFFAT
-                    var ProdutoNFFat = Globals.DBSOLUSQueries.CDPRODUTOS_NFFAT_BASE_CADASTRO;
-                    // Seleciona NFe
-                    var NFEntrada = Globals.DBSOLUSQueries.NFENTRADA_BASE_CADASTRO;
-                    // Seleciona Administradoras
-                    var CDAdministradoras = Globals.DBSOLUSQueries.CDADMINISTRADORAS_BASE_CADASTRO;
-                    var Fornecedores = Globals.DBSOLUSQueries.CDFORNECEDORES_BASE_CADASTRO;
-                    var Tributacao = Globals.DBSOLUSQueries.CDTRIBUTACAO_BASE_CADASTRO;
+                    try
+                    {
+                        // Instancia as consultas para agilizar a execução dos métodos
+                        // Efetuados na criação dessa thread.
+                        // Seleciona Produtos
+                        var Produtos = Globals.DBSOLUSQueries.CDPRODUTOS_BASE_CADASTRO;
+                        // Seleciona Produtos de NFe
+                        var ProdutoNFE = Globals.DBSOLUSQueries.CDPRODUTOS_NFE_BASE_CADASTRO;
+                        // Seleciona Produtos de NFFAT
+                        var ProdutoNFFat = Globals.DBSOLUSQueries.CDPRODUTOS_NFFAT_BASE_CADASTRO;
+                        // Seleciona NFe
+                        var NFEntrada = Globals.DBSOLUSQueries.NFENTRADA_BASE_CADASTRO;
+                        // Seleciona Administradoras
+                        var CDAdministradoras = Globals.DBSOLUSQueries.CDADMINISTRADORAS_BASE_CADASTRO;
+                        var Fornecedores = Globals.DBSOLUSQueries.CDFORNECEDORES_BASE_CADASTRO;
+                        var Tributacao = Globals.DBSOLUSQueries.CDTRIBUTACAO_BASE_CADASTRO;
+                    }
+                    catch (Exception ex)
+                    {
+                        Globals.log.Save("Erro no método CarregaConsultas." + ex.Message);
+                    }
                 }));
                 thr.Start();
             }
@@ -205,7 +212,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 $" DECLARE " +
                 $"  @DT_INICIAL DATE, " +
                 $"  @DT_FINAL DATE " +
-                $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToShortDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToShortDateString())} " +
+                $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToDateString())} " +
 
                 $"UPDATE NFENTRADA " +
                 $"	SET " +
@@ -246,7 +253,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
             string strSQL = $" DECLARE " +
             $"  @DT_INICIAL DATE, " +
             $"  @DT_FINAL DATE " +
-            $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToShortDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToShortDateString())} " +
+            $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToDateString())} " +
 
             $"UPDATE NFFATITEM " +
                 $"	SET " +
@@ -274,7 +281,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 $"  @DT_INICIAL DATE, " +
                 $"  @DT_FINAL DATE, " +
                 $"  @FORMNFE INT " +
-                $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToShortDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToShortDateString())} " +
+                $"  SET @DT_INICIAL = {Globals.dbu.QuotedStr(dtInicial.ToDateString())} SET @DT_FINAL = {Globals.dbu.QuotedStr(dtFinal.ToDateString())} " +
 
                 $"UPDATE VDAPDVITEM " +
                 $"	SET " +
