@@ -377,17 +377,26 @@ namespace SAF.Tests
                 foreach (string chk in new[] { "chkCliente", "chkFornecedor", "chkProduto", "chkTransportadora", "chkAdm" })
                     Controle<CheckBox>(f, chk).Checked = true;
                 using (new Ui(d => { if (d != f) mensagens.Add(Ui.Texto(d)); return ler(d); }))
+                {
                     Clicar(f, "btnIniciar");
+                    // Run again without the administrators: the summary leaves them out.
+                    Controle<CheckBox>(f, "chkAdm").Checked = false;
+                    Clicar(f, "btnIniciar");
+                }
                 f.Hide();
             }
             Assert.StartsWith("Validação Concluída: ", mensagens.First());
+            var resumos = mensagens.Where(m => m.StartsWith("Validação Concluída: ")).ToList();
+            Assert.Equal(2, resumos.Count);
+            Assert.Contains("administradoras", resumos[0]);
+            Assert.DoesNotContain("administradoras", resumos[1]);
             Assert.Equal(new[]
             {
                 "ADMINISTRADORA", "1 - CARTAO CREDITO:  Fornecedor não determinado", "Registros com erro: 1",
                 "CLIENTE", "1 - CLIENTE COMPRADOR SA:  CNPJ Inválido", "Registros com erro: 1",
                 "FORNECEDOR", "2 - ADMINISTRADORA DE CARTOES SA:  Endereço vazio", "Registros com erro: 1",
                 "PRODUTO", "2 - CAMISETA AZUL:  Unidade", "Registros com erro: 1"
-            }, relatorio.Skip(1));
+            }, relatorio.Skip(1).Take(12));
         }
 
         /// <summary>

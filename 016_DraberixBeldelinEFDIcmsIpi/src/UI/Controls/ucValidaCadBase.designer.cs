@@ -219,7 +219,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 string txt = (valMin - 1).ToString() + " / " + valMax.ToString();
                 infoProgresso(txt, "Validando: Cadastro de Transportadoras...Aguarde", true);
                 //Verifica Transportadora cadastro
-                dsTransportadoras = Valida.ValidaCadastro(Validacao.enmCadastro.Transportadora, prgItem, lblItem, lblQntItem, chkTransportadora.Checked, false);
+                dsTransportadoras = Valida.ValidaCadastro(Validacao.enmCadastro.Transportadora, prgItem, lblItem, lblQntItem, chkInativo.Checked, false);
 
                 if (dsTransportadoras.Tables.Count > 0)
                 {
@@ -245,7 +245,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
                 string txt = (valMin - 1).ToString() + " / " + valMax.ToString();
                 infoProgresso(txt, "Validando: Cadastro de Administradoras...Aguarde", true);
                 //Verifica Administradora cadastro
-                dsAdministradoras = Valida.ValidaCadastro(Validacao.enmCadastro.Administradora, prgItem, lblItem, lblQntItem, chkAdm.Checked, false);
+                dsAdministradoras = Valida.ValidaCadastro(Validacao.enmCadastro.Administradora, prgItem, lblItem, lblQntItem, chkInativo.Checked, false);
 
                 if (dsAdministradoras.Tables.Count > 0)
                 {
@@ -315,6 +315,11 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Controls
             if (dstTransportadora)
                 if (dsTransportadoras.Tables.Count > 0)
                     dsTransportadoras.Tables.Clear();
+            if (dstProd)
+                if (dsEmpresa.Tables.Count > 0)
+                    dsEmpresa.Tables.Clear();
+            if (dsAdministradoras.Tables.Count > 0)
+                dsAdministradoras.Tables.Clear();
             if (dstErros)
                 if (dsErrados.Tables.Count > 0)
                     dsErrados.Tables.Clear();
