@@ -896,6 +896,7 @@ namespace SAF
 			gerarArquivoSintegraToolStripMenuItem.Visible = Properties.Settings.Default.GeraArquivoSintegra;
 			gerarArquivoContmaticToolStripMenuItem.Visible = Properties.Settings.Default.GerarArquivoContamatic;
 			mnuiArquivoEFD_PIS_COFINS.Visible = Properties.Settings.Default.GerarArquivoEFD;
+			gerarArquivoToolStripMenuItem4.Available = Properties.Settings.Default.GerarArquivoEFD;
 
 		}
 		#endregion
