@@ -187,8 +187,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                                                                                             + " INNER JOIN VDAPDV V ON V.IDVDAPDV = I.IDVDAPDV "
                                                                                                             + " WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND "
                                                                                                             + " I.CANCELADO = 'N' AND MODELO_DOC = '59' AND "
-                                                                                                            + " V.DTMOVTO BETWEEN " + Globals.DtInicial.ToShortDateString().AsQuoted()
-                                                                                                            + " AND " + Globals.DtFinal.ToShortDateString().AsQuoted()
+                                                                                                            + " V.DTMOVTO BETWEEN " + Globals.DtInicial.ToDateString().AsQuoted()
+                                                                                                            + " AND " + Globals.DtFinal.ToDateString().AsQuoted()
                                                                                                             + " GROUP BY I.IDVDAPDV, I.CSTICMS, I.CODCFOP, I.PERCICMS "
                                                                                                             + " ORDER BY I.IDVDAPDV, I.CSTICMS, I.CODCFOP, I.PERCICMS");
 

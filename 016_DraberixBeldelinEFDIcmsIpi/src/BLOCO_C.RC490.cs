@@ -44,7 +44,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                             " INNER JOIN VDAPDV V ON V.IDVDAPDV = I.IDVDAPDV " +
                             " WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND " +
                             " I.CANCELADO = 'N' AND " +
-                            " V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             (string.IsNullOrEmpty(mapa.NUMSERIEECF) ? "AND V.CODPDV = " + mapa.CODPDV :
                             " AND V.NUMSERIEECF = '" + mapa.NUMSERIEECF.Replace("'", "''") + "' ") +
                             " GROUP BY I.CSTICMS, I.CODCFOP, I.PERCICMS " +
@@ -56,7 +56,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
                             " WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND " +
-                            " V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             (string.IsNullOrEmpty(mapa.NUMSERIEECF) ? "AND V.CODPDV = " + mapa.CODPDV :
                             " AND V.NUMSERIEECF = '" + mapa.NUMSERIEECF.Replace("'", "''") + "'") +
                             " ORDER BY COO");
@@ -66,7 +66,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         {
                             coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
-                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             (string.IsNullOrEmpty(mapa.NUMSERIEECF) ? "AND V.CODPDV = " + mapa.CODPDV :
                             " AND V.NUMSERIEECF = '" + mapa.NUMSERIEECF.Replace("'", "''") + "'") +
                             " ORDER BY COO");
@@ -76,7 +76,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         {
                             coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
-                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             " ORDER BY COO");
                         }
                         // "0" is used when no COO of that date is found at all.
@@ -88,7 +88,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
                             " WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND " +
-                            " V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             (string.IsNullOrEmpty(mapa.NUMSERIEECF) ? "AND V.CODPDV = " + mapa.CODPDV :
                             " AND V.NUMSERIEECF = '" + mapa.NUMSERIEECF.Replace("'", "''") + "'") +
                             " ORDER BY COO DESC");
@@ -98,7 +98,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         {
                             coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
-                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             (string.IsNullOrEmpty(mapa.NUMSERIEECF) ? "AND V.CODPDV = " + mapa.CODPDV :
                             " AND V.NUMSERIEECF = '" + mapa.NUMSERIEECF.Replace("'", "''") + "'") +
                             " ORDER BY COO DESC");
@@ -108,7 +108,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         {
                             coo = Globals.DBSOLUS.CreateQueryableObject<Entity.Entities.DBSOLUS.VDAPDV>(
                             " SELECT *  FROM VDAPDV V " +
-                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToShortDateString().AsQuoted() +
+                            " WHERE V.DTMOVTO = " + mapa.DT_DOC.ToDateString().AsQuoted() +
                             " ORDER BY COO DESC");
                         }
                         cooFinal = coo == null

@@ -109,7 +109,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                 // in the period that have more than one row.
                 maparesumo = Globals.DBSOLUS.CreateQueryableObject<CDMAPARESUMO>
                                 ("select dtmapa, pdv, nrecf from cdmaparesumo " +
-                                 "where dtmapa >= " + Globals.DtInicial.ToShortDateString().AsQuoted() + " and dtmapa <= " + Globals.DtFinal.ToShortDateString().AsQuoted() +
+                                 "where dtmapa >= " + Globals.DtInicial.ToDateString().AsQuoted() + " and dtmapa <= " + Globals.DtFinal.ToDateString().AsQuoted() +
                                  " group by dtmapa, pdv, nrecf having Count(*) > 1");
             }
 
