@@ -59,8 +59,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                             c320.VL_ICMS = c320.itens.Sum(i => i.VLRICMS);
                             // Reduction amount rebuilt from the reduced base: with PERCREDUC 20
                             // and BASEICMS 80, 20 * 80 / (100 - 20) = 20, so the full base was
-                            // 100. A PERCREDUC of exactly 100 divides by zero.
-                            c320.VL_RED_BC = c320.itens.Sum(i => i.PERCREDUC * i.BASEICMS / (100 - i.PERCREDUC));
+                            // 100. An item with PERCREDUC of 100 adds zero.
+                            c320.VL_RED_BC = c320.itens.Sum(i => i.PERCREDUC == 100 ? 0 : i.PERCREDUC * i.BASEICMS / (100 - i.PERCREDUC));
 
                             _RC320.Add(c320);
 
