@@ -3,7 +3,7 @@
  * int Write(string Arquivo, string Texto), strings marshalled as ANSI.
  * Adds the text to the end of the file (the caller deletes an old file first), in the
  * Windows ANSI code page (Windows-1252) as on Windows; Mono hands the strings over in UTF-8.
- * Returns 1 when written, 0 otherwise. Built by 018_SAF/SAF.csproj as libWriteFile.so.
+ * Returns 1 when written, 0 otherwise. Built by SAF/SAF.csproj as libWriteFile.so.
  */
 #include <iconv.h>
 #include <stdio.h>
