@@ -45,8 +45,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         rc100.TABELA_NOTA = TipoNota.NFENTRADA;
                         rc100.IND_OPER = 0;                                             //ENT 0 E OPER 0
                         rc100.IND_EMIT = 1;                                             //ENT 1
-                        // FirstOrDefault returns null when no supplier participant matches, and
-                        // the next line then reads COD_PART from that null.
+                        // R0150 is a struct: when no supplier participant matches, FirstOrDefault
+                        // gives an empty one, whose COD_PART is null.
                         BLOCO_0.R0150 r0150fornecedor = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == nf.CODFORN && r.TIPO_PARTICIPANTE == TipoParticipante.Fornecedor);
                         // An empty participant code is only logged; the header is still added with
                         // COD_PART left unset.
@@ -136,8 +136,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         }
                         else
                         {
-                            // Same null risk as the supplier lookup when no client participant
-                            // matches.
+                            // As with the supplier, a client with no participant gives an empty
+                            // R0150.
                             BLOCO_0.R0150 r0150cliente = BLOCO_0._R0150.FirstOrDefault(r => r.IDTABELA == nf.CODCLI && r.TIPO_PARTICIPANTE == TipoParticipante.Cliente);
                             if (String.IsNullOrEmpty(r0150cliente.COD_PART))
                             {
