@@ -41,7 +41,7 @@ namespace SAF
 		private System.Windows.Forms.ToolStripMenuItem mnuiGerarCAT44;
 		private System.Windows.Forms.ToolStripMenuItem mnuiGerarArquivoSintegra;
 		private System.Windows.Forms.ToolStripMenuItem mnuiArquivoEFD_PIS_COFINS;
-		private System.Windows.Forms.ToolStripMenuItem gerarArquivoToolStripMenuItem4;
+		private System.Windows.Forms.ToolStripMenuItem mnuiGerarEFDPisCofins;
 		private System.Windows.Forms.ToolStripMenuItem ajudaToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem sobreToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem autorizaçãoDaColetaDeDadosToolStripMenuItem;
@@ -58,7 +58,7 @@ namespace SAF
 		private System.Windows.Forms.ToolStripMenuItem versõesDeTabelasDoSpedFiscalToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem consolidarMatrizEFiliaisToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem arquivoEFDToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem gerarArquivoToolStripMenuItem1;
+		private System.Windows.Forms.ToolStripMenuItem mnuiGerarEFDIcmsIpi;
 		private System.Windows.Forms.ToolStripButton btnGerarEFDIcmsIpi;
 		private System.Windows.Forms.ToolStripMenuItem gerarArquivoToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem configuracoesToolStripMenuItem;
@@ -114,13 +114,13 @@ namespace SAF
 			this.gerarArquivoCAT130ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuiGerarCAT130 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuiArquivoEFD_PIS_COFINS = new System.Windows.Forms.ToolStripMenuItem();
-			this.gerarArquivoToolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuiGerarEFDPisCofins = new System.Windows.Forms.ToolStripMenuItem();
 			this.gerarRelatóriosParaContadorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.validarCadastroBaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.versõesDeTabelasDoSpedFiscalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.consolidarMatrizEFiliaisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.arquivoEFDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gerarArquivoToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuiGerarEFDIcmsIpi = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
 			this.sairToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnRelatorios = new System.Windows.Forms.ToolStripMenuItem();
@@ -312,7 +312,7 @@ namespace SAF
 			// mnuiArquivoEFD_PIS_COFINS
 			// 
 			this.mnuiArquivoEFD_PIS_COFINS.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.gerarArquivoToolStripMenuItem4,
+			this.mnuiGerarEFDPisCofins,
 			this.gerarRelatóriosParaContadorToolStripMenuItem,
 			this.validarCadastroBaseToolStripMenuItem,
 			this.versõesDeTabelasDoSpedFiscalToolStripMenuItem,
@@ -321,12 +321,12 @@ namespace SAF
 			this.mnuiArquivoEFD_PIS_COFINS.Size = new System.Drawing.Size(422, 22);
 			this.mnuiArquivoEFD_PIS_COFINS.Text = "&Arquivo EFD DA CONTRIBUIÇÃO PARA O PIS/PASEP E DA COFINS";
 			// 
-			// gerarArquivoToolStripMenuItem4
+			// mnuiGerarEFDPisCofins
 			// 
-			this.gerarArquivoToolStripMenuItem4.Name = "gerarArquivoToolStripMenuItem4";
-			this.gerarArquivoToolStripMenuItem4.Size = new System.Drawing.Size(258, 22);
-			this.gerarArquivoToolStripMenuItem4.Text = "&Gerar Arquivo";
-			this.gerarArquivoToolStripMenuItem4.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem4_Click);
+			this.mnuiGerarEFDPisCofins.Name = "mnuiGerarEFDPisCofins";
+			this.mnuiGerarEFDPisCofins.Size = new System.Drawing.Size(258, 22);
+			this.mnuiGerarEFDPisCofins.Text = "&Gerar Arquivo";
+			this.mnuiGerarEFDPisCofins.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem4_Click);
 			// 
 			// gerarRelatóriosParaContadorToolStripMenuItem
 			// 
@@ -359,17 +359,17 @@ namespace SAF
 			// arquivoEFDToolStripMenuItem
 			// 
 			this.arquivoEFDToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.gerarArquivoToolStripMenuItem1});
+			this.mnuiGerarEFDIcmsIpi});
 			this.arquivoEFDToolStripMenuItem.Name = "arquivoEFDToolStripMenuItem";
 			this.arquivoEFDToolStripMenuItem.Size = new System.Drawing.Size(422, 22);
 			this.arquivoEFDToolStripMenuItem.Text = "Arquivo EFD de ICMS e IPI";
 			// 
-			// gerarArquivoToolStripMenuItem1
+			// mnuiGerarEFDIcmsIpi
 			// 
-			this.gerarArquivoToolStripMenuItem1.Name = "gerarArquivoToolStripMenuItem1";
-			this.gerarArquivoToolStripMenuItem1.Size = new System.Drawing.Size(147, 22);
-			this.gerarArquivoToolStripMenuItem1.Text = "&Gerar Arquivo";
-			this.gerarArquivoToolStripMenuItem1.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem1_Click);
+			this.mnuiGerarEFDIcmsIpi.Name = "mnuiGerarEFDIcmsIpi";
+			this.mnuiGerarEFDIcmsIpi.Size = new System.Drawing.Size(147, 22);
+			this.mnuiGerarEFDIcmsIpi.Text = "&Gerar Arquivo";
+			this.mnuiGerarEFDIcmsIpi.Click += new System.EventHandler(this.gerarArquivoToolStripMenuItem1_Click);
 			// 
 			// toolStripMenuItem1
 			// 
@@ -896,7 +896,7 @@ namespace SAF
 			gerarArquivoSintegraToolStripMenuItem.Visible = Properties.Settings.Default.GeraArquivoSintegra;
 			gerarArquivoContmaticToolStripMenuItem.Visible = Properties.Settings.Default.GerarArquivoContamatic;
 			mnuiArquivoEFD_PIS_COFINS.Visible = Properties.Settings.Default.GerarArquivoEFD;
-			gerarArquivoToolStripMenuItem4.Available = Properties.Settings.Default.GerarArquivoEFD;
+			mnuiGerarEFDPisCofins.Available = Properties.Settings.Default.GerarArquivoEFD;
 
 		}
 		#endregion
@@ -907,8 +907,8 @@ namespace SAF
 		/// </summary>
 		private void HabilitaBotoes()
 		{
-			btnGerarEFDPisCofins.Visible = gerarArquivoToolStripMenuItem4.Available;
-			btnGerarEFDIcmsIpi.Visible = gerarArquivoToolStripMenuItem1.Available;
+			btnGerarEFDPisCofins.Visible = mnuiGerarEFDPisCofins.Available;
+			btnGerarEFDIcmsIpi.Visible = mnuiGerarEFDIcmsIpi.Available;
 			btnSair.Visible = true;			
 		}
 
@@ -927,13 +927,13 @@ namespace SAF
 					}
 					return true;
 				case Keys.F4:
-					if (gerarArquivoToolStripMenuItem4.Available)
+					if (mnuiGerarEFDPisCofins.Available)
 					{
 						gerarEFDPisCofins();				
 					}
 					return true;
 				case Keys.F5:
-					if (gerarArquivoToolStripMenuItem1.Available)
+					if (mnuiGerarEFDIcmsIpi.Available)
 					{
 						gerarEFDIcmsIpi();
 					}

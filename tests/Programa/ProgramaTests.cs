@@ -141,7 +141,7 @@ namespace SAF.Tests
             };
             using (new Ui(fecha))
             {
-                foreach (string item in new[] { "gerarArquivoToolStripMenuItem1", "gerarArquivoToolStripMenuItem4", "gerarRelatóriosParaContadorToolStripMenuItem",
+                foreach (string item in new[] { "mnuiGerarEFDIcmsIpi", "mnuiGerarEFDPisCofins", "gerarRelatóriosParaContadorToolStripMenuItem",
                                                 "validarCadastroBaseToolStripMenuItem", "versõesDeTabelasDoSpedFiscalToolStripMenuItem", "consolidarMatrizEFiliaisToolStripMenuItem",
                                                 "sobreToolStripMenuItem", "autorizaçãoDaColetaDeDadosToolStripMenuItem", "termoDeCondiçõesDeUsoToolStripMenuItem" })
                     Item(f, item).PerformClick();
