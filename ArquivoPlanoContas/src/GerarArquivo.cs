@@ -65,11 +65,11 @@ namespace ArquivoPlanoContas
                                    ConvertValue.ToString("IDLANC_CTA_CONTABIL", i, dt).PadLeft(15, '0') +
                                    ConvertValue.ToDateTime("DHEMISSAO", i, dt).ToString("ddMMyyyy") +
                                    ConvertValue.ToString("CODORIGEM", i, dt) +
-                                   codPlano.ToString().PadLeft(255, '0') +
+                                   codPlano.PadLeft(255, '0') +
                                    ConvertValue.ToString("CODHISTORICO", i, dt).PadLeft(10, '0') +
                                    ConvertValue.ToString("CODCENTROCUSTO", i, dt).PadLeft(10, '0') +
                                    ConvertValue.ToString("HISTORICO", i, dt).PadRight(255, ' ') +
-                                   d.ToString() +
+                                   d +
                                    ConvertValue.ToString("VALOR", i, dt).PadLeft(15, '0') +
                                    ConvertValue.ToString("CODPARTICIPANTE", i, dt).PadLeft(8, '0') +
                                    codEmpresa.ToString().PadLeft(4, '0');
