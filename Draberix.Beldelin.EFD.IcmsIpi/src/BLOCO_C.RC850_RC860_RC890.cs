@@ -216,16 +216,10 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                                 IEnumerable<VDAPDVITEMICMS> comb = itensZerar.Distinct((x, y) => x.CSTICMS == y.CSTICMS && x.CODCFOP == y.CODCFOP);
                                 foreach (VDAPDVITEMICMS item in comb)
                                 {
-                                    // One line per combination, with values summed over all rows
-                                    // of the combination.
-                                    IQueryable<VDAPDVITEMICMS> grupo = itensZerar.FindAll(i => i.CSTICMS == item.CSTICMS && i.CODCFOP == item.CODCFOP);
-                                    VDAPDVITEMICMS somaItem = new VDAPDVITEMICMS();
-                                    somaItem.IDVDAPDV = item.IDVDAPDV;
-                                    somaItem.CSTICMS = item.CSTICMS;
-                                    somaItem.CODCFOP = item.CODCFOP;
-                                    somaItem.PERCICMS = item.PERCICMS;
-                                    somaItem.TOTALITEMLIQ = grupo.Sum(v => v.TOTALITEMLIQ);
-                                    this.geraRegistro(somaItem, ref PK, rc800);
+                                    // One line per combination, its value summed over all rows of
+                                    // the combination, as C490 does.
+                                    item.TOTALITEMLIQ = itensZerar.Where(z => z.CSTICMS == item.CSTICMS && z.CODCFOP == item.CODCFOP).Sum(z => z.TOTALITEMLIQ);
+                                    this.geraRegistro(item, ref PK, rc800);
                                 }
 
                                 IQueryable<VDAPDVITEMICMS> itensNaoZerar = itens_eletronica.FindAll(i => i.CSTICMS.Length > 1 && tribNaoZerarSAT.Exists(t => t.Equals(i.CSTICMS.Substring(i.CSTICMS.Length - 2))));
