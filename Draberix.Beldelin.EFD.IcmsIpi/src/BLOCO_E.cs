@@ -383,7 +383,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     linha.VL_ESTORNOS_CRED = decimal.Zero;
                     linha.VL_ESTORNOS_DEB = decimal.Zero;
                     linha.VL_SLD_CREDOR_ANT = decimal.Zero;
-                    linha.VL_SLD_CREDOR_TRANSPORTAR = decimal.Zero;
                     linha.VL_TOT_AJ_CREDITOS = decimal.Zero;
                     linha.VL_TOT_AJ_DEBITOS = decimal.Zero;
                     linha.VL_TOT_DED = decimal.Zero;
