@@ -1570,10 +1570,9 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     var pk = 1;
 
                     var inicio = Globals.DtInicial;
-                    // When DtFinal has no time part, this equals DtFinal minus one second, so
-                    // 00:00:00 of a day becomes 23:59:59 of the day before. Only alterations whose
-                    // whole period lies between inicio and this instant are read.
-                    var fim = Globals.DtFinal.AddDays(-1).AddHours(23).AddMinutes(59).AddSeconds(59);
+                    // The last second of DtFinal's day. Only alterations whose whole period lies
+                    // between inicio and this instant are read.
+                    var fim = Globals.DtFinal.AddHours(23).AddMinutes(59).AddSeconds(59);
                     var produtosRetificadosConsulta =
                     Globals.DBSOLUS.Tables.CDALTERPRODUTOS.FindAll(a => a.DTINICIAL >= inicio && a.DTFINAL <= fim);
 
