@@ -28,7 +28,7 @@ namespace SAF.Tests
         {
             Programa.NaPastaDosTestes();
             IcmsIpiTests.Movimento();
-            Db.Clear("CDMUNICIPIOS", "CDCFOP", "CDTRIBUTACAO", "PARAMETROS");
+            Db.Clear("CDMUNICIPIOS", "CDCFOP", "CDTRIBUTACAO", "PARAMETROS", "CDALTERPRODUTOS");
             Db.Run(
                 "INSERT INTO CDMUNICIPIOS (CODIBGE, MUNICIPIO) VALUES ('3550308', 'SAO PAULO')",
                 "INSERT INTO CDCFOP (CODCFOP, TIPOES) VALUES (5102, 'S'), (1102, 'E')",
@@ -108,8 +108,10 @@ namespace SAF.Tests
         public void Escriturar_um_mes_valido_grava_o_arquivo()
         {
             string arquivo = MesValido();
-            // The coupon item's ICMS is derived again from its rate.
-            Db.Run("UPDATE VDAPDVITEM SET VLRICMS = NULL");
+            // The coupon item's ICMS is derived again from its rate; a description change ends on
+            // the period's last day.
+            Db.Run("UPDATE VDAPDVITEM SET VLRICMS = NULL",
+                "INSERT INTO CDALTERPRODUTOS (CODPROD, DESCRICAOANT, DTINICIAL, DTFINAL) VALUES (2, 'CAMISETA AZUL CLARA', '10/03/2022', '31/03/2022')");
             // "Escriturar arquivo conforme cadastro atual": the administrator's Cancelar refuses it,
             // OK lets the derived columns be cleared and filled again from the registry.
             var mensagens = Escriturar(d => Ui.Click(d, "OK"), antes: f =>
@@ -127,6 +129,7 @@ namespace SAF.Tests
             Assert.Equal("0BCDEGHK19", string.Concat(linhas.Select(l => l[1]).Distinct()));
             Assert.Equal("|0000|016|0|01032022|31032022|LOJA MODELO LTDA|12345678000195||SP|110042490114|3550308|||A|1|", linhas[0]);
             Assert.Contains("|0150|C1|CLIENTE COMPRADOR SA|1058|11222333000181|||3550308||RUA C|30||BELA VISTA|", linhas);
+            Assert.Contains("|0205|CAMISETA AZUL CLARA|10032022|31032022||", linhas);
             Assert.Contains("|C490|000|5102|18,00|60,00|60,00|10,80||", linhas);
             Assert.Equal(10.8m, Db.Scalar("SELECT VLRICMS FROM VDAPDVITEM"));
             // One C190 per note, the two items of the sale summed.
@@ -365,7 +368,7 @@ namespace SAF.Tests
         public void ValidaCadBase_lista_os_cadastros_invalidos()
         {
             MesValido();
-            Db.Run("UPDATE CDCLIENTES SET CNPJ = NULL", "UPDATE CDFORNECEDOR SET ENDERECO = '' WHERE CODFORN = 2",
+            Db.Run("UPDATE CDCLIENTES SET CNPJ = NULL, CODIBGE_MUNICIPIO = '3599999'", "UPDATE CDFORNECEDOR SET ENDERECO = '' WHERE CODFORN = 2",
                 "UPDATE CDPRODUTOS SET UNIDADE = 'CX' WHERE CODPROD = 2", "UPDATE CDADMINISTRADORAS SET CODFORN = NULL");
             var relatorio = new List<string>();
             var mensagens = new List<string>();
@@ -393,7 +396,7 @@ namespace SAF.Tests
             Assert.Equal(new[]
             {
                 "ADMINISTRADORA", "1 - CARTAO CREDITO:  Fornecedor não determinado", "Registros com erro: 1",
-                "CLIENTE", "1 - CLIENTE COMPRADOR SA:  CNPJ Inválido", "Registros com erro: 1",
+                "CLIENTE", "1 - CLIENTE COMPRADOR SA:  CNPJ Inválido, Município Inválido", "Registros com erro: 1",
                 "FORNECEDOR", "2 - ADMINISTRADORA DE CARTOES SA:  Endereço vazio", "Registros com erro: 1",
                 "PRODUTO", "2 - CAMISETA AZUL:  Unidade", "Registros com erro: 1"
             }, relatorio.Skip(1).Take(12));

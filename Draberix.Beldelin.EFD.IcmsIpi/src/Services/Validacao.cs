@@ -59,9 +59,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                     break;
 
                 case enmCadastro.Transportadora:
-                    // Carriers ignore the caller's inactive and moved-only flags and are always
-                    // checked including inactive records, limited to the moved-only query.
-                    retorno = ValidaCadastroBaseTransportadoras(prg, descricao, qnt, true, true);
+                    retorno = ValidaCadastroBaseTransportadoras(prg, descricao, qnt, inativos, somenteMovimentados);
                     break;
 
                 case enmCadastro.Empresa:
@@ -264,6 +262,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                     stringErros += RG != null ? RG.Value == false ? " RG Inválido," : "" : "";
                     stringErros += CNPJ != null ? CNPJ.Value == false ? " CNPJ Inválido," : "" : "";
                     stringErros += IE != null ? IE.Value == false ? " IE Inválido," : "" : "";
+                    stringErros += municipio != null ? municipio.Value == false ? " Município Inválido," : "" : "";
                     stringErros += endereco != null ? endereco.Value == false ? " Endereço vazio," : "" : "";
                     stringErros += pais != null ? pais.Value == false ? " País Inválido," : "" : "";
                     stringErros += suframa != null ? suframa.Value == false ? " Inscrição Suframa deve ter 9 dígitos," : "" : "";
@@ -296,9 +295,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
             return ds;
         }
         /// <summary>
-        /// Checks suppliers with the same rules as customers. Suppliers also report the
-        /// municipality, must reference an existing ICMS fiscal document model, and treat an empty
-        /// address as missing.
+        /// Checks suppliers with the same rules as customers. Suppliers also must reference an
+        /// existing ICMS fiscal document model, and treat an empty address as missing.
         /// </summary>
         public System.Data.DataSet ValidaCadastroBaseFornecedor(ProgressBar prg = null, Label descricao = null, Label qnt = null, bool validaInativo = true, bool somenteMovimentados = true)
         {
