@@ -283,10 +283,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                 }
                 catch (Exception)
                 {
-                    // This failure path looks up "Gerando Arquivo TXT", while the success path
-                    // uses "Finalizando Escrituração". A failure here therefore marks whichever
-                    // item carries that text.
-                    int idx = listaUcItem.FindIndex(delegate(Draberix.Forms.ucItemList uc) { return uc.DescricaoItem == "Gerando Arquivo TXT"; });
+                    int idx = listaUcItem.FindIndex(delegate(Draberix.Forms.ucItemList uc) { return uc.DescricaoItem == "Finalizando Escrituração"; });
                     IncrementaProgresso(1);
                     AtualizarEtapaBloco(idx, 1);
                     throw;
