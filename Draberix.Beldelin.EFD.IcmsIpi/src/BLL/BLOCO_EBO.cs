@@ -83,8 +83,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
 
                         BLOCO_E._RE310.ForEach(Re310 =>
                         {
-                            // A child is paired here by PK, not by FK as in the other levels.
-                            if (Re310.PK == Re300.PK)
+                            if (Re310.FK == Re300.PK)
                             {
                                 
                                 _ListRegistro.Add(Re310.LINHA);
