@@ -295,6 +295,15 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                         reg_9900.FK = 1;
                         _R9900.Add(reg_9900);
                     }
+                    if (BLOCO_C._RC116.Count > 0)
+                    {
+                        reg_9900 = new R9900();
+                        reg_9900.REG_BLC = BLOCO_C._RC116.FirstOrDefault().REG;
+                        reg_9900.QTD_REG_BLC = (BLOCO_C._RC116.Count);
+                        reg_9900.PK = pk_9900++;
+                        reg_9900.FK = 1;
+                        _R9900.Add(reg_9900);
+                    }
                     if (BLOCO_C._RC120.Count > 0)
                     {
                         reg_9900 = new R9900();

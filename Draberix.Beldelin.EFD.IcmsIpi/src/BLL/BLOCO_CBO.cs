@@ -24,6 +24,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
         private BLOCO_C.RC110DAO _RC110DAO = new BLOCO_C.RC110DAO();
         private BLOCO_C.RC113DAO _RC113DAO = new BLOCO_C.RC113DAO();
         private BLOCO_C.RC114DAO _RC114DAO = new BLOCO_C.RC114DAO();
+        private BLOCO_C.RC116DAO _RC116DAO = new BLOCO_C.RC116DAO();
         private BLOCO_C.RC115DAO _RC115DAO = new BLOCO_C.RC115DAO();
         private BLOCO_C.RC120DAO _RC120DAO = new BLOCO_C.RC120DAO();
         private BLOCO_C.RC140DAO _RC140DAO = new BLOCO_C.RC140DAO();
@@ -418,6 +419,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
                     Globals.DBSOLUSQueries.NFENTRADAQuery = null;
                     _RC113DAO.Retrieve();
                     _RC114DAO.Retrieve();
+                    _RC116DAO.Retrieve();
                     BLOCO_C.DOCREFERENCIADO = null;
                     _RC115DAO.Retrieve();
                     Globals.DBSOLUSQueries.CDCLIENTESMOVIMENTADOSQuery = null;
@@ -480,6 +482,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.BLL
             _RC110DAO = new BLOCO_C.RC110DAO();
             _RC113DAO = new BLOCO_C.RC113DAO();
             _RC114DAO = new BLOCO_C.RC114DAO();
+            _RC116DAO = new BLOCO_C.RC116DAO();
             _RC115DAO = new BLOCO_C.RC115DAO();
             _RC120DAO = new BLOCO_C.RC120DAO();
             _RC140DAO = new BLOCO_C.RC140DAO();
