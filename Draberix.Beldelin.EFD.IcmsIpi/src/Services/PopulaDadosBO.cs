@@ -722,7 +722,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                             " UPDATE VDAPDVITEM " +
                             " SET CODCFOP = 5102, PERCICMS = A.PERCENTUAL " +
                             " FROM VDAPDVITEM I, CDALIQUOTA A " +
-                            " WHERE I.DESCRALIQ = A.DESCRECF AND DESCRALIQ LIKE 'T%' AND DTMOVTO BETWEEN '" + Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "'";
+                            " WHERE I.DESCRALIQ = A.DESCRECF AND DESCRALIQ LIKE 'T%' AND DTMOVTO BETWEEN " + Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted();
                     Globals.db.ToModify(sq);
 
 
@@ -732,7 +732,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                     sq =
                         " UPDATE VDAPDVITEM " +
                         " SET CODCFOP = 5102, CSTICMS = '000' " +
-                        " WHERE CSTICMS IN ('040', '041', '060') AND PERCICMS > 0 AND DTMOVTO BETWEEN '" + Globals.DtInicial.ToString() + "' AND '" + Globals.DtFinal.ToString() + "'";
+                        " WHERE CSTICMS IN ('040', '041', '060') AND PERCICMS > 0 AND DTMOVTO BETWEEN " + Globals.DtInicial.ToDateString().AsQuoted() + " AND " + Globals.DtFinal.ToDateString().AsQuoted();
                     Globals.db.ToModify(sq);
 
                     if (avisos.Length > 0)
