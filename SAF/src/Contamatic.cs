@@ -280,9 +280,8 @@ namespace SAF
                 strSQL = " SELECT * FROM NFFAT NF INNER JOIN EMPRESA E ON E.CODLOJA = NF.CODLOJASAIDA ";
             }
 
-            // Only the current calendar year is queried. Choosing December in January exports an
-            // empty month and reports no invoices found.
-            string ano = DateTime.Now.Year.ToString();
+            // A month later than the current one is of the year before.
+            string ano = (int.Parse(mes) > DateTime.Now.Month ? DateTime.Now.Year - 1 : DateTime.Now.Year).ToString();
 
             strSQL = strSQL + " WHERE DATEPART ( MONTH , NF.DTEMISSAO) = " + Gbl.Dados.dbu.QuotedStr(mes);
             strSQL = strSQL + " AND DATEPART ( YEAR , NF.DTEMISSAO) = " + Gbl.Dados.dbu.QuotedStr(ano);
@@ -304,7 +303,7 @@ namespace SAF
             }
             else
             {
-                // The message uses the current year, which is the year that was queried.
+                // The message uses the year that was queried.
                 string strTipo = (int) tipo == (int) enmTipoNota.ENTRADA ? "Entrada" : "Saída";
                 string erroNaoEncontrado = "\nNenhuma nota foi encontrada: Notas de " + strTipo + " Data: " +
                                            mes + "/" + ano;

@@ -5,8 +5,8 @@ using Draberix.Models;
 namespace SAF
 {
     /// <summary>
-    /// Asks the month (of the current year) and the notes, Entradas and/or Saídas, and writes
-    /// the CONTMATIC files through Contamatic.carregaNotas.
+    /// Asks the month (of the year before when later than the current one) and the notes,
+    /// Entradas and/or Saídas, and writes the CONTMATIC files through Contamatic.carregaNotas.
     /// </summary>
     public partial class frmContamatic : mdlBaseEdit
     {

@@ -125,8 +125,8 @@ namespace SAF.Tests
         #region Contmatic
 
         // CONTMATIC > Configurações takes the folder, the nickname and the taxpayer flag into
-        // ConfigContamatic.xml beside the program; Gerar Arquivo then asks the month of this year
-        // and the notes. The messages of both.
+        // ConfigContamatic.xml beside the program; Gerar Arquivo then asks the month (of the year
+        // before when later than the current one) and the notes. The messages of both.
         private static List<string> Contmatic(string pasta, int mes, bool entradas)
         {
             var mensagens = ProgramaTests.Menu("configuracoesToolStripMenuItem", ProgramaTests.Janela<frmConfigContamatic>(c =>
@@ -164,11 +164,12 @@ namespace SAF.Tests
         [Fact]
         public void Contmatic_do_mes_grava_uma_linha_por_nota_com_seus_impostos_e_os_itens_com_IPI()
         {
-            int anoAtual = DateTime.Today.Year;
-            Movimento(anoAtual);
+            // The last March and February, as the form reckons them.
+            int anoMarco = DateTime.Today.AddMonths(-2).Year;
+            Movimento(anoMarco);
             Db.Run("INSERT INTO LANC_FIN (IDREF, STATUS, DTEMISSAO, DTPGTO, VLRPAGO) VALUES " +
-                   $"(1, 'BT', '10/03/{anoAtual}', '10/03/{anoAtual}', 100), (1, 'AB', '10/03/{anoAtual}', '10/04/{anoAtual}', 150)",
-                   $"INSERT INTO NFENTRADA (IDENF, CODNOTA, SERIE, CODFORN, CODCFOP, DTEMISSAO, DTENTRADA, TOTNOTA, VLRDESC) VALUES (2, 9002, '1', 1, 1102, '06/03/{anoAtual}', '06/03/{anoAtual}', 153.73, 0)",
+                   $"(1, 'BT', '10/03/{anoMarco}', '10/03/{anoMarco}', 100), (1, 'AB', '10/03/{anoMarco}', '10/04/{anoMarco}', 150)",
+                   $"INSERT INTO NFENTRADA (IDENF, CODNOTA, SERIE, CODFORN, CODCFOP, DTEMISSAO, DTENTRADA, TOTNOTA, VLRDESC) VALUES (2, 9002, '1', 1, 1102, '06/03/{anoMarco}', '06/03/{anoMarco}', 153.73, 0)",
                    "INSERT INTO NFENTRADAITEM (IDENF, CODBARRA, DESCRNF, CODNCM, SITTRIB, QTDE, VLRTOTAL, ALIQICMS, BASEICMS, VLRICMS, ALIQIPI, BASEIPI, VLRIPI, BASESUBS, VLRSUBS) " +
                    "VALUES (2, '7891000200200', 'FEIJAO 1KG', '07133319', 0, 10, 149.83, 12, 149.83, 17.98, 10, 49, 4.9, 0, 0)");
             string pasta = Ui.TempDir();
@@ -179,7 +180,7 @@ namespace SAF.Tests
             Assert.Equal(new[] { pasta, "001", "true" }, new[] { "DiretorioPadrao", "Apelido", "Contribuinte" }.Select(n => config.Element(n).Value));
             string[] e = File.ReadAllLines(Path.Combine(pasta, "001.E03"));
             Assert.Equal(new[] { "R1", "R2", "R1" }, e.Select(x => x.Substring(0, 2)));
-            Assert.Equal(new[] { $"0503{anoAtual}", "009001", "00000000049500", "00000000015000", "01800", "00000000002700", "00000000015000", "00000000001500",
+            Assert.Equal(new[] { $"0503{anoMarco}", "009001", "00000000049500", "00000000015000", "01800", "00000000002700", "00000000015000", "00000000001500",
                                  "00000000025000", "0", "FORNECEDOR SP".PadRight(35) },
                 new[] { "DataCirculacao", "Numero", "ValorContabil", "Base3ICMS", "Aliq3ICMS", "Imposto3ICMS", "BaseIPI", "ImpostoIPI", "BaseCalculoSt",
                         "Contribuinte", "RazaoSocial" }.Select(c => Campo(e[0], "MESTRE.BIN", c)));
@@ -194,7 +195,7 @@ namespace SAF.Tests
                 new[] { "ValorContabil", "Base2ICMS", "Imposto2ICMS", "ValorVista", "ValorPrazo", "CGC" }.Select(c => Campo(s[0], "MESTRE.BIN", c)));
 
             pasta = Ui.TempDir();
-            Assert.Equal("O arquivo não foi gerado:\nNenhuma nota foi encontrada: Notas de Saída Data: 02/" + anoAtual, Contmatic(pasta, 2, false).Last());
+            Assert.Equal("O arquivo não foi gerado:\nNenhuma nota foi encontrada: Notas de Saída Data: 02/" + DateTime.Today.AddMonths(-1).Year, Contmatic(pasta, 2, false).Last());
             Assert.Empty(Directory.GetFiles(pasta));
         }
 
