@@ -138,7 +138,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
                     // sales are kept. Items can therefore exist whose header is absent from
                     // VDAPDVQuery. MODELO_DOC comes from the sale so items can be split by model
                     // without another join.
-                    String sql = String.Format(@"SELECT I.IDVDAPDVITEM, I.IDVDAPDV, I.QTDE, I.PRECOVENDA, I.TOTALITEM, I.PERCICMS, I.DESCRICAO, I.UNIDADE, I.CODPROD, I.CODTIPOPRODUTO, I.IDREF, I.CSTICMS, I.CODCFOP, I.TOTALITEMLIQ, I.DESCRALIQ, V.MODELO_DOC FROM VDAPDVITEM I INNER JOIN VDAPDV V ON I.IDVDAPDV = V.IDVDAPDV WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND I.CANCELADO = 'N' AND V.DTMOVTO >= {0}" +
+                    String sql = String.Format(@"SELECT I.IDVDAPDVITEM, I.IDVDAPDV, I.QTDE, I.PRECOVENDA, I.TOTALITEM, I.PERCICMS, I.DESCRICAO, I.UNIDADE, I.CODPROD, I.CODTIPOPRODUTO, I.IDREF, I.CSTICMS, I.CODCFOP, I.TOTALITEMLIQ, I.DESCRALIQ, I.PERCPIS, I.PERCCOFINS, V.MODELO_DOC FROM VDAPDVITEM I INNER JOIN VDAPDV V ON I.IDVDAPDV = V.IDVDAPDV WHERE V.CODMOVIMENTO = 100 AND V.TIPO = 1 AND I.CANCELADO = 'N' AND V.DTMOVTO >= {0}" +
                                                   "AND V.DTMOVTO <= {1}",
                                                   Globals.DtInicial.ToDateString().AsQuoted(), Globals.DtFinal.ToDateString().AsQuoted());
 

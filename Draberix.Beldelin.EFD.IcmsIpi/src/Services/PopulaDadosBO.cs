@@ -1385,6 +1385,8 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                             prod.VlrVenda = Convert.ToDecimal(itemBD.PRECOVENDA);
                             prod.VlrTotal = Convert.ToDecimal(itemBD.TOTALITEM);
                             prod.ICMS.Percent  = Convert.ToDecimal(itemBD.PERCICMS);
+                            prod.PERCPIS = Convert.ToDecimal(itemBD.PERCPIS);
+                            prod.PERCCOFINS = Convert.ToDecimal(itemBD.PERCCOFINS);
                             prod.idRef = itemBD.IDVDAPDVITEM;
                             prod.Ativo = !ConvertValue.ToBool(itemBD.CANCELADO);
 
@@ -1412,9 +1414,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                                 asa.AddField("VLRDESC", prod.Desconto.Value);
                                 asa.AddField("VLRACRES", prod.Acrescimo.Value);
                                 asa.AddField("BASEICMS", totalliq);
-                                // Rates are percentages: 49 × 18 / 100 = 8.82. PERCPIS and
-                                // PERCCOFINS are never set from the item here, so they keep
-                                // whatever Prod starts with.
+                                // Rates are percentages, each the item's own: 49 × 18 / 100 = 8.82.
                                 asa.AddField("VLRICMS", (totalliq * prod.ICMS.Percent) / 100);
                                 asa.AddField("BASEPIS", totalliq);
                                 asa.AddField("VLRPIS", (totalliq * prod.PERCPIS) / 100);

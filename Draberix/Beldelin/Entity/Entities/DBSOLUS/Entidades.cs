@@ -254,7 +254,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
         public decimal? TOTALITEM { get; set; } public decimal? PERCICMS { get; set; } public string UNIDADE { get; set; }
         public int? CODPROD { get; set; } public string CSTICMS { get; set; }
         public string CODCFOP { get; set; } public decimal? TOTALITEMLIQ { get; set; } public string DESCRALIQ { get; set; }
-        public string CANCELADO { get; set; }
+        public string CANCELADO { get; set; } public decimal? PERCPIS { get; set; } public decimal? PERCCOFINS { get; set; }
     }
 
     public class VDAPDVITEM_BASE_ICMS
