@@ -273,6 +273,7 @@ namespace SAF.Tests
         {
             MesValido();
             Db.Run("UPDATE NFFATITEM SET VL_OPR = NULL, VLRFRETE = 5 WHERE IDNFFATITEM = 1",
+                "UPDATE NFENTRADA SET TOTBASESUBST = NULL", "UPDATE NFENTRADAITEM SET BASESUBS = 10",
                 "UPDATE VDAPDVITEM SET CODPROD = NULL, CSTICMS = NULL, CODCFOP = NULL, BASEICMS = NULL, VLRICMS = NULL, TOTALITEMLIQ = NULL, VLRDESC = NULL, PERCPIS = 1.65, PERCCOFINS = 7.6",
                 "UPDATE VDAPDV SET VLRDESC = 6, VLRTOTAL = 54",
                 "UPDATE CDMAPARESUMO SET TOTLIQ = 54, TOTTA = 54, TOTDESC = 6",
@@ -285,6 +286,7 @@ namespace SAF.Tests
                 Db.Scalar("SELECT CODPROD || '|' || CSTICMS || '|' || CODCFOP || '|' || TOTALITEMLIQ || '|' || VLRDESC || '|' || BASEICMS || '|' || VLRICMS FROM VDAPDVITEM"));
             Assert.Equal("0.8910|4.1040", Db.Scalar("SELECT VLRPIS || '|' || VLRCOFINS FROM VDAPDVITEM"));
             Assert.Equal(502, Db.Scalar("SELECT COOINICIAL FROM CDMAPARESUMO WHERE ID = 2"));
+            Assert.Equal(10m, Db.Scalar("SELECT TOTBASESUBST FROM NFENTRADA"));
         }
 
         /// <summary>

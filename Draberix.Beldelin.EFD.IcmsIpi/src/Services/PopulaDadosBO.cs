@@ -850,10 +850,9 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                         #region VALOR DA BASE DE CALCULO DO ICMS SUBST
                         if (nota.TOTBASESUBST == null)
                         {
-                            // The sum covers only the items that nfentradaitemquery selected as
-                            // incomplete, not every item of the invoice. When no item matches, Sum
+                            // The sum covers every item of the invoice. When it has none, Sum
                             // gives 0. The result is then cut to 4 decimal places.
-                            nota.TOTBASESUBST = nfentradaitemquery.FindAll(item => item.IDENF == nota.IDENF).Sum(item => item.BASESUBS);
+                            nota.TOTBASESUBST = Globals.DBSOLUSQueries.NFENTRADAITEMQuery.FindAll(item => item.IDENF == nota.IDENF).Sum(item => item.BASESUBS);
                             nota.TOTBASESUBST = nota.TOTBASESUBST.ToDecimal().Trunc(4);
                             atualiza = true;
                         }
