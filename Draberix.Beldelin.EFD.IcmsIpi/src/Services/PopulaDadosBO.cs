@@ -406,15 +406,13 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                 if (vdapdvquery.Count() > 0)
                 {
                     #region Modelo ECF = 2D
-                    // The 2D and 59 blocks each loop over every incomplete sale, not only the ones
-                    // of their model. A sale can be filled from an ECF in the first pass and
-                    // skipped in the second once both fields are set in the database.
+                    // The 2D and 59 blocks each loop over the incomplete sales of their own model.
                     if (vdapdvquery.FindAll(x => x.MODELO_DOC.Equals("2D")).Any())
                     {
                         IQueryable<CDECFS> qryECF = Globals.DBSOLUS.Tables.CDECFS;
                         IQueryable<PARAM_PDV> qryPDVParam = Globals.DBSOLUS.Tables.PARAM_PDV;
 
-                        foreach (VDAPDV venda in vdapdvquery)
+                        foreach (VDAPDV venda in vdapdvquery.FindAll(x => x.MODELO_DOC.Equals("2D")))
                         {
                             PARAM_PDV param = null;
                             // TIPO "1" matches the PDV parameter by PDV, and "0" matches it by
@@ -476,7 +474,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.Services
                         IQueryable<cad_sat> qrySAT = Globals.DBSOLUS.Tables.CAD_SAT;
                         IQueryable<PARAM_PDV> qryPDVParam = Globals.DBSOLUS.Tables.PARAM_PDV;
 
-                        foreach (VDAPDV venda in vdapdvquery)
+                        foreach (VDAPDV venda in vdapdvquery.FindAll(x => x.MODELO_DOC.Equals("59")))
                         {
                             PARAM_PDV param = null;
                             if (venda.TIPO.Equals("1")) param = qryPDVParam.FirstOrDefault(ipar => ipar.PDV == venda.CODPDV);

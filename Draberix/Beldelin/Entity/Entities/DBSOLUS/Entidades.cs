@@ -242,7 +242,7 @@ namespace Draberix.Beldelin.Entity.Entities.DBSOLUS
     {
         public int IDVDAPDV { get; set; } public int? CODLOJA { get; set; } public int? CODPDV { get; set; }
         public int? COO { get; set; } public DateTime? DTEMISSAO { get; set; }
-        public string CANCELADO { get; set; } public int? TIPO { get; set; } public decimal? VLRDESC { get; set; }
+        public string CANCELADO { get; set; } public string TIPO { get; set; } public decimal? VLRDESC { get; set; }
         public decimal? VLRACRES { get; set; } public decimal? VLRTOTAL { get; set; } public DateTime? DTMOVTO { get; set; } public string CLI_DOC { get; set; }
         public string CLI_NOME { get; set; } public string MODELOECF { get; set; } public string NUMSERIEECF { get; set; }
         public string MODELO_DOC { get; set; } public string CHAVE_ACESSO { get; set; }
