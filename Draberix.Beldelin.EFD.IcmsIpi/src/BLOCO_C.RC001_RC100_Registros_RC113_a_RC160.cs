@@ -382,14 +382,13 @@ namespace Draberix.Beldelin.EFD.IcmsIpi
             [RAttribute(FieldType.Alphanumeric, 14)]
             public string IE_COL { get { return _IE_COL; } set { _IE_COL = value; } }
 
-            private int _CPF_COL;
+            private string _CPF_COL;
             /// <summary>
             /// CPF do remetente da carga
             /// Campo alfanumérico de 11 posições
             /// </summary>
-            [RAttribute(FieldType.Alphanumeric, 2, true)]
-            [RAttribute(FieldType.Numeric, 11, true)]
-            public int CPF_COL { get { return _CPF_COL; } set { _CPF_COL = value; } }
+            [RAttribute(FieldType.Alphanumeric, 11, true)]
+            public string CPF_COL { get { return _CPF_COL; } set { _CPF_COL = value; } }
 
             private string _COD_MUN_COL;
             /// <summary>

@@ -87,6 +87,8 @@ namespace SAF.Tests
             Assert.Equal("|0000|015|1|01012021|31012021|LOJA  " + new string('X', 94) + "|12345678000195||SP|110042490114|3550308|||B|0|", r0000.LINHA);
             var c170 = new BLOCO_C.RC170 { NUM_ITEM = 3, COD_ITEM = "7", DESCR_COMPL = "A|B", QTD = 1234.5m, UNID = "KG", VL_ITEM = 123.456m, IND_MOV = "0", CST_ICMS = "60", CFOP = "5405", ALIQ_ICMS = 18m };
             Assert.StartsWith("|C170|3|7|AB|1234,50000|KG|123,46||0|060|5405|||18,00|", c170.LINHA);
+            var c115 = new BLOCO_C.RC115 { IND_CARGA = 0, CNPJ_COL = "33000167000101", COD_MUN_COL = "3550308", CPF_ENTG = "11144477735", COD_MUN_ENTG = "3304557" };
+            Assert.Equal("|C115|0|33000167000101|||3550308|||11144477735|3304557|", c115.LINHA);
         }
     }
 }
