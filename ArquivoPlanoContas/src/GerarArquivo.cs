@@ -117,7 +117,7 @@ namespace ArquivoPlanoContas
                             ConvertValue.ToString("DESCRICAO", i, dtPC).PadRight(255, ' ') +
                             ConvertValue.ToString("CODNATUREZA", i, dtPC) +
                             ConvertValue.ToString("IDSUP", i, dtPC).PadLeft(255, '0') +
-                            codEmpresa.ToString().PadLeft(255, '0');
+                            codEmpresa.ToString().PadLeft(4, '0');
                 arquivo.Add(_createPC);
             }
 

@@ -30,7 +30,7 @@ namespace SAF.Tests
             Assert.Equal(new[] { "HP", "CC", "PC", "PR" }, linhas.Select(l => l.Substring(0, 2)));
             Assert.Equal("HP007" + "PAGTO FORNECEDOR".PadRight(255), linhas[0]);
             Assert.Equal("CC0000000003" + "LOJA".PadRight(255), linhas[1]);
-            Assert.Equal("PC" + "11".PadLeft(255, '0') + "CAIXA".PadRight(255) + "01" + "1".PadLeft(255, '0') + "1".PadLeft(255, '0'), linhas[2]);
+            Assert.Equal("PC" + "11".PadLeft(255, '0') + "CAIXA".PadRight(255) + "01" + "1".PadLeft(255, '0') + "0001", linhas[2]);
             Assert.Equal("PR" + "11".PadLeft(255, '0') + "9" + "0000000003" + "1.1.1".PadLeft(255, '0') + "0001", linhas[3]);
         }
 
