@@ -165,8 +165,8 @@ namespace SAF
                                   " INNER JOIN CDPRODUTOS P ON(P.CODBARRA = I.CODBARRA) " +
                                   " INNER JOIN CDALIQUOTA A ON (A.CODALIQ = P.CODALIQNF) " +
                                   " WHERE " +
-                                  " P.CODGRUPOFISCAL >= " + Gbl.Dados.dbu.QuotedStr(CodGrupoDe.ToString()) +
-                                  " AND P.CODGRUPOFISCAL <= " + Gbl.Dados.dbu.QuotedStr(CodGrupoAte.ToString()) +
+                                  " CAST(NULLIF(P.CODGRUPOFISCAL, '') AS INT) >= " + Gbl.Dados.dbu.QuotedStr(CodGrupoDe.ToString()) +
+                                  " AND CAST(NULLIF(P.CODGRUPOFISCAL, '') AS INT) <= " + Gbl.Dados.dbu.QuotedStr(CodGrupoAte.ToString()) +
                                   " AND I.QTDE > 0 " +
                                   " AND I.IDPOSESTOQUE = " + IdPosEstoque.ToString() +
                                   " AND I.IDCDTIPOESTOQUE = " + IdTipoEstoque.ToString());

@@ -228,7 +228,7 @@ namespace SAF.Tests
             string arquivo = Path.Combine(Ui.TempDir(), "CAT44.txt");
             var posicao = Janela<frmPosicaoEstoque>(c =>
             {
-                c("txtCodGrupFiscalAte").Text = "5";
+                c("txtCodGrupFiscalAte").Text = "10";
                 c("txtNrParcelas").Text = "1";
                 ((DateTimePicker)c("dtPicker")).Value = new DateTime(2024, 3, 10);
                 // The "de" group is picked in the search dialog.
