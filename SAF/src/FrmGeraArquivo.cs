@@ -152,17 +152,17 @@ namespace SAF
 
         /// <summary>
         /// Builds a date by counting up from DateTime.MinValue (0001-01-01), so every argument must
-        /// be 1 or more. For example, (1, 3, 2024) gives 0001-01-01, then 0001-03-01, then
-        /// 2024-03-01.
+        /// be 1 or more. For example, (29, 2, 2024) gives 2024-01-01, then 2024-02-01, then
+        /// 2024-02-29.
         /// </summary>
         public DateTime montaData(int dias, int meses, int anos)
         {
             DateTime result;
 
             result = DateTime.MinValue;
-            result = result.AddDays(dias - 1);
-            result = result.AddMonths(meses - 1);
             result = result.AddYears(anos - 1);
+            result = result.AddMonths(meses - 1);
+            result = result.AddDays(dias - 1);
 
             return result;
         }

@@ -118,6 +118,9 @@ namespace SAF.Tests
             Assert.Equal(new[] { "10", "11", "50", "50", "51", "54", "54", "75", "75", "90" }, l.Select(x => x.Substring(0, 2)));
             Assert.Equal('2', l[0][124]);
             Assert.All(l.Skip(2).Take(5), x => Assert.Contains("98765432000110", x));
+            // A leap year's February ends on the 29th.
+            using (var f = new frmGeraArquivo())
+                Assert.Equal(new DateTime(2024, 2, 29), f.montaData(DateTime.DaysInMonth(2024, 2), 2, 2024));
         }
 
         #endregion
