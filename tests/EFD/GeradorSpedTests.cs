@@ -352,6 +352,8 @@ namespace SAF.Tests
                         Esperar(() => escriturar.Enabled);
                     }
                 }
+                // The inventory's steps move its own bar, not the bookkeeping one.
+                Assert.Equal(0, Controle<ProgressBar>(f, "pgbEtapaGeral").Value);
                 f.Hide();
             }
             Assert.Contains("3 - Produto 9:  Produto não cadastrado", relatorio);

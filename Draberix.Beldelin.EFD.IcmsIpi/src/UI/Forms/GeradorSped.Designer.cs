@@ -633,7 +633,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
                 DataSet dsErros = new DataSet();
                 bool AllRegistersExists = ValidarIntegridadeDadosInventario(out dsErros);
 
-                IncrementarBarraProgressoGeral(1);
+                IncrementarBarraProgressoInventario(1);
 
                 if (!AllRegistersExists)
                 {
@@ -647,7 +647,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
             {
                 EnabledBotaoGerarInventario(true);
                 Globals.log.Save(er);
-                MostrarMensagemErro(er.Message);
+                MostrarMensagemErroInventario(er.Message);
             }
             return false;
         }
