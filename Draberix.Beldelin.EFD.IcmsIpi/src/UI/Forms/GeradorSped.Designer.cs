@@ -892,6 +892,7 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
             {
                 Globals.log.Save(er);
                 MostrarMensagemErro(er.Message);
+                throw;
             }
         }
 
@@ -1019,13 +1020,15 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
                 ucProcessos.Controls.Add(ucSNull);
                 Application.DoEvents();
 
-                ucSNull.SetarInformacoes(chkSetaTodosParaNull.Checked);
+                if (!ucSNull.SetarInformacoes(chkSetaTodosParaNull.Checked))
+                    throw new ArgumentException("Não foi possível limpar os dados do período.\r\n");
                 ucProcessos.Controls.Clear();
             }
             catch (Exception er)
             {
                 Globals.log.Save(er);
                 MostrarMensagemErro(er.Message);
+                throw;
             }
         }
 
