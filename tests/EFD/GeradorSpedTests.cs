@@ -226,16 +226,27 @@ namespace SAF.Tests
         public void Escriturar_para_nos_registros_invalidos_que_as_abas_corrigem()
         {
             MesValido();
-            Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'", "INSERT INTO FIS_DOC_ICMS (ID_FIS_DOC_ICMS, COD_DOC_ICMS) VALUES (2, '01')");
+            // The NF-e key service is down: the preparation ends with a warning and the run goes on,
+            // still marked as running.
+            Db.Run("UPDATE NFENTRADA SET CHAVEACESSO = NULL", "UPDATE VDAPDV SET NUMSERIEECF = 'XYZ'", "INSERT INTO FIS_DOC_ICMS (ID_FIS_DOC_ICMS, COD_DOC_ICMS) VALUES (2, '01')",
+                "UPDATE NFFAT SET OBSNOTA = 'ENTREGA'", "INSERT INTO PARAMETROS (GRUPO, NOME, VALOR) VALUES ('Vendas', 'GeraNFE', 'S'), ('Vendas', 'UrlNFEWebService', 'http://127.0.0.1:9/wsNFe/Service1.asmx')");
             const string chave = "35220333000167000101550010000050051987654321";
             var relatorio = new List<string>();
-            var mensagens = Escriturar(LendoRelatorios(relatorio), depois: f =>
+            var ler = LendoRelatorios(relatorio);
+            bool? aguarde = null;
+            var mensagens = Escriturar(d =>
+            {
+                if (aguarde == null && Ui.Texto(d).Contains("erros de validação"))
+                    aguarde = Controle<Label>(Application.OpenForms.OfType<GeradorSped>().First(), "lblInfoUsuario").Visible;
+                return ler(d);
+            }, depois: f =>
             {
                 Editar(Controle<Control>(f, "ucChaveAcesso1"), "CHAVEACESSO", chave);
                 Editar(Controle<Control>(f, "ucDeterminaEcf1"), "NUMSERIEECF", "BE091010100011254011");
                 Editar(Controle<Control>(f, "ucTipoDocumento1"), "ID_FIS_DOC_ICMS", 2);
             });
             Assert.Contains(" Existem erros de validação, deseja exibir o relatório? \n", mensagens);
+            Assert.True(aguarde);
             Assert.Equal(new[] { "ENTRADA DE NOTA", "1 - Nota 5005 série 1:  Chave de Acesso Inválida", "Registros com erro: 1",
                 "VENDA", "1 - PDV 1 COO 501:  ECF não cadastrado", "Registros com erro: 1" }, relatorio.Skip(1));
             Assert.Equal(chave + "|2", Db.Scalar("SELECT CHAVEACESSO || '|' || ID_FIS_DOC_ICMS FROM NFENTRADA"));

@@ -910,8 +910,6 @@ namespace Draberix.Beldelin.EFD.IcmsIpi.UI.Forms
                 pd.PopularDados();
                 if (!String.IsNullOrEmpty(pd.Avisos))
                 {
-                    this.lblInfoUsuario.Visible = false;
-                    this.btnGerarEscrituracao.Enabled = true;
                     MostrarMensagemErro(pd.Avisos);
                 }
 
