@@ -213,7 +213,7 @@ namespace Reports
             this.Pages.AddRange(new StiPage[] { this.Resumo, this.Operações, this.Emissao_de_Nota, this.Form1 });
             this.DataSources.Add(this.Empresa);
             this.DataSources.Add(this.Operacoes);
-            this.Dictionary.Databases.Add(new StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=db-server.example;Initial Catalog=SampleDb;User ID=YOUR_USER;Password=YOUR_PASSWORD", false));
+            this.Dictionary.Databases.Add(new StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=db-server.example;Initial Catalog=SampleDb", false));
             this.Empresa.Connecting += this.GetEmpresa_SqlCommand;
             this.Operacoes.Connecting += this.GetOperacoes_SqlCommand;
             this.EndRender += this.EFD_Contribuições___Consolidação_das_Operações_por_Base_de_Cálculo_de_CréditoWordsToEnd__EndRender;

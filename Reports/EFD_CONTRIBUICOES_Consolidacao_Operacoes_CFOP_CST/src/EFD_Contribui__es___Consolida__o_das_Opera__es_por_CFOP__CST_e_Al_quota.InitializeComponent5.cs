@@ -1265,8 +1265,7 @@ namespace Reports
             this.DataSources.Add(this.Operacoes);
             // The two data sources read through this connection by name, so renaming it means
             // renaming it in every source that refers to it.
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "User ID=sa;Data Source=sqlserver.example;Initial Catalog=DbBeldelin;Integrated Security=False;Pass" +
-                    "word=<password>", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=sqlserver.example;Initial Catalog=DbBeldelin;Integrated Security=False", false));
             // These handlers run when each source connects, so the SQL they set up can use the
             // filter values chosen in Form1.
             this.Empresa.Connecting += new System.EventHandler(this.GetEmpresa_SqlCommand);

@@ -300,8 +300,7 @@ namespace Reports
             this.DataSources.Add(this.Operações);
             // The name given here has to match the connection name the data sources use, or they
             // find no database. The last argument is passed as false.
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "", "User ID=sa;Data Source=reports-db.example;Initial Catalog=DBSOLUS;Integrated Security=False;Passwo" +
-                        "rd=YOUR_PASSWORD", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "", "Data Source=reports-db.example;Initial Catalog=DBSOLUS;Integrated Security=False", false));
             // Connecting fires just before each source opens its query. Setting SqlCommand in
             // these handlers fixes the query text at that moment.
             this.Empresa.Connecting += new System.EventHandler(this.GetEmpresa_SqlCommand);

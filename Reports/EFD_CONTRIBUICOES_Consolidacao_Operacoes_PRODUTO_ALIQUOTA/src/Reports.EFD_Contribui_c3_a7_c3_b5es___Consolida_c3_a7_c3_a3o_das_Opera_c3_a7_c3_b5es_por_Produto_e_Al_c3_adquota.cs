@@ -648,9 +648,9 @@ namespace Reports
             new Stimulsoft.Report.Dictionary.StiDataColumn("TOTAL_ITEM", "TOTAL_ITEM", "TOTAL_ITEM", typeof(decimal))});
             this.DataSources.Add(this.Operacoes);
             // The connection is registered under the name the data sources expect. If the name
-            // changes in one place and not the other, nothing connects. Credentials embedded here
-            // travel with the report definition.
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", @"User ID=draberix;Data Source=203.0.113.10;Initial Catalog=DbBeldelin_svn;Integrated Security=False;Password=YOUR_PASSWORD", false));
+            // changes in one place and not the other, nothing connects. It holds no credentials:
+            // the program hands the report its own connection.
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", @"Data Source=203.0.113.10;Initial Catalog=DbBeldelin_svn;Integrated Security=False", false));
             // The SQL text for each data source is built when that source connects, so the dialog
             // values are read at connect time. Wiring this after the columns are added keeps the
             // column list in place when the query runs. The query must return these exact column

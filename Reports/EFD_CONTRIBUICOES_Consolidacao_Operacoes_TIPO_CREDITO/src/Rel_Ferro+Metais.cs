@@ -181,7 +181,7 @@ namespace Reports
             new Stimulsoft.Report.Dictionary.StiDataColumn("TIPO_CREDITO", "TIPO_CREDITO", "TIPO_CREDITO", typeof(int)),
             new Stimulsoft.Report.Dictionary.StiDataColumn("DESC_TIPO", "DESC_TIPO", "DESC_TIPO", typeof(string))});
       this.DataSources.Add(this.Operacoes);
-      this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=db-server.example;Initial Catalog=SampleDb;User ID=YOUR_USER;Password=YOUR_PASSWORD", false));
+      this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=db-server.example;Initial Catalog=SampleDb", false));
 
       this.Empresa.Connecting += new System.EventHandler(this.GetEmpresa_SqlCommand);
       this.Operacoes.Connecting += new System.EventHandler(this.GetOperacoes_SqlCommand);

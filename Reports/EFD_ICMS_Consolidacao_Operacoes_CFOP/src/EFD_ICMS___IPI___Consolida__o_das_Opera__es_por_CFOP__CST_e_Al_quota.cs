@@ -1262,8 +1262,7 @@ namespace Reports
             //
             // EFD_ICMS___IPI___Consolidação_das_Operações_por_CFOP__CST_e_Alíquota_StiSqlDatabase_DBBeldelinConnection
             //
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "User ID=sa;Data Source=db-server.example;Initial Catalog=DbBeldelin;Integrated Security=False;Passwor" +
-                        "d=YOUR_PASSWORD", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=db-server.example;Initial Catalog=DbBeldelin;Integrated Security=False", false));
         }
     }
 }

@@ -726,8 +726,7 @@ namespace Reports
 			// Named database connection used by the SQL sources. Every source reaches the data
 			// through this one connection name, so renaming it here breaks every source that
 			// refers to it.
-			this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "User ID=SA;Data Source=(local);Initial Catalog=DbBeldelin_cerveja2;Integrated Secu" +
-						"rity=False;Password=<password>", false));
+			this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=(local);Initial Catalog=DbBeldelin_cerveja2;Integrated Security=False", false));
 			// The SQL command text is set when each source connects, not when it is declared. This
 			// lets the query depend on values set after initialization.
 			this.NFENTRADAITEM.Connecting += new System.EventHandler(this.GetNFENTRADAITEM_SqlCommand);

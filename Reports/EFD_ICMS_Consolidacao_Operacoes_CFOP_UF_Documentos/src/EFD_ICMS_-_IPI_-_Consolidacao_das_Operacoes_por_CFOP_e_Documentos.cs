@@ -1185,8 +1185,7 @@ namespace Reports
             // 
             // Datasource Connections
             // 
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "User ID=draberix;Data Source=dbserver.example;Initial Catalog=kcmsdb;Integrated Security=True;Pass" +
-                        "word=<password>", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=dbserver.example;Initial Catalog=kcmsdb;Integrated Security=True", false));
             // Each source raises Connecting before its data is fetched. Anything its handler
             // reads, such as the criteria entered on Form1, must already hold its final value at
             // that point.

@@ -929,8 +929,7 @@ namespace Reports
             // The connection string here is only the designer default. The Connecting handler
             // subscribed below runs before the query and can supply the actual SQL command at run
             // time.
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=(local)\\sqlexpress;Initial Catalog=DbBeldelin;User ID=<user>;Password=<password>" +
-                    "", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=(local)\\sqlexpress;Initial Catalog=DbBeldelin", false));
             // GetDBBeldelin_SqlCommand runs each time DBBeldelin connects. Detaching it leaves the data
             // source with whatever command was set at design time.
             this.DBBeldelin.Connecting += new System.EventHandler(this.GetDBBeldelin_SqlCommand);

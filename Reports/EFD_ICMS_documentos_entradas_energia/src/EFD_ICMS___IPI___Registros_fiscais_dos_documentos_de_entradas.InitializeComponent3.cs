@@ -234,7 +234,7 @@ namespace Reports
         // The name "DBBeldelinConnection" has to match the first argument passed to the
         // DBBeldelinDataSource base constructor, because the data source finds its database by that
         // name.
-        this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", @"Data Source=(local)\sqlexpress;Initial Catalog=DbBeldelin;User ID=<db-user>;Password=<db-password>", false));
+        this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", @"Data Source=(local)\sqlexpress;Initial Catalog=DbBeldelin", false));
         // The query text is assigned from the Connecting event, so it is set again each time the
         // data source opens its connection, just before the data is fetched.
         this.DBBeldelin.Connecting += new System.EventHandler(this.GetDBBeldelin_SqlCommand);

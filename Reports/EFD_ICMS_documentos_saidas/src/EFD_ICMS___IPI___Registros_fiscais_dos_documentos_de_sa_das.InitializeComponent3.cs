@@ -1072,7 +1072,7 @@ namespace Reports
             this.DataSources.Add(this.DBBeldelin);
             // Stimulsoft matches a data source to this connection by the name "DBBeldelinConnection".
             // Renaming it on one side alone breaks the link.
-            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=(local)\\sqlexpress;Initial Catalog=DbBeldelin;User ID=<db_user>;Password=<db_password>", false));
+            this.Dictionary.Databases.Add(new Stimulsoft.Report.Dictionary.StiSqlDatabase("DBBeldelinConnection", "DBBeldelinConnection", "Data Source=(local)\\sqlexpress;Initial Catalog=DbBeldelin", false));
             // The SQL text for DBBeldelin is not fixed here. GetDBBeldelin_SqlCommand runs when the
             // source connects, so query changes belong in that handler and not in the column list
             // below.
